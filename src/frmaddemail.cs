@@ -1,0 +1,826 @@
+namespace Melvatix
+{
+    using Outlook;
+    using Redemption;
+    using System;
+    using System.Collections.Specialized;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Drawing;
+    using System.Globalization;
+    using System.IO;
+    using System.Net;
+    using System.Text;
+    using System.Threading;
+    using System.Windows.Forms;
+    using System.Xml;
+
+    public class frmaddemail : Form
+    {
+        private Button buttonadd;
+        private Button buttoncancel;
+        private DataGridViewCheckBoxColumn Attachmentsize;
+        private DataGridViewTextBoxColumn AttachmentName;
+        private IContainer components = null;
+        private DataGridView dataGridView1;
+        private DataGridViewTextBoxColumn attachsize;
+        private Label labelattachmentheading;
+        private Label labelchoosemodule;
+        private Label labeladdemailhead;
+        private LinkLabel linkhelp;
+        private Panel panel1;
+        private RadioButton radioboth;
+        private RadioButton radioclient;
+        private RadioButton radiocandidate;
+        private RichTextBox richTextBox1;
+
+        public frmaddemail()
+        {
+            this.InitializeComponent();
+        }
+
+        private static bool IsSecretKey(string key)
+        {
+            return (key == "AUTHTOKEN") || (key == "apikey");
+        }
+
+        private static string AttachmentPath(string fileName)
+        {
+            return commonmodule.gzohouserfolder + @"\attachments\" + Path.GetFileName(fileName);
+        }
+
+        private void buttonadd_Click(object sender, EventArgs e)
+        {
+            this.buttonadd.Enabled = false;
+            Outlook.Application application = new Outlook.ApplicationClass();
+            Outlook.MAPIFolder currentFolder = application.ActiveExplorer().CurrentFolder;
+            XmlDocument document = new XmlDocument();
+            functionsss _functions = new functionsss();
+            string[] strArray = new string[50];
+            string response = null;
+            string str2 = null;
+            string str3 = null;
+            commonmodule.errfrm = new Errform();
+            commonmodule.errfrm.dataGridView1.Rows.Clear();
+            NameValueCollection nA = new NameValueCollection();
+            NameValueCollection data = new NameValueCollection();
+            if (application.ActiveExplorer().Selection.Count > 0)
+            {
+                object obj2 = application.ActiveExplorer().Selection[1];
+                string str7 = null;
+                string recipLists = null;
+                if (obj2 is Outlook.MailItem)
+                {
+                    Outlook.MailItem item = obj2 as Outlook.MailItem;
+                    Outlook.Attachments attachments = item.Attachments;
+                    string firstName = null;
+                    string lastName = null;
+                    string str6 = null;
+                    SafeCurrentUserClass safeCurrentUserClass = new SafeCurrentUserClass();
+                    safeCurrentUserClass.Address = application.ActiveExplorer().Session.CurrentUser.Address;
+                    str6 = safeCurrentUserClass.SMTPAddress;
+                    SafeMailItemClass class2 = new SafeMailItemClass();
+                    class2.Item =  item;
+                    Redemption.AddressEntry mailSender = class2.Sender;
+                    str7 = mailSender.SMTPAddress;
+                    SafeRecipients recipients = class2.Recipients;
+                    for (int r = 1; r <= recipients.Count; r++)
+                    {
+                        SafeRecipient recipient = recipients.Item(r);
+                        if (r == recipients.Count)
+                        {
+                            recipLists = recipLists + recipient.AddressEntry.SMTPAddress;
+                        }
+                        else
+                            recipLists = recipLists + recipient.AddressEntry.SMTPAddress + ",";
+                    }
+                    if (!mailSender.Name.Contains("@"))
+                    {
+                        string[] nameparts = null;
+                        string nameformatted = mailSender.Name;
+                        char[] spliter = new char[] { ' ' };
+                        nameparts = nameformatted.Split(spliter);
+                        for (int part = 0; part <= (nameparts.Length - 1); part++)
+                        {
+                            if (mailSender.Name.Contains(","))
+                            {
+                                if (nameparts[part].Contains(",") && (part == 0))
+                                {
+                                    lastName = nameparts[part];
+                                    lastName = lastName.Replace(",", "");
+                                }
+                                else if (!nameparts[part].Contains(",") || (part == 0))
+                                {
+                                    firstName = firstName + " " + nameparts[part];
+                                }
+                            }
+                            else if (part != (nameparts.Length - 1))
+                            {
+                                firstName = firstName + nameparts[part];
+                            }
+                            else
+                            {
+                                lastName = lastName + nameparts[part];
+                            }
+                        }
+                    }
+                    if (!string.IsNullOrEmpty(item.ReceivedByName))
+                    {
+                        nA.Add("folderName", "Received");
+                        data.Add("folderName", "Received");
+                    }
+                    else
+                    {
+                        nA.Add("folderName", "Sent");
+                        data.Add("folderName", "Sent");
+                    }
+                    if (!string.IsNullOrEmpty(str6))
+                    {
+                        nA.Add("inboxName", str6);
+                        data.Add("inboxName", str6);
+                    }
+                    if (!string.IsNullOrEmpty(item.Subject))
+                    {
+                        nA.Add("subject", item.Subject);
+                        data.Add("subject", item.Subject);
+                    }
+                    if (!string.IsNullOrEmpty(str7))
+                    {
+                        nA.Add("sentFrom", str7);
+                        data.Add("sentFrom", str7);
+                    }
+                    if (!string.IsNullOrEmpty(item.To))
+                    {
+                        nA.Add("sentTo", recipLists);
+                        data.Add("sentTo", recipLists);
+                    }
+                    if (!string.IsNullOrEmpty(mailSender.Name))
+                    {
+                        nA.Add("sentBy", mailSender.Name);
+                        data.Add("sentBy", mailSender.Name);
+                    }
+                    if (!string.IsNullOrEmpty(item.SentOn.ToString()))
+                    {
+                        nA.Add("sentOn", _functions.ConvertToTimestamp(item.SentOn).ToString().Replace(".", ""));
+                        data.Add("sentOn", _functions.ConvertToTimestamp(item.SentOn).ToString().Replace(".", ""));
+                    }
+                    if (!string.IsNullOrEmpty(this.richTextBox1.Text))
+                    {
+                        nA.Add("content", item.HTMLBody);
+                        data.Add("content", item.HTMLBody);
+                    }
+                    int index = 0;
+                    for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
+                    {
+                        DataGridViewRow row = this.dataGridView1.Rows[i];
+                        if (!Convert.ToBoolean(row.Cells["Attachmentsize"].Value))
+                        {
+                            strArray[index] = row.Cells["Attachmentname"].Value.ToString();
+                            index++;
+                        }
+                    }
+                    for (int j = 1; j <= attachments.Count; j++)
+                    {
+                        Outlook.Attachment attachment = attachments[j];
+                        if (!Directory.Exists(commonmodule.gzohouserfolder + @"\attachments\"))
+                        {
+                            Directory.CreateDirectory(commonmodule.gzohouserfolder + @"\attachments\");
+                        }
+                        string attachmentPath = AttachmentPath(attachment.FileName);
+                        attachment.SaveAsFile(attachmentPath);
+                        FileInfo info = new FileInfo(attachmentPath);
+                        bool flag = true;
+                        for (int k = 0; k <= (strArray.Length - 1); k++)
+                        {
+                            if (string.Compare(attachment.FileName, strArray[k], true) == 0)
+                            {
+                                flag = false;
+                                break;
+                            }
+                        }
+                        if (flag && (info.Length <= 0xa00000L))
+                        {
+                            string leftOperand = _functions.convertattachmentobase64(attachmentPath);
+                            nA.Add("mailAttachments", leftOperand);
+                            nA.Add("attachmentNames", attachment.FileName);
+                            data.Add("mailAttachments", leftOperand);
+                            data.Add("attachmentNames", attachment.FileName);
+                        }
+                        else
+                        {
+                            commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { attachment.FileName, "Attachment size greater than 10 MB", "Add email" });
+                        }
+                        File.Delete(attachmentPath);
+                        _functions.logthemessage("end:" + attachment.FileName);
+                    }
+                    str2 = "";
+                    str3 = "";
+                    nA.Add("duplicateCheck", "2");
+                    nA.Add("ignoreMandatory", "true");
+                    data.Add("duplicateCheck", "2");
+                    data.Add("ignoreMandatory", "true");
+                    nA.Add("AUTHTOKEN", commonmodule.gzohoticketid);
+                    nA.Add("apikey", commonmodule.gzohoapikey);
+                    data.Add("AUTHTOKEN", commonmodule.gzohoticketid);
+                    data.Add("apikey", commonmodule.gzohoapikey);
+                    data.Add("action", "addAsEmail");
+                    nA.Add("action", "addAsEmail");
+                    ExtendedWebClient client = new ExtendedWebClient(0x2dc6c0);
+                    data.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
+                    data.Add("source", "Outlook");
+                    nA.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
+                    nA.Add("source", "Outlook");
+                    if (this.radioboth.Checked || this.radioclient.Checked)
+                    {
+                        if (string.IsNullOrEmpty(item.ReceivedByName) && !string.IsNullOrEmpty(item.To))
+                        {
+                            string[] recipientparts = recipLists.Split(new char[] { ',' });
+                            for (int idx = 0; idx <= (recipientparts.Length - 1); idx++)
+                            {
+                                recipientparts[idx] = recipientparts[idx].Replace("'", "");
+                                if (idx > 0)
+                                {
+                                    data.Remove("xmlData");
+                                }
+                                try
+                                {
+                                    str3 = "";
+                                    str3 = str3 + "<ClientContacts>";
+                                    str3 = str3 + "<row no=\"1\">";
+                                    string[] emailsplitter = recipientparts[idx].Split(new char[] { '@' });
+                                    if (!string.IsNullOrEmpty(firstName))
+                                    {
+                                        str3 = str3 + "<FL val=\"CONTACTFIRSTNAME\">" + emailsplitter[0] + "</FL>";
+                                    }
+                                    if (!string.IsNullOrEmpty(lastName))
+                                    {
+                                        str3 = str3 + "<FL val=\"CONTACTLASTNAME\">" + emailsplitter[0] + "</FL>";
+                                    }
+                                    str3 = str3 + "<FL val=\"CONTACTEMAIL\">" + recipientparts[idx] + "</FL>";
+                                    str3 = str3 + "</row>";
+                                    str3 = str3 + "</ClientContacts>";
+                                    data.Add("xmlData", str3);
+                                    _functions.logthemessage("\n Before proxy connection 4");
+                                    if (commonmodule.proxypresent)
+                                    {
+                                        client.Proxy = (IWebProxy) commonmodule.cproxy;
+                                    }
+                                    _functions.logthemessage("\n After proxy connection 4");
+                                    for (int n = 0; n <= (nA.Count - 1); n++)
+                                    {
+                                        if (nA.GetKey(n).Contains("mailAttachments") || nA.GetKey(n).Contains("content") || IsSecretKey(nA.GetKey(n)))
+                                        {
+                                        }
+                                        else
+                                        {
+                                            _functions.logthemessage(nA.GetKey(n) + "=");
+                                            _functions.logthemessage(nA.Get(n));
+                                            _functions.logthemessage("********************************************************");
+                                        }
+                                    }
+                                    _functions.logthemessage("\n Before API Add email client-contact:" + commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook");
+                                    _functions.logthemessage("\n Before API Add email client-contact:");
+                                    for (int num6 = 0; num6 <= (data.Count - 1); num6++)
+                                    {
+                                        if (!data.GetKey(num6).Contains("mailAttachments") && !data.GetKey(num6).Contains("content") && !IsSecretKey(data.GetKey(num6)))
+                                        {
+                                            _functions.logthemessage("\n" + data.GetKey(num6) + "=");
+                                            _functions.logthemessage(data.Get(num6));
+                                        }
+                                    }
+                                    byte[] bytes = client.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", data);
+                                    response = Encoding.ASCII.GetString(bytes);
+                                    _functions.logthemessage("\n After API Add email response:" + response);
+                                    document.LoadXml(response);
+                                    XmlNodeList list4 = document.SelectNodes("/response/error/message");
+                                    for (int num7 = 0; num7 <= (list4.Count - 1); num7++)
+                                    {
+                                        commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                        commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, list4.Item(num7).InnerText, "Client contact" });
+                                    }
+                                }
+                                catch (Exception exception3)
+                                {
+                                    commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception3.Message, "Candidate" });
+                                }
+                            }
+                        }
+                        else if (!string.IsNullOrEmpty(item.ReceivedByName))
+                        {
+                            str3 = "";
+                            str3 = str3 + "<ClientContacts>";
+                            str3 = str3 + "<row no=\"1\">";
+                            if (!string.IsNullOrEmpty(firstName))
+                            {
+                                str3 = str3 + "<FL val=\"CONTACTFIRSTNAME\">" + firstName + "</FL>";
+                            }
+                            if (!string.IsNullOrEmpty(lastName))
+                            {
+                                str3 = str3 + "<FL val=\"CONTACTLASTNAME\">" + lastName + "</FL>";
+                            }
+                            str3 = str3 + "<FL val=\"CONTACTEMAIL\">" + str7 + "</FL>";
+                            str3 = str3 + "</row>";
+                            str3 = str3 + "</ClientContacts>";
+                            try
+                            {
+                                data.Add("xmlData", str3);
+                                if (commonmodule.proxypresent)
+                                {
+                                    client.Proxy = (IWebProxy) commonmodule.cproxy;
+                                }
+                                for (int num10 = 0; num10 <= (data.Count - 1); num10++)
+                                {
+                                    if (!data.GetKey(num10).Contains("mailAttachments") && !data.GetKey(num10).Contains("content") && !IsSecretKey(data.GetKey(num10)))
+                                    {
+                                        _functions.logthemessage(data.GetKey(num10) + "=");
+                                        _functions.logthemessage(data.Get(num10));
+                                        _functions.logthemessage("********************************************************");
+                                    }
+                                }
+                                _functions.logthemessage("\n Before API Add email received item client-contact:" + commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook");
+                                _functions.logthemessage("\n Before API Add email received item client-contact:");
+                                for (int num11 = 0; num11 <= (data.Count - 1); num11++)
+                                {
+                                    if (!data.GetKey(num11).Contains("mailAttachments") && !data.GetKey(num11).Contains("content") && !IsSecretKey(data.GetKey(num11)))
+                                    {
+                                        _functions.logthemessage("\n" + data.GetKey(num11) + "=");
+                                        _functions.logthemessage(data.Get(num11));
+                                    }
+                                }
+                                byte[] buffer2 = client.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", data);
+                                response = Encoding.ASCII.GetString(buffer2);
+                                _functions.logthemessage("\n After API Add email received response:" + response);
+                                document.LoadXml(response);
+                                XmlNodeList list7 = document.SelectNodes("/response/error/message");
+                                for (int num12 = 0; num12 <= (list7.Count - 1); num12++)
+                                {
+                                    commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, list7.Item(num12).InnerText, "Client contact" });
+                                }
+                            }
+                            catch (Exception exception)
+                            {
+                                commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception.Message, "Candidate" });
+                            }
+                        }
+                        else
+                        {
+                            _functions.Showmsgwindow(commonresource.addascandidate_contactwithnullemailid_labelcheckemailidisnull, 0);
+                        }
+                    }
+                    if (this.radioboth.Checked || this.radiocandidate.Checked)
+                    {
+                        if (string.IsNullOrEmpty(item.ReceivedByName) && !string.IsNullOrEmpty(item.To))
+                        {
+                            string[] recipientparts = recipLists.Split(new char[] { ',' });
+                            for (int idx = 0; idx <= (recipientparts.Length - 1); idx++)
+                            {
+                                recipientparts[idx] = recipientparts[idx].Replace("'", "");
+                                if (idx > 0)
+                                {
+                                    nA.Remove("xmlData");
+                                }
+                                try
+                                {
+                                    str2 = "";
+                                    str2 = str2 + "<Candidates>";
+                                    str2 = str2 + "<row no=\"1\">";
+                                    string[] strArray3 = recipientparts[idx].Split(new char[] { '@' });
+                                    if (!string.IsNullOrEmpty(firstName))
+                                    {
+                                        str2 = str2 + "<FL val=\"FIRSTNAME\">" + strArray3[0] + "</FL>";
+                                    }
+                                    if (!string.IsNullOrEmpty(lastName))
+                                    {
+                                        str2 = str2 + "<FL val=\"LASTNAME\">" + strArray3[0] + "</FL>";
+                                    }
+                                    str2 = str2 + "<FL val=\"PERSONALMAIL\">" + recipientparts[idx] + "</FL>";
+                                    str2 = str2 + "<FL val=\"SOURCE\">Outlook</FL>";
+                                    str2 = str2 + "</row>";
+                                    str2 = str2 + "</Candidates>";
+                                    nA.Add("xmlData", str2);
+                                    if (commonmodule.proxypresent)
+                                    {
+                                        client.Proxy = (IWebProxy) commonmodule.cproxy;
+                                    }
+                                    for (int num16 = 0; num16 <= (nA.Count - 1); num16++)
+                                    {
+                                        if (!nA.GetKey(num16).Contains("mailAttachments") && !nA.GetKey(num16).Contains("content") && !IsSecretKey(nA.GetKey(num16)))
+                                        {
+                                            _functions.logthemessage(nA.GetKey(num16) + "=");
+                                            _functions.logthemessage(nA.Get(num16));
+                                            _functions.logthemessage("********************************************************");
+                                        }
+                                    }
+                                    _functions.logthemessage("\n Before API Add email sent item candidate:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
+                                    _functions.logthemessage("\n Before API Add email sent item candidate:");
+                                    for (int num17 = 0; num17 <= (nA.Count - 1); num17++)
+                                    {
+                                        if (!nA.GetKey(num17).Contains("mailAttachments") && !nA.GetKey(num17).Contains("content") && !IsSecretKey(nA.GetKey(num17)))
+                                        {
+                                            _functions.logthemessage("\n********************************************************");
+                                            _functions.logthemessage("\n" + nA.GetKey(num17) + "=");
+                                            _functions.logthemessage(nA.Get(num17));
+                                            _functions.logthemessage("\n********************************************************");
+                                        }
+                                    }
+                                    byte[] buffer3 = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", nA);
+                                    response = Encoding.ASCII.GetString(buffer3);
+                                    _functions.logthemessage("\n After API Add email response sent item candidate:" + response);
+                                    document.LoadXml(response);
+                                    XmlNodeList list10 = document.SelectNodes("/response/error/message");
+                                    for (int num18 = 0; num18 <= (list10.Count - 1); num18++)
+                                    {
+                                        commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                        commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, list10.Item(num18).InnerText, "Candidate" });
+                                    }
+                                }
+                                catch (Exception exception4)
+                                {
+                                    commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception4.Message, "Candidate" });
+                                }
+                            }
+                        }
+                        else
+                        {
+                            try
+                            {
+                                str2 = "";
+                                str2 = str2 + "<Candidates>";
+                                str2 = str2 + "<row no=\"1\">";
+                                if (!string.IsNullOrEmpty(firstName))
+                                {
+                                    str2 = str2 + "<FL val=\"FIRSTNAME\">" + firstName + "</FL>";
+                                }
+                                if (!string.IsNullOrEmpty(lastName))
+                                {
+                                    str2 = str2 + "<FL val=\"LASTNAME\">" + lastName + "</FL>";
+                                }
+                                str2 = str2 + "<FL val=\"PERSONALMAIL\">" + str7 + "</FL>";
+                                str2 = str2 + "<FL val=\"SOURCE\">Outlook</FL>";
+                                str2 = str2 + "</row>";
+                                str2 = str2 + "</Candidates>";
+                                nA.Add("xmlData", str2);
+                                if (commonmodule.proxypresent)
+                                {
+                                    client.Proxy = (IWebProxy) commonmodule.cproxy;
+                                }
+                                for (int num22 = 0; num22 <= (nA.Count - 1); num22++)
+                                {
+                                    if (!nA.GetKey(num22).Contains("mailAttachments") && !nA.GetKey(num22).Contains("content") && !IsSecretKey(nA.GetKey(num22)))
+                                    {
+                                        _functions.logthemessage(nA.GetKey(num22) + "=");
+                                        _functions.logthemessage(nA.Get(num22));
+                                        _functions.logthemessage("********************************************************");
+                                    }
+                                }
+                                _functions.logthemessage("\n Before API Add email sent item contact:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
+                                _functions.logthemessage("\n Before API Add email sent item contact:");
+                                for (int num23 = 0; num23 <= (nA.Count - 1); num23++)
+                                {
+                                    if (!nA.GetKey(num23).Contains("mailAttachments") && !nA.GetKey(num23).Contains("content") && !IsSecretKey(nA.GetKey(num23)))
+                                    {
+                                        _functions.logthemessage("\n********************************************************");
+                                        _functions.logthemessage("\n" + nA.GetKey(num23) + "=");
+                                        _functions.logthemessage(nA.Get(num23));
+                                        _functions.logthemessage("\n********************************************************");
+                                    }
+                                }
+                                byte[] buffer4 = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", nA);
+                                response = Encoding.ASCII.GetString(buffer4);
+                                _functions.logthemessage("\n After API Add email sent item contact response:" + response);
+                                document.LoadXml(response);
+                                XmlNodeList list13 = document.SelectNodes("/response/error/message");
+                                for (int num24 = 0; num24 <= (list13.Count - 1); num24++)
+                                {
+                                    commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, list13.Item(num24).InnerText, "Candidate" });
+                                }
+                            }
+                            catch (Exception exception2)
+                            {
+                                commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception2.Message, "Candidate" });
+                            }
+                        }
+                        data.Clear();
+                        nA.Clear();
+                    }
+                }
+            }
+            this.buttonadd.Enabled = true;
+            base.Close();
+            if (commonmodule.errfrm.dataGridView1.Rows.Count > 0)
+            {
+                commonmodule.errfrm.ShowDialog();
+            }
+        }
+
+        private void buttoncancel_Click(object sender, EventArgs e)
+        {
+            base.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void frmaddemail_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                Outlook.Application application = new Outlook.ApplicationClass();
+                Outlook.MAPIFolder currentFolder = application.ActiveExplorer().CurrentFolder;
+                if (application.ActiveExplorer().Selection.Count > 0)
+                {
+                    object obj2 = application.ActiveExplorer().Selection[1];
+                    if (obj2 is Outlook.MailItem)
+                    {
+                        if (application.ActiveExplorer().Selection.Count == 1)
+                        {
+                            Outlook.MailItem item = obj2 as Outlook.MailItem;
+                            SafeCurrentUserClass safeCurrentUserClass = new SafeCurrentUserClass();
+                            safeCurrentUserClass.Address = application.ActiveExplorer().Session.CurrentUser.Address;
+                            SafeMailItemClass class2 = new SafeMailItemClass();
+                            class2.Item = item;
+                            Redemption.AddressEntry mailSender = class2.Sender;
+                            string str = null;
+                            string str2 = null;
+                            str = mailSender.SMTPAddress;
+                            SafeRecipients recipients = class2.Recipients;
+                            for (int r = 1; r <= recipients.Count; r++)
+                            {
+                                SafeRecipient recipient = recipients.Item(r);
+                                if (r == recipients.Count)
+                                {
+                                    str2 = str2 + recipient.AddressEntry.SMTPAddress;
+                                }
+                                else
+                                    str2 = str2 + recipient.AddressEntry.SMTPAddress + ",";
+                            }
+                            this.richTextBox1.Text = item.Body;
+                            if (!string.IsNullOrEmpty(item.ReceivedByName))
+                            {
+                                if (mailSender.Name.Contains("@"))
+                                {
+                                    this.labeladdemailhead.Text = mailSender.Name;
+                                    this.labeladdemailhead.Text = "Sender:" + mailSender.Name;
+                                }
+                                else
+                                {
+                                    this.labeladdemailhead.Text = mailSender.Name;
+                                    this.labeladdemailhead.Text = "Sender:" + mailSender.Name;
+                                }
+                            }
+                            if (string.IsNullOrEmpty(item.ReceivedByName) && !string.IsNullOrEmpty(item.To))
+                            {
+                                if (mailSender.Name.Contains("@"))
+                                {
+                                    this.labeladdemailhead.Text = str2;
+                                    this.labeladdemailhead.Text = "To:" + item.To;
+                                }
+                                else
+                                {
+                                    this.labeladdemailhead.Text = str2;
+                                    this.labeladdemailhead.Text = "To:" + item.To;
+                                }
+                            }
+                            Outlook.Attachments attachments = item.Attachments;
+                            if (attachments.Count < 1)
+                            {
+                                this.labelattachmentheading.Visible = false;
+                                this.dataGridView1.Visible = false;
+                            }
+                            for (int i = 1; i <= attachments.Count; i++)
+                            {
+                                Outlook.Attachment attachment = attachments[i];
+                                if (!Directory.Exists(commonmodule.gzohouserfolder + @"\attachments\"))
+                                {
+                                    Directory.CreateDirectory(commonmodule.gzohouserfolder + @"\attachments\");
+                                }
+                                string attachmentPath = AttachmentPath(attachment.FileName);
+                                attachment.SaveAsFile(attachmentPath);
+                                FileInfo info = new FileInfo(attachmentPath);
+                                this.dataGridView1.Rows.Add(new object[] { 1, attachment.FileName, info.Length + " Bytes" });
+                                File.Delete(info.FullName);
+                                this.labelattachmentheading.Visible = true;
+                                this.dataGridView1.Visible = true;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                new functionsss().Showmsgwindow(commonresource.signin_addemailwithcontact, 1);
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager manager = new ComponentResourceManager(typeof(frmaddemail));
+            this.labeladdemailhead = new Label();
+            this.richTextBox1 = new RichTextBox();
+            this.dataGridView1 = new DataGridView();
+            this.Attachmentsize = new DataGridViewCheckBoxColumn();
+            this.AttachmentName = new DataGridViewTextBoxColumn();
+            this.attachsize = new DataGridViewTextBoxColumn();
+            this.labelattachmentheading = new Label();
+            this.buttonadd = new Button();
+            this.buttoncancel = new Button();
+            this.linkhelp = new LinkLabel();
+            this.panel1 = new Panel();
+            this.radioboth = new RadioButton();
+            this.radioclient = new RadioButton();
+            this.radiocandidate = new RadioButton();
+            this.labelchoosemodule = new Label();
+            ((ISupportInitialize) this.dataGridView1).BeginInit();
+            this.panel1.SuspendLayout();
+            base.SuspendLayout();
+            this.labeladdemailhead.BackColor = Color.Transparent;
+            this.labeladdemailhead.Font = new Font("Arial", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.labeladdemailhead.Location = new Point(8, 5);
+            this.labeladdemailhead.Name = "labeladdemailhead";
+            this.labeladdemailhead.Size = new Size(500, 0x1d);
+            this.labeladdemailhead.TabIndex = 0;
+            this.richTextBox1.Location = new Point(5, 0xa6);
+            this.richTextBox1.Name = "richTextBox1";
+            this.richTextBox1.Size = new Size(0x1f8, 0x85);
+            this.richTextBox1.TabIndex = 1;
+            this.richTextBox1.Text = "";
+            this.dataGridView1.AllowUserToAddRows = false;
+            this.dataGridView1.AllowUserToDeleteRows = false;
+            this.dataGridView1.AllowUserToResizeColumns = false;
+            this.dataGridView1.AllowUserToResizeRows = false;
+            this.dataGridView1.BackgroundColor = Color.White;
+            this.dataGridView1.CellBorderStyle = DataGridViewCellBorderStyle.None;
+            this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridView1.ColumnHeadersVisible = false;
+            this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.Attachmentsize, this.AttachmentName, this.attachsize });
+            this.dataGridView1.GridColor = Color.White;
+            this.dataGridView1.Location = new Point(8, 340);
+            this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
+            this.dataGridView1.RowHeadersVisible = false;
+            this.dataGridView1.RowTemplate.DefaultCellStyle.Font = new Font("Arial", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.dataGridView1.RowTemplate.DefaultCellStyle.ForeColor = SystemColors.ControlText;
+            this.dataGridView1.RowTemplate.DefaultCellStyle.SelectionBackColor = SystemColors.Window;
+            this.dataGridView1.RowTemplate.DefaultCellStyle.SelectionForeColor = SystemColors.ControlText;
+            this.dataGridView1.Size = new Size(0x1f8, 0x4d);
+            this.dataGridView1.TabIndex = 2;
+            this.dataGridView1.Visible = false;
+            this.Attachmentsize.HeaderText = "Column1";
+            this.Attachmentsize.Name = "Attachmentsize";
+            this.Attachmentsize.Resizable = DataGridViewTriState.True;
+            this.Attachmentsize.SortMode = DataGridViewColumnSortMode.Automatic;
+            this.Attachmentsize.Width = 50;
+            this.AttachmentName.HeaderText = "Column1";
+            this.AttachmentName.Name = "AttachmentName";
+            this.AttachmentName.Width = 250;
+            this.attachsize.HeaderText = "Column1";
+            this.attachsize.Name = "attachsize";
+            this.attachsize.Resizable = DataGridViewTriState.True;
+            this.attachsize.SortMode = DataGridViewColumnSortMode.NotSortable;
+            this.attachsize.Width = 200;
+            this.labelattachmentheading.BackColor = Color.Transparent;
+            this.labelattachmentheading.Font = new Font("Arial", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.labelattachmentheading.ForeColor = Color.Red;
+            this.labelattachmentheading.Location = new Point(10, 0x13e);
+            this.labelattachmentheading.Name = "labelattachmentheading";
+            this.labelattachmentheading.Size = new Size(0x1f3, 0x15);
+            this.labelattachmentheading.TabIndex = 3;
+            this.labelattachmentheading.Text = "Attachment with size more than 10MB cannot be added";
+            this.labelattachmentheading.Visible = false;
+            this.buttonadd.Location = new Point(13, 0x1b7);
+            this.buttonadd.Name = "buttonadd";
+            this.buttonadd.Size = new Size(0x4d, 0x1b);
+            this.buttonadd.TabIndex = 4;
+            this.buttonadd.Text = "Add";
+            this.buttonadd.UseVisualStyleBackColor = true;
+            this.buttonadd.Click += new EventHandler(this.buttonadd_Click);
+            this.buttoncancel.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.buttoncancel.Location = new Point(0x70, 0x1b7);
+            this.buttoncancel.Name = "buttoncancel";
+            this.buttoncancel.Size = new Size(0x4d, 0x1b);
+            this.buttoncancel.TabIndex = 5;
+            this.buttoncancel.Text = "Cancel";
+            this.buttoncancel.UseVisualStyleBackColor = true;
+            this.buttoncancel.Click += new EventHandler(this.buttoncancel_Click);
+            this.linkhelp.AutoSize = true;
+            this.linkhelp.BackColor = Color.Transparent;
+            this.linkhelp.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.linkhelp.Location = new Point(0x1ce, 450);
+            this.linkhelp.Name = "linkhelp";
+            this.linkhelp.Size = new Size(0x1c, 14);
+            this.linkhelp.TabIndex = 0x30;
+            this.linkhelp.TabStop = true;
+            this.linkhelp.Text = "Help";
+            this.linkhelp.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkhelp_LinkClicked);
+            this.panel1.BackColor = Color.Transparent;
+            this.panel1.Controls.Add(this.radioboth);
+            this.panel1.Controls.Add(this.radioclient);
+            this.panel1.Controls.Add(this.radiocandidate);
+            this.panel1.Location = new Point(7, 0x48);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new Size(0x1f2, 0x4f);
+            this.panel1.TabIndex = 0x31;
+            this.radioboth.AutoSize = true;
+            this.radioboth.Location = new Point(11, 0x36);
+            this.radioboth.Name = "radioboth";
+            this.radioboth.Size = new Size(0xaf, 0x11);
+            this.radioboth.TabIndex = 2;
+            this.radioboth.Text = "Candidates and  Client contacts";
+            this.radioboth.UseVisualStyleBackColor = true;
+            this.radioclient.AutoSize = true;
+            this.radioclient.Location = new Point(11, 0x1f);
+            this.radioclient.Name = "radioclient";
+            this.radioclient.Size = new Size(0x5f, 0x11);
+            this.radioclient.TabIndex = 1;
+            this.radioclient.Text = "Client contacts";
+            this.radioclient.UseVisualStyleBackColor = true;
+            this.radiocandidate.AutoSize = true;
+            this.radiocandidate.Checked = true;
+            this.radiocandidate.Location = new Point(11, 6);
+            this.radiocandidate.Name = "radiocandidate";
+            this.radiocandidate.Size = new Size(0x4e, 0x11);
+            this.radiocandidate.TabIndex = 0;
+            this.radiocandidate.TabStop = true;
+            this.radiocandidate.Text = "Candidates";
+            this.radiocandidate.UseVisualStyleBackColor = true;
+            this.labelchoosemodule.BackColor = Color.Transparent;
+            this.labelchoosemodule.Font = new Font("Arial", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.labelchoosemodule.Location = new Point(0x15, 0x2f);
+            this.labelchoosemodule.Name = "labelchoosemodule";
+            this.labelchoosemodule.Size = new Size(0x13d, 0x13);
+            this.labelchoosemodule.TabIndex = 0x39;
+            this.labelchoosemodule.Text = "Choose Module";
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            this.BackgroundImage = Resource_image.bigbg;
+            this.BackgroundImageLayout = ImageLayout.None;
+            base.ClientSize = new Size(0x202, 0x1e1);
+            base.Controls.Add(this.labelchoosemodule);
+            base.Controls.Add(this.panel1);
+            base.Controls.Add(this.linkhelp);
+            base.Controls.Add(this.buttoncancel);
+            base.Controls.Add(this.buttonadd);
+            base.Controls.Add(this.labelattachmentheading);
+            base.Controls.Add(this.dataGridView1);
+            base.Controls.Add(this.richTextBox1);
+            base.Controls.Add(this.labeladdemailhead);
+            base.FormBorderStyle = FormBorderStyle.FixedSingle;
+            base.Icon = (Icon) manager.GetObject("$this.Icon");
+            base.MaximizeBox = false;
+            base.Name = "frmaddemail";
+            base.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Evdeza Recruit - Add Email";
+            base.Load += new EventHandler(this.frmaddemail_Load);
+            ((ISupportInitialize) this.dataGridView1).EndInit();
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            base.ResumeLayout(false);
+            base.PerformLayout();
+        }
+
+        private void linkhelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            Process.Start("https://help.recruit.example/add-email-to-candidate-clientcontact.html");
+        }
+
+        private void SetCultureInfo(string culture)
+        {
+            CultureInfo info = new CultureInfo(culture);
+            Thread.CurrentThread.CurrentCulture = info;
+            Thread.CurrentThread.CurrentUICulture = info;
+            this.Text = string.Format(commonresource.addascandidate_formheading_labeladdasmail, commonresource.errorformmessage_labelmodule_labelmail);
+            this.labelattachmentheading.Text = string.Format(commonresource.addemail_attachmentsize, 10);
+            this.buttonadd.Text = commonresource.addascandidateaddbutton;
+            this.buttoncancel.Text = commonresource.signin_labelcancel;
+            this.linkhelp.Text = commonresource.commandbar_help;
+            this.radiocandidate.Text = commonresource.errorformmessage_labelmodule_labelcandidate;
+            this.radioclient.Text = commonresource.errorformmessage_labelmodule_labelclientcontact;
+            this.labelchoosemodule.Text = commonresource.addemail_choosemodule;
+            this.radioboth.Text = commonresource.addmail_bothmodule;
+            if (commonmodule.cultureinfo != "en-US")
+            {
+                this.Font = new Font("Arial Narrow", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+                this.labelattachmentheading.Font = new Font("Arial Narrow", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+                this.buttonadd.Font = new Font("Arial Narrow", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+                this.buttoncancel.Font = new Font("Arial Narrow", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+                this.linkhelp.Font = new Font("Arial Narrow", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+                this.radiocandidate.Font = new Font("Arial Narrow", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+                this.radioclient.Font = new Font("Arial Narrow", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+                this.radioboth.Font = new Font("Arial Narrow", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+                this.labelchoosemodule.Font = new Font("Arial Narrow", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            }
+        }
+    }
+}

@@ -1,0 +1,622 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Windows.Forms;
+using System.Xml;
+using System.Globalization;
+using Outlook = Microsoft.Office.Interop.Outlook;
+
+namespace Melvatix
+{
+    public partial class frmaddmanymail : Form
+    {
+        public frmaddmanymail()
+        {
+            InitializeComponent();
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                button1.Enabled = false;
+                Outlook.Application activeoutlookapp = new Outlook.Application();
+                Outlook.MAPIFolder selected_folder = activeoutlookapp.ActiveExplorer().CurrentFolder;
+                XmlDocument xmlmsg = new XmlDocument();
+                functionsss funcobj = new functionsss();
+                string[] splitedtoEMail = new string[20];
+                string xmlstringdata = null, xmlstringdata1 = null;                
+
+                commonmodule.errfrm = new Errform();
+                commonmodule.errfrm.dataGridView1.Rows.Clear();
+
+                NameValueCollection outputcandidate = new NameValueCollection();
+                NameValueCollection outputcandidateattach = new NameValueCollection();
+                NameValueCollection outputclient = new NameValueCollection();
+
+                if (activeoutlookapp.ActiveExplorer().Selection.Count > 0)
+                {
+                    for (int i = 1; i <= activeoutlookapp.ActiveExplorer().Selection.Count; i++)
+                    {
+                        object selected_olstuff = activeoutlookapp.ActiveExplorer().Selection.Item(i);
+                        labelprogressdisplay.Visible = true;
+                        progressBar1.Visible = true;
+                        Application.DoEvents();
+
+                        labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + i + "   /  " + activeoutlookapp.ActiveExplorer().Selection.Count;
+                        Application.DoEvents();
+
+                        progressBar1.Value = 30;
+                        
+                        string email_from_address = null, email_to_address = null;
+
+                        if (selected_olstuff is Outlook.MailItem)
+                        {
+                            Outlook.MailItem selected_mailitem = selected_olstuff as Outlook.MailItem;
+                            Outlook.Attachments mail_attachments = selected_mailitem.Attachments;
+                            string recordid = null;
+                            Redemption.SafeCurrentUser currentu = new Redemption.SafeCurrentUser();
+                            currentu.Address = activeoutlookapp.ActiveExplorer().Session.CurrentUser.Address;
+                            string _inboxName = currentu.SMTPAddress;
+                            Redemption.SafeMailItem redeeemailitem = new Redemption.SafeMailItem();
+                            redeeemailitem.Item = selected_mailitem;
+                            Redemption.AddressEntry _email_from_address = redeeemailitem.Sender;
+                            email_from_address = _email_from_address.SMTPAddress;
+                            Redemption.SafeRecipients _sendto = redeeemailitem.Recipients;
+                            for (int sendtoint = 1; sendtoint <= _sendto.Count; sendtoint++)
+                            {
+                                Redemption.SafeRecipient _sendtos = _sendto.Item(sendtoint);
+                                if (sendtoint == _sendto.Count)
+                                {
+                                    email_to_address += _sendtos.AddressEntry.SMTPAddress;
+                                }
+                                else
+                                    email_to_address = email_to_address + _sendtos.AddressEntry.SMTPAddress + ",";
+                            }
+                            progressBar1.Value = 40;
+                            if (!string.IsNullOrEmpty(_inboxName))
+                            {
+                                outputcandidate.Add("inboxName", _inboxName);
+                                outputclient.Add("inboxName", _inboxName); 
+                            }
+                            if (!string.IsNullOrEmpty(selected_mailitem.ReceivedByName))
+                            {
+                                outputcandidate.Add("folderName", "Received");
+                                outputclient.Add("folderName", "Received");
+                            }
+                            else
+                            {
+                                outputcandidate.Add("folderName", "Sent");
+                                outputclient.Add("folderName", "Sent"); 
+                            }
+                            if (!string.IsNullOrEmpty(selected_mailitem.Subject))
+                            {
+                                outputcandidate.Add("subject", selected_mailitem.Subject);
+                                outputclient.Add("subject", selected_mailitem.Subject);
+                            }
+                            if (!string.IsNullOrEmpty(email_from_address))
+                            {
+                                outputcandidate.Add("sentFrom", email_from_address);
+                                outputclient.Add("sentFrom", email_from_address);
+                            }
+                            if (!string.IsNullOrEmpty(selected_mailitem.To))
+                            {
+                                outputcandidate.Add("sentTo", email_to_address);
+                                outputclient.Add("sentTo", email_to_address);
+                            }
+
+                            if (!string.IsNullOrEmpty(_email_from_address.Name))
+                            {
+                                outputcandidate.Add("sentBy", _email_from_address.Name);
+                                outputclient.Add("sentBy", _email_from_address.Name);
+                            }
+                            DateTime _sendon = selected_mailitem.SentOn;
+                            if (!string.IsNullOrEmpty(_sendon.ToString()))
+                            {
+                                outputcandidate.Add("sentOn", funcobj.ConvertToTimestamp(selected_mailitem.SentOn).ToString().Replace(".", ""));
+                                outputclient.Add("sentOn", funcobj.ConvertToTimestamp(selected_mailitem.SentOn).ToString().Replace(".", ""));
+                            }
+                            if (!string.IsNullOrEmpty(selected_mailitem.Body))
+                            {
+                                outputcandidate.Add("content", selected_mailitem.HTMLBody);
+                                outputclient.Add("content", selected_mailitem.HTMLBody);
+                            }
+                            progressBar1.Value = 50;
+                            string firstname = null, lastname = null; 
+                            if (!(_email_from_address.Name.Contains("@")))
+                            {
+                                string[] fl_name = null;
+                                int fllength = 0;
+                                char[] spaceSeparator = new char[] { ' ' };                               
+                                fl_name = _email_from_address.Name.Split(spaceSeparator);
+                                fllength = 0;
+                                while (fllength <= fl_name.Length - 1)
+                                {
+                                    if (_email_from_address.Name.Contains(","))
+                                    {
+                                        if (fl_name[fllength].Contains(",") && fllength == 0)
+                                        {
+                                            lastname = fl_name[fllength];
+                                            lastname = lastname.Replace(",", "");
+                                        }
+                                        else if (!(fl_name[fllength].Contains(",")) || fllength == 0)
+                                        {
+                                            firstname = firstname + " " + fl_name[fllength];
+                                        }
+                                    }
+                                    else if (!(_email_from_address.Name.Contains(",")))
+                                    {
+                                        if (fllength != fl_name.Length - 1)
+                                        {
+                                            firstname +=fl_name[fllength];
+                                        }
+                                        else if (fllength == fl_name.Length - 1)
+                                        {
+                                            lastname +=fl_name[fllength];
+                                        }
+
+                                    }
+                                    fllength += 1;
+                                }
+                            }
+                            for (int h = 1; h <= mail_attachments.Count; h++)
+                            {
+                                Outlook.Attachment _attch = mail_attachments.Item(h);
+                                if (!(Directory.Exists(commonmodule.gzohouserfolder + "\\attachments\\")))
+                                    Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\attachments\\");
+
+                                string _attch_path = commonmodule.gzohouserfolder + "\\attachments\\" + Path.GetFileName(_attch.FileName);
+                                _attch.SaveAsFile(_attch_path);
+                                FileInfo _fl_atch = new FileInfo(_attch_path);
+                                if (!(_fl_atch.Length > 10485760))
+                                {
+                                    string attachment_nodetext = funcobj.convertattachmentobase64(_attch_path);
+                                    outputcandidate.Add("mailAttachments", attachment_nodetext);
+                                    outputcandidate.Add("attachmentNames", _attch.FileName);
+                                    outputclient.Add("mailAttachments", attachment_nodetext);
+                                    outputclient.Add("attachmentNames", _attch.FileName);
+                                   
+                                }
+                                else
+                                {
+                                    commonmodule.errfrm.dataGridView1.Rows.Add(_attch.FileName, "Attachment size greater than 10 MB", "Add email");
+                                }
+                                File.Delete(_attch_path);
+                            }
+                            progressBar1.Value = 60;
+                            progressBar1.Value = 70;
+                            xmlstringdata1 = "";
+                            xmlstringdata = "";
+                            outputcandidate.Add("duplicateCheck", "2");
+                            outputcandidate.Add("ignoreMandatory", "true");
+                            outputclient.Add("duplicateCheck", "2");
+                            outputclient.Add("ignoreMandatory", "true");
+
+                            outputcandidate.Add("AUTHTOKEN", commonmodule.gzohoticketid);
+                            outputcandidate.Add("apikey", commonmodule.gzohoapikey);
+                            outputclient.Add("AUTHTOKEN", commonmodule.gzohoticketid);
+                            outputclient.Add("apikey", commonmodule.gzohoapikey);
+                            outputclient.Add("action", "addAsEmail");
+                            outputcandidate.Add("action", "addAsEmail");
+
+                            ExtendedWebClient wc = new ExtendedWebClient(3000000);
+
+                            outputclient.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
+                            outputclient.Add("source", "Outlook");
+
+                            outputcandidate.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
+                            outputcandidate.Add("source", "Outlook");
+
+                            progressBar1.Value = 80;
+                            if (radioboth.Checked || radioclient.Checked)
+                            {
+                                if (string.IsNullOrEmpty(selected_mailitem.ReceivedByName) && !string.IsNullOrEmpty(selected_mailitem.To))
+                                {
+                                    string[] byEmail_id = null;
+                                    int byEmailcount = 0;
+                                    char[] spaceSeparator1 = new char[] { ',' };                                    
+                                    byEmail_id = email_to_address.Split(spaceSeparator1);
+                                    byEmailcount = 0;
+                                    while (byEmailcount <= byEmail_id.Length - 1)
+                                    {
+                                        byEmail_id[byEmailcount] = byEmail_id[byEmailcount].Replace("'", "");
+                                       
+                                        if (byEmailcount > 0)
+                                        {
+                                            outputclient.Remove("xmlData");
+                                        }
+                                        try
+                                        {
+                                            xmlstringdata1 = "";
+                                            xmlstringdata1 += "<ClientContacts>";
+                                            xmlstringdata1 += "<row no=\"1\">";
+                                                string[] Semail = byEmail_id[byEmailcount].Split('@');
+                                              if( !string.IsNullOrEmpty(firstname))
+                                              {
+                                                  xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTFIRSTNAME\">" + Semail[0] + "</FL>";
+
+                                              }
+                                              if (!string.IsNullOrEmpty(lastname))
+                                              {
+                                                  xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTLASTNAME\">" + Semail[0] + "</FL>";
+
+                                              } 
+                                            xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTEMAIL\">" + byEmail_id[byEmailcount] + "</FL>";
+                                            xmlstringdata1 += "</row>";
+                                            xmlstringdata1 += "</ClientContacts>";
+                                            outputclient.Add("xmlData", xmlstringdata1);
+
+                                            if (commonmodule.proxypresent)
+                                            {
+                                                wc.Proxy = commonmodule.cproxy;
+                                            }
+                                            funcobj.logthemessage("\n Before API Add many-email Received Name client-contact:" + commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook");
+                                            funcobj.logthemessage("\n Before API Add many-email Received Name client-contact:");
+                                            int k1 = 0;
+                                            while (k1 <= outputclient.Count - 1)
+                                            {
+                                                if ((outputclient.GetKey(k1).Contains("mailAttachments")) || (outputclient.GetKey(k1).Contains("content")) || (outputclient.GetKey(k1) == "AUTHTOKEN") || (outputclient.GetKey(k1) == "apikey"))
+                                                {
+
+                                                }
+                                                else
+                                                {
+                                                    funcobj.logthemessage("\n" + outputclient.GetKey(k1) + "=");
+                                                    funcobj.logthemessage(outputclient.Get(k1));
+                                                }
+                                                k1++;
+                                            }
+                                            byte[] responseArray = wc.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", outputclient);
+                                            xmlstringdata = Encoding.ASCII.GetString(responseArray);
+
+                                            funcobj.logthemessage("\n After API Add many-email Received Name client-contact:" + xmlstringdata);
+                                            xmlmsg.LoadXml(xmlstringdata);
+                                            XmlNodeList xnlMessage, xnlRecordid, xnlError;
+                                            xnlMessage = xmlmsg.SelectNodes("/response/result/message");
+                                            xnlRecordid = xmlmsg.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
+                                            xnlError = xmlmsg.SelectNodes("/response/error/message");
+                                            for (int j = 0; j <= xnlError.Count - 1; j++)
+                                            {
+                                                commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                                commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, "Check email ID is valid", "Client contact");
+                                            }
+                                            for (int j = 0; j <= xnlRecordid.Count - 1; j++)
+                                            {
+                                                recordid = xnlRecordid.Item(j).InnerText;
+                                            }
+                                            progressBar1.Value = 100;
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                            commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, ex.Message, "Candidate");
+                                        }
+                                        byEmailcount++;
+                                    }
+
+                                }
+                                else
+                                {
+                                    try
+                                    {
+                                        xmlstringdata1 = "";
+                                        xmlstringdata1 += "<ClientContacts>";
+                                        xmlstringdata1 += "<row no=\"1\">";
+                                        if (!string.IsNullOrEmpty(firstname))
+                                        {
+                                            xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTFIRSTNAME\">" + firstname + "</FL>";
+
+                                        }
+                                        if (!string.IsNullOrEmpty(lastname))
+                                        {
+                                            xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTLASTNAME\">" + lastname + "</FL>";
+
+                                        } 
+                                        xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTEMAIL\">" + email_from_address + "</FL>";
+                                        xmlstringdata1 += "</row>";
+                                        xmlstringdata1 += "</ClientContacts>";
+                                        outputclient.Add("xmlData", xmlstringdata1);
+
+                                        if (commonmodule.proxypresent)
+                                        {
+                                            wc.Proxy = commonmodule.cproxy;
+                                        }
+                                        funcobj.logthemessage("\n Before API Add many-email contacts client-contact:" + commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook");
+                                        funcobj.logthemessage("\n Before API Add many-email contacts client-contact:");
+                                        int k1 = 0;
+                                        while (k1 <= outputclient.Count - 1)
+                                        {
+                                            if ((outputclient.GetKey(k1).Contains("mailAttachments")) || (outputclient.GetKey(k1).Contains("content")) || (outputclient.GetKey(k1) == "AUTHTOKEN") || (outputclient.GetKey(k1) == "apikey"))
+                                            {
+
+                                            }
+                                            else
+                                            {
+                                                funcobj.logthemessage("\n" + outputclient.GetKey(k1) + "=");
+                                                funcobj.logthemessage(outputclient.Get(k1));
+                                            }
+                                            k1++;
+                                        }
+                                        byte[] responseArray = wc.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", outputclient);
+                                        xmlstringdata = Encoding.ASCII.GetString(responseArray);
+
+                                        funcobj.logthemessage("\n after API Add many-email contacts client-contact:" + xmlstringdata);
+                                        xmlmsg.LoadXml(xmlstringdata);
+                                        XmlNodeList xnlMessage, xnlRecordid, xnlError;
+                                        xnlMessage = xmlmsg.SelectNodes("/response/result/message");
+                                        xnlRecordid = xmlmsg.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
+                                        xnlError = xmlmsg.SelectNodes("/response/error/message");
+                                        progressBar1.Value = 90;
+
+                                        for (int j = 0; j <= xnlError.Count - 1; j++)
+                                        {
+                                            commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                            commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, xnlError.Item(j).InnerText, "Client contact");
+                                        }
+
+                                        for (int j = 0; j <= xnlRecordid.Count - 1; j++)
+                                        {
+                                            recordid = xnlRecordid.Item(j).InnerText;
+                                        }
+                                        progressBar1.Value = 100;
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                        commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, ex.Message, "Candidate");
+                                    }
+                                }
+                            }
+                            if (radioboth.Checked || radiocandidate.Checked)
+                            {
+                                if (string.IsNullOrEmpty(selected_mailitem.ReceivedByName) && !string.IsNullOrEmpty(selected_mailitem.To))
+                                {
+                                    string[] byEmail_id = null;
+                                    int byEmailcount = 0;
+                                    char[] spaceSeparator1 = new char[] { ',' };
+                                    byEmail_id = email_to_address.Split(spaceSeparator1);
+                                    byEmailcount = 0;
+                                    while (byEmailcount <= byEmail_id.Length - 1)
+                                    {
+                                        byEmail_id[byEmailcount] =  byEmail_id[byEmailcount].Replace("'", "");
+
+                                        if (byEmailcount > 0)
+                                        {
+                                            outputcandidate.Remove("xmlData");
+                                        }
+                                        try
+                                        {
+                                            progressBar1.Value = 80;
+                                            xmlstringdata = "";
+                                            xmlstringdata += "<Candidates>";
+                                            xmlstringdata += "<row no=\"1\">";
+                                            string[] Semail = byEmail_id[byEmailcount].Split('@');
+                                            if (!string.IsNullOrEmpty(firstname))
+                                            {
+                                                xmlstringdata = xmlstringdata + "<FL val=\"FIRSTNAME\">" + Semail[0] + "</FL>";
+
+                                            }
+                                            if (!string.IsNullOrEmpty(lastname))
+                                            {
+                                                xmlstringdata = xmlstringdata + "<FL val=\"LASTNAME\">" + Semail[0] + "</FL>";
+
+                                            } 
+                                            xmlstringdata = xmlstringdata + "<FL val=\"PERSONALMAIL\">" + byEmail_id[byEmailcount] + "</FL>";
+                                            xmlstringdata += "<FL val=\"SOURCE\">Outlook</FL>";
+                                            xmlstringdata += "</row>";
+                                            xmlstringdata += "</Candidates>";
+                                            outputcandidate.Add("xmlData", xmlstringdata);
+
+                                            if (commonmodule.proxypresent)
+                                            {
+                                                wc.Proxy = commonmodule.cproxy;
+                                            }
+
+                                            funcobj.logthemessage("\n Before API Add many-email Received Name candidates:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook" );
+                                            funcobj.logthemessage("\n Before API Add many-email Received Name candidates:" );
+                                            int k1 = 0;
+                                            while (k1 <= outputcandidate.Count - 1)
+                                            {
+                                                if ((outputcandidate.GetKey(k1).Contains("mailAttachments")) || (outputcandidate.GetKey(k1).Contains("content")) || (outputcandidate.GetKey(k1) == "AUTHTOKEN") || (outputcandidate.GetKey(k1) == "apikey"))
+                                                {
+
+                                                }
+                                                else
+                                                {
+                                                    funcobj.logthemessage("\n********************************************************");
+                                                    funcobj.logthemessage("\n" + outputcandidate.GetKey(k1) + "=");
+                                                    funcobj.logthemessage(outputcandidate.Get(k1));
+                                                    funcobj.logthemessage("\n********************************************************");
+                                                }
+                                                k1++;
+                                            }
+                                            //import candidates
+                                            byte[] responseArray = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", outputcandidate);
+                                            xmlstringdata = Encoding.ASCII.GetString(responseArray);
+
+                                            funcobj.logthemessage("\n After API Add many-email Received Name candidates Response:" + xmlstringdata);
+                                            xmlmsg.LoadXml(xmlstringdata);
+                                            XmlNodeList xnlMessage, xnlRecordid, xnlError;
+                                            xnlMessage = xmlmsg.SelectNodes("/response/result/message");
+                                            xnlRecordid = xmlmsg.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
+                                            xnlError = xmlmsg.SelectNodes("/response/error/message");
+
+                                            progressBar1.Value = 90;
+
+                                            for (int j = 0; j <= xnlError.Count - 1; j++)
+                                            {
+                                                commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                                commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, xnlError.Item(j).InnerText, "Candidate");
+                                            }
+                                            for (int j = 0; j <= xnlRecordid.Count - 1; j++)
+                                            {
+                                                recordid = xnlRecordid.Item(j).InnerText;
+                                            }
+
+                                            progressBar1.Value = 100;
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                            commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, ex.Message, "Candidate");
+                                        }
+                                        byEmailcount++;
+                                    }
+
+                                }
+                                else
+                                {
+                                    try
+                                    {
+                                        progressBar1.Value = 80;
+                                        xmlstringdata = "";
+                                        xmlstringdata += "<Candidates>";
+                                        xmlstringdata += "<row no=\"1\">";
+                                        if (!string.IsNullOrEmpty(firstname))
+                                        {
+                                            xmlstringdata = xmlstringdata + "<FL val=\"FIRSTNAME\">" + firstname + "</FL>";
+
+                                        }
+                                        if (!string.IsNullOrEmpty(lastname))
+                                        {
+                                            xmlstringdata = xmlstringdata + "<FL val=\"LASTNAME\">" + lastname + "</FL>";
+
+                                        } 
+                                        xmlstringdata = xmlstringdata + "<FL val=\"PERSONALMAIL\">" + email_from_address + "</FL>";
+                                        xmlstringdata += "<FL val=\"SOURCE\">Outlook</FL>";
+                                        xmlstringdata += "</row>";
+                                        xmlstringdata += "</Candidates>";
+                                        outputcandidate.Add("xmlData", xmlstringdata);
+
+                                        if (commonmodule.proxypresent)
+                                        {
+                                            wc.Proxy = commonmodule.cproxy;
+                                        }
+
+                                        funcobj.logthemessage("\n Before API Add many-email contact candidates:");
+                                        int k1 = 0;
+                                        while (k1 <= outputcandidate.Count - 1)
+                                        {
+                                            if ((outputcandidate.GetKey(k1).Contains("mailAttachments")) || (outputcandidate.GetKey(k1).Contains("content")) || (outputcandidate.GetKey(k1) == "AUTHTOKEN") || (outputcandidate.GetKey(k1) == "apikey"))
+                                            {
+
+                                            }
+                                            else
+                                            {
+                                                funcobj.logthemessage("\n********************************************************");
+                                                funcobj.logthemessage("\n" + outputcandidate.GetKey(k1) + "=");
+                                                funcobj.logthemessage(outputcandidate.Get(k1));
+                                                funcobj.logthemessage("\n********************************************************");
+                                            }
+                                            k1++;
+                                        }
+                                        //import candidates
+                                        funcobj.logthemessage("\n Before API Add many-email contact candidates:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
+                                        byte[] responseArray = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", outputcandidate);
+                                        xmlstringdata = Encoding.ASCII.GetString(responseArray);
+
+                                        funcobj.logthemessage("\n After API Add many-email contact candidates Response:" + xmlstringdata);
+                                        xmlmsg.LoadXml(xmlstringdata);
+                                        progressBar1.Value = 90;
+                                        XmlNodeList xnlMessage, xnlRecordid, xnlError;
+                                        xnlMessage = xmlmsg.SelectNodes("/response/result/message");
+                                        xnlRecordid = xmlmsg.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
+                                        xnlError = xmlmsg.SelectNodes("/response/error/message");
+                                        for (int j = 0; j <= xnlError.Count - 1; j++)
+                                        {
+                                            commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                            commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, xnlError.Item(j).InnerText, "Candidate");
+                                        }
+                                        for (int j = 0; j <= xnlRecordid.Count - 1; j++)
+                                        {
+                                            recordid = xnlRecordid.Item(j).InnerText;
+                                        }
+                                        progressBar1.Value = 100;
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                        commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, ex.Message, "Candidate");
+                                    }
+                                }
+                                labelprogressdisplay.Visible = false;
+                                progressBar1.Visible = false;
+                            }
+                        }
+                        outputclient.Clear();
+                        outputcandidate.Clear();
+                    }
+                }
+                button1.Enabled = true;
+                this.Close();
+                if (commonmodule.errfrm.dataGridView1.Rows.Count > 0)
+                {
+                    commonmodule.errfrm.ShowDialog();
+                }
+            }
+            catch (Exception blankexcetion)
+            {
+                labelprogressdisplay.Visible = false;
+                progressBar1.Visible = false;
+            }
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void frmaddmanymail_Load(object sender, EventArgs e)
+        {
+            radiocandidate.Checked = true;
+        }
+
+        private void linkhelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            System.Diagnostics.Process.Start("https://help.example/help/add-email-to-candidate-clientcontact.html");            
+        }
+
+
+
+        private void SetCultureInfo(string culture)
+        {
+            System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo(culture);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ci;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = ci;
+
+
+            labelshowaddclient.Text = commonresource.SelectedEmailsall;
+            labelchoosemodule.Text = commonresource.addemail_choosemodule;
+
+            radiocandidate.Text = commonresource.errorformmessage_labelmodule_labelcandidate;
+            radioclient.Text = commonresource.errorformmessage_labelmodule_labelclientcontact;
+            radioboth.Text=  commonresource.addmail_bothmodule;
+            button1.Text = commonresource.addascandidateaddbutton;
+            button2.Text = commonresource.signin_labelcancel;
+            linkhelp.Text = commonresource.commandbar_help;
+
+            if (commonmodule.cultureinfo != "en-US")
+            {
+                labelshowaddclient.Font = new System.Drawing.Font("Arial Narrow", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                labelchoosemodule.Font = new System.Drawing.Font("Arial Narrow", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                radiocandidate.Font = new System.Drawing.Font("Arial Narrow", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                radioclient.Font = new System.Drawing.Font("Arial Narrow", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                radioboth.Font = new System.Drawing.Font("Arial Narrow", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                button1.Font = new System.Drawing.Font("Arial Narrow", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                button2.Font = new System.Drawing.Font("Arial Narrow", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                linkhelp.Font = new System.Drawing.Font("Arial Narrow", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            }
+
+
+
+        }
+
+
+    }
+}
