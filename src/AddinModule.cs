@@ -10,6 +10,7 @@ using System.Diagnostics;
 using Melvatix;
 using System.Drawing;
 using Jayrock.Json;
+using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace Melvatix
 {

@@ -13,6 +13,7 @@ using System.IO;
 using System.Text;
 using Microsoft.Win32;
 using Jayrock.Json;
+using Outlook = Microsoft.Office.Interop.Outlook;
 using Jayrock.Json.Conversion;
 using System.Security.AccessControl;
 

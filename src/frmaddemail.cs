@@ -1,6 +1,6 @@
 namespace Melvatix
 {
-    using Outlook;
+    using Outlook = Microsoft.Office.Interop.Outlook;
     using Redemption;
     using System;
     using System.Collections.Specialized;

@@ -455,12 +455,12 @@ namespace Melvatix
                 commonmodule.encryptproxyuser = registrymodule.get_regkey(@"Software\Microsoft\Office\Outlook\Addins\Melvatix.AddinModule", "zohoproxyuser");
                 if (commonmodule.encryptproxyuser != "")
                 {
-                    commonmodule.gzohoproxyuser = encryp.Decrypt(commonmodule.encryptproxyuser, "USER_PASSPHRASE", "USER_SALT", "SHA1", 3, "@1B2c3D4e5F6g7H8", 256);
+                    commonmodule.gzohoproxyuser = encryp.Decrypt(commonmodule.encryptproxyuser, "USER_PASSPHRASE_PLACEHOLDER", "USER_SALT_PLACEHOLDER", "SHA1", 3, "@1B2c3D4e5F6g7H8", 256);
                 }
                 commonmodule.encryptproxypass = registrymodule.get_regkey(@"Software\Microsoft\Office\Outlook\Addins\Melvatix.AddinModule", "zohoproxypass");
                 if (commonmodule.encryptproxypass != "")
                 {
-                    commonmodule.gzohoproxypass = encryp.Decrypt(commonmodule.encryptproxypass, "PASS_PASSPHRASE", "PASS_SALT", "SHA1", 3, "@1B2c3D4e5F6g7H8", 256);
+                    commonmodule.gzohoproxypass = encryp.Decrypt(commonmodule.encryptproxypass, "PASS_PASSPHRASE_PLACEHOLDER", "PASS_SALT_PLACEHOLDER", "SHA1", 3, "@1B2c3D4e5F6g7H8", 256);
                 }
                 commonmodule.gzohoproxyserver = registrymodule.get_regkey(@"Software\Microsoft\Office\Outlook\Addins\Melvatix.AddinModule", "zohoproxyserver");
                 commonmodule.gzohoproxyport = registrymodule.get_regkey(@"Software\Microsoft\Office\Outlook\Addins\Melvatix.AddinModule", "zohoproxyport");

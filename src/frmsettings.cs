@@ -244,8 +244,9 @@ namespace Melvatix
             }
             else
             {
-                functi.AddChild(ref doc, ref root, "duplicaterecord", "Overwrite");
-                commonmodule.duplicatecheck = "2";
+                dupoption = radiooverwrite.Checked ? "Overwrite" : "Skip";
+                commonmodule.duplicatecheck = radiooverwrite.Checked ? "2" : "1";
+                functi.AddChild(ref doc, ref root, "duplicaterecord", dupoption);
 
             }
             // code for setting the language

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using Melvatix;
-using Outlook;
+using Outlook = Microsoft.Office.Interop.Outlook;
 using System.Collections.Specialized;
 using System.IO;
 using System.Text;
@@ -85,13 +85,13 @@ namespace Melvatix
                                 Outlook.MailItem itemval = item as Outlook.MailItem;
                                 Outlook.Attachments attachments = itemval.Attachments;
                                 
-                                Redemption.SafeCurrentUser safecurrentuser = (Redemption.SafeCurrentUser)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("7ED1E9B1-CB57-4FA0-84E8-FAE653FE8E6B")));
+                                Redemption.SafeCurrentUser safecurrentuser = new Redemption.SafeCurrentUser();
 
                                 // Redemption gives the current user's SMTP address, which is sent
                                 // as inboxName.
                                 safecurrentuser.Address = outlookapp.ActiveExplorer().Session.CurrentUser.Address;
                                 string inboxname = safecurrentuser.SMTPAddress;
-                                Redemption.SafeMailItem safemailitem = (Redemption.SafeMailItem)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("741BEEFD-AEC0-4AFF-84AF-4F61D15F5526")));
+                                Redemption.SafeMailItem safemailitem = new Redemption.SafeMailItem();
                                 safemailitem.Item = itemval;
                                 Redemption.AddressEntry senderinfo = safemailitem.Sender;
                                 string senderaddress = senderinfo.SMTPAddress;
@@ -218,7 +218,7 @@ namespace Melvatix
                                 // adding attachments
                                 for (int i = 1; i <= attachments.Count; i++)
                                 {
-                                    Attachment attachment = attachments.Item(i);
+                                    Outlook.Attachment attachment = attachments.Item(i);
                                     if (!Directory.Exists(commonmodule.gzohouserfolder + "\\attachments\\"))
                                         Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\attachments\\");
                                     // attachmentfilename strips any directory part of the name, so
