@@ -22,6 +22,7 @@ namespace Melvatix.Tests
         public static string Fresh()
         {
             foreach (KeyValuePair<FieldInfo, object> f in start) f.Key.SetValue(null, f.Value);
+            Microsoft.Office.Interop.Outlook._Application.Reset();
             Registry.CurrentUser.DeleteSubKeyTree(Key, false);
             AddinModule.AddinRegister(typeof(AddinModule));
             string folder = Path.Combine(Path.GetTempPath(), "melvatix-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
