@@ -37,13 +37,14 @@ namespace Melvatix.Tests
                 if (expected.Count > 0 && expected.Peek().Key.IsInstanceOfType(f))
                 {
                     seen.Add(f);
-                    expected.Dequeue().Value(f);
+                    Action<Form> act = expected.Dequeue().Value;
+                    f.BeginInvoke((MethodInvoker)delegate { act(f); });
                 }
                 else if (f is showmsg || f is showmsgwithtextonly)
                 {
                     seen.Add(f);
                     Messages.Add(Get<Label>(f, "labelmessagebox").Text);
-                    f.Close();
+                    f.BeginInvoke((MethodInvoker)f.Close);
                 }
             }
         }
