@@ -117,6 +117,7 @@ namespace Melvatix
                 reader = new StreamReader(response.GetResponseStream());
                 string responseMessage = null;
                 responseMessage = reader.ReadToEnd();
+                response.Close();
                 return responseMessage;
             }
             catch (Exception ex)
