@@ -44,7 +44,7 @@ namespace Melvatix
                             }
                             else
                             {
-                                labelheadingassociatecandidate.Text = application.ActiveExplorer().Selection.Count + "  " + commonresource.addascandidate_multipleselect_ok_captionnoofrecord;
+                                labelheadingassociatecandidate.Text = String.Format(commonresource.addascandidate_multipleselect_ok_captionnoofrecord, application.ActiveExplorer().Selection.Count);
                             }
                         }
                         else if (item is ContactItem)
@@ -56,7 +56,7 @@ namespace Melvatix
                             }
                             else
                             {
-                                labelheadingassociatecandidate.Text = application.ActiveExplorer().Selection.Count + "  " + commonresource.addascandidate_multipleselect_ok_captionnoofrecord;
+                                labelheadingassociatecandidate.Text = String.Format(commonresource.addascandidate_multipleselect_ok_captionnoofrecord, application.ActiveExplorer().Selection.Count);
                             }
                         }
 

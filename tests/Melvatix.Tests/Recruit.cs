@@ -7,15 +7,16 @@ using Microsoft.Win32;
 namespace Melvatix.Tests
 {
     // The replacement server on a free loopback port, over a copy of its data file, with the add-in's
-    // registry values pointing at it. Call Env.Fresh() first.
+    // registry values pointing at it; edit changes the copy before the server starts. Call Env.Fresh() first.
     public sealed class Recruit : IDisposable
     {
         public readonly RecruitServer.Server Server;
         public readonly string DataFile = Path.Combine(Path.GetTempPath(), "recruitdata-" + Guid.NewGuid().ToString("N") + ".xml");
 
-        public Recruit()
+        public Recruit(Action<XDocument> edit = null)
         {
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "recruitdata.xml"), DataFile);
+            if (edit != null) { XDocument d = Data; edit(d); d.Save(DataFile); }
             Server = new RecruitServer.Server(DataFile);
             Server.Start(RecruitServer.Server.FreePort());
             using (RegistryKey k = Registry.CurrentUser.OpenSubKey(Env.Key, true))

@@ -1,0 +1,105 @@
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Xunit;
+
+namespace Melvatix.Tests
+{
+    public class AssociateTests
+    {
+        static AddinModule Start(Recruit r)
+        {
+            r.SignIn("recruiter@agency.example", "secret2", "2");
+            AddinModule m = new AddinModule();
+            m.getstatus();
+            return m;
+        }
+
+        static string[] Items(Form f, string list) { return Ui.Get<ListBox>(f, list).Items.Cast<object>().Select(o => o.ToString()).ToArray(); }
+
+        [Fact]
+        public void MailSenderAndContactBecomeCandidatesLinkedToTheChosenOpening()
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule module = Start(r);
+                Mailbox.Select(Mailbox.Received("Ann Lee", "ann@mail.example", "CV", "Hello"), Mailbox.Contact("Bo", "Chan", "bo@mail.example"));
+                string[] seen = null;
+                ui.On<frmassociatecandidate>(f =>
+                {
+                    Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Acme Holdings";
+                    Ui.Get<ListBox>(f, "listBox2").SelectedItem = "Warehouse Lead";
+                    seen = Items(f, "listBox2").Concat(new[] { "labelheadingassociatecandidate", "labelmanager", "labeljobstatus" }.Select(l => Ui.Get<Label>(f, l).Text)).ToArray();
+                    Ui.Click(f, "buttonok");
+                });
+                Ui.Invoke(module, "Associatetojobopeningsbtn_Click", (object)null);
+                Assert.True(ui.Done);
+                Assert.Equal(new[] { "Senior Accountant", "Warehouse Lead", "2 item(s) selected", "Riley Recruiter", "Waiting for approval" }, seen);
+                XDocument d = r.Data;
+                string[] linked = d.Descendants("jobOpening").Single(j => (string)j.Attribute("id") == "302").Elements("associated").Select(a => (string)a.Attribute("candidate")).ToArray();
+                string[] mails = d.Descendants("candidate").Where(c => linked.Contains((string)c.Attribute("id")))
+                    .Select(c => c.Elements("field").Single(x => (string)x.Attribute("name") == "PERSONALMAIL").Value.TrimEnd(',')).OrderBy(s => s).ToArray();
+                Assert.Equal(new[] { "ann@mail.example", "bo@mail.example" }, mails);
+                Assert.Empty(ui.Messages);
+            }
+        }
+
+        // 40 clients: two full pages and an empty third; a client without openings leaves OK disabled.
+        [Fact]
+        public void ListsEveryClientAndNoOpeningKeepsOkDisabled()
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit(d => d.Root.Element("clients").Add(Enumerable.Range(1, 37).Select(i => new XElement("client", new XAttribute("id", 900 + i), new XAttribute("name", "Client " + i))))))
+            using (Ui ui = new Ui())
+            {
+                AddinModule module = Start(r);
+                Mailbox.Select(Mailbox.Contact("Bo", "Chan", "bo@mail.example"));
+                string[] clients = null, openings = null;
+                bool okWithOpening = false, okWithout = true, listEnabled = true;
+                ui.On<frmassociatecandidate>(f =>
+                {
+                    clients = Items(f, "listBox1");
+                    Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Acme Holdings";
+                    Ui.Get<ListBox>(f, "listBox2").SelectedIndex = 0;
+                    okWithOpening = Ui.Get<Button>(f, "buttonok").Enabled;
+                    Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Client 37";
+                    openings = Items(f, "listBox2");
+                    listEnabled = Ui.Get<ListBox>(f, "listBox2").Enabled;
+                    okWithout = Ui.Get<Button>(f, "buttonok").Enabled;
+                    Ui.Click(f, "buttoncancel");
+                });
+                Ui.Invoke(module, "Associatetojobopeningsbtn_Click", (object)null);
+                Assert.True(ui.Done);
+                Assert.Equal(40, clients.Length);
+                Assert.Equal(40, clients.Distinct().Count());
+                Assert.True(okWithOpening);
+                Assert.Equal(new[] { "No job opening" }, openings);
+                Assert.False(listEnabled || okWithout);
+                Assert.Empty(ui.Messages);
+            }
+        }
+
+        [Fact]
+        public void NothingSelectedShowsTheMessageAndCloses()
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule module = Start(r);
+                Mailbox.Select();
+                bool stayed = false;
+                Timer t = new Timer { Interval = 1000 };
+                t.Tick += delegate { if (ui.Messages.Count > 0 && commonmodule.frmassociatecan.Visible) { stayed = true; commonmodule.frmassociatecan.Close(); } };
+                t.Start();
+                Ui.Invoke(module, "Associatetojobopeningsbtn_Click", (object)null);
+                t.Dispose();
+                Assert.Equal(new[] { "Please select one item to add as {0}." }, ui.Messages);
+                Assert.False(stayed);
+                Assert.Empty(r.Data.Descendants("candidate"));
+            }
+        }
+    }
+}
