@@ -46,7 +46,8 @@ namespace Melvatix.Tests
             }
         }
 
-        // 40 clients: two full pages and an empty third; a client without openings leaves OK disabled.
+        // 40 clients: two full pages and an empty third; a client name holding "&" goes raw; a client
+        // without openings leaves OK disabled.
         [Fact]
         public void ListsEveryClientAndNoOpeningKeepsOkDisabled()
         {
@@ -61,11 +62,12 @@ namespace Melvatix.Tests
                 ui.On<frmassociatecandidate>(f =>
                 {
                     clients = Items(f, "listBox1");
-                    Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Acme Holdings";
+                    Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Bright & Co";
                     Ui.Get<ListBox>(f, "listBox2").SelectedIndex = 0;
                     okWithOpening = Ui.Get<Button>(f, "buttonok").Enabled;
-                    Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Client 37";
                     openings = Items(f, "listBox2");
+                    Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Client 37";
+                    openings = openings.Concat(Items(f, "listBox2")).ToArray();
                     listEnabled = Ui.Get<ListBox>(f, "listBox2").Enabled;
                     okWithout = Ui.Get<Button>(f, "buttonok").Enabled;
                     Ui.Click(f, "buttoncancel");
@@ -75,7 +77,7 @@ namespace Melvatix.Tests
                 Assert.Equal(40, clients.Length);
                 Assert.Equal(40, clients.Distinct().Count());
                 Assert.True(okWithOpening);
-                Assert.Equal(new[] { "No job opening" }, openings);
+                Assert.Equal(new[] { "Sales Manager", "No job opening" }, openings);
                 Assert.False(listEnabled || okWithout);
                 Assert.Empty(ui.Messages);
             }
