@@ -27,7 +27,7 @@ namespace Melvatix.Tests
                 Outlook.MAPIFolder calendar = Mailbox.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);
                 for (int i = 0; i < 2; i++)
                 {
-                    ui.On<frmpullcalendar>(f => f.BeginInvoke((Action)(() => Ui.Click(f, "buttonpull"))));
+                    ui.On<frmpullcalendar>(f => Ui.Click(f, "buttonpull"));
                     Ui.Invoke(module, "pullevents_Click", (object)null);
                 }
                 Assert.Equal("Client call: Acme Holdings|Interview with candidate", Subjects(calendar));
