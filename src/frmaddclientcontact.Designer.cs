@@ -64,6 +64,7 @@ namespace Melvatix {
             this.linkhelp.TabIndex = 58;
             this.linkhelp.TabStop = true;
             this.linkhelp.Text = "Help";
+            this.linkhelp.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkhelp_LinkClicked);
             // 
             // labelheadingaddasclient
             // 
