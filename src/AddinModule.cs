@@ -733,7 +733,7 @@ namespace Melvatix
                 }
                 else
                 {
-                    commonfunctionss.Showmsgwindow(commonresource.addascandidate_withoutsingleitem_errorselectsingleitemforcandidate, 1);
+                    commonfunctionss.Showmsgwindow(commonresource.addascandidate_withoutsingleitem_errorselectsingleitemforclient, 1);
                 }
             }
             catch (Exception ex)
