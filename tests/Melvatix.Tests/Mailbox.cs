@@ -39,12 +39,15 @@ namespace Melvatix.Tests
             return m;
         }
 
-        public static Outlook.ContactItem Contact(string first, string last, string email)
+        public static Outlook.ContactItem Contact(string first, string last, string email, string jobTitle = null, string company = null, string mobile = null)
         {
             Outlook.ContactItem c = (Outlook.ContactItem)new Outlook.Application().CreateItem(Outlook.OlItemType.olContactItem);
             c.FirstName = first;
             c.LastName = last;
             c.Email1Address = email;
+            c.JobTitle = jobTitle;
+            c.CompanyName = company;
+            c.MobileTelephoneNumber = mobile;
             c.Save();
             return c;
         }
