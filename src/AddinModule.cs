@@ -1077,7 +1077,8 @@ namespace Melvatix
 
         private void helpribbon_OnClick(object sender, IRibbonControl control, bool pressed)
         {
-            Process.Start("https://help.example/recruit/help/index.html#ms-outlook");
+            try { Process.Start("https://help.example/recruit/help/index.html#ms-outlook"); }
+            catch (System.ComponentModel.Win32Exception) { Process.Start("xdg-open", "https://help.example/recruit/help/index.html#ms-outlook"); } // Mono on Linux can't shell-open a URL
         }
 
         private void AddinModule_AddinInitialize(object sender, EventArgs e)
@@ -1157,7 +1158,8 @@ namespace Melvatix
 
         private void adxhelp_Click(object sender)
         {
-            Process.Start("https://help.example/recruit/help/index.html#ms-outlook");
+            try { Process.Start("https://help.example/recruit/help/index.html#ms-outlook"); }
+            catch (System.ComponentModel.Win32Exception) { Process.Start("xdg-open", "https://help.example/recruit/help/index.html#ms-outlook"); } // Mono on Linux can't shell-open a URL
         }
 
         private void adxOutlookEvents_Quit(object sender, EventArgs e)
