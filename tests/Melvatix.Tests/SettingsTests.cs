@@ -1,4 +1,3 @@
-using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -7,26 +6,23 @@ namespace Melvatix.Tests
 {
     public class SettingsTests
     {
-        static frmsettings Open()
-        {
-            frmsettings f = new frmsettings();
-            f.Show();
-            return f;
-        }
-
         [Fact]
         public void ChoicesAreSavedAndReadBackBySettingsAndSignIn()
         {
             string folder = Env.Fresh();
-            using (new Ui())
+            AddinModule module = new AddinModule();
+            using (Ui ui = new Ui())
             {
-                frmsettings f = Open();
-                Ui.Get<RadioButton>(f, "radioskip").Checked = true;
-                Ui.Get<TextBox>(f, "Textboxproxyuser").Text = "puser";
-                Ui.Get<TextBox>(f, "Textboxproxypass").Text = "ppass";
-                Ui.Get<TextBox>(f, "Textboxproxyserver").Text = "127.0.0.1";
-                Ui.Get<TextBox>(f, "Textboxproxyport").Text = "3128";
-                Ui.Click(f, "okButton");
+                ui.On<frmsettings>(f =>
+                {
+                    Ui.Get<RadioButton>(f, "radioskip").Checked = true;
+                    f.Textboxproxyuser.Text = "puser";
+                    f.Textboxproxypass.Text = "ppass";
+                    f.Textboxproxyserver.Text = "127.0.0.1";
+                    f.Textboxproxyport.Text = "3128";
+                    f.okButton.PerformClick();
+                });
+                Assert.True(Mailbox.Click(module, "adxsettings"));
 
                 XmlDocument doc = new XmlDocument();
                 doc.Load(folder + "userxml.xml");
@@ -36,12 +32,17 @@ namespace Melvatix.Tests
                 Assert.Equal("127.0.0.1", Env.Reg("zohoproxyserver"));
 
                 commonmodule.gzohoproxyuser = commonmodule.gzohoproxypass = "";
-                f = Open();
-                Assert.True(Ui.Get<RadioButton>(f, "radioskip").Checked);
-                Assert.Equal("puser", Ui.Get<TextBox>(f, "Textboxproxyuser").Text);
-                Assert.Equal("ppass", Ui.Get<TextBox>(f, "Textboxproxypass").Text);
-                Assert.Equal("3128", Ui.Get<TextBox>(f, "Textboxproxyport").Text);
-                f.Close();
+                bool skip = false;
+                string[] shown = null;
+                ui.On<frmsettings>(f =>
+                {
+                    skip = Ui.Get<RadioButton>(f, "radioskip").Checked;
+                    shown = new[] { f.Textboxproxyuser.Text, f.Textboxproxypass.Text, f.Textboxproxyport.Text };
+                    f.Close();
+                });
+                Assert.True(Mailbox.Click(module, "settingribbon"));
+                Assert.True(skip);
+                Assert.Equal(new[] { "puser", "ppass", "3128" }, shown);
 
                 commonmodule.gzohoproxyuser = commonmodule.gzohoproxypass = "";
                 new frmlogin().Show();
