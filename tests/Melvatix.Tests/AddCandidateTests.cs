@@ -1,0 +1,264 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Xunit;
+using Outlook = Microsoft.Office.Interop.Outlook;
+
+namespace Melvatix.Tests
+{
+    // Add Candidate: staffing "2" opens Addcandidatewithlatest, any other type Addcandidatewotcontactwithlatest.
+    public class AddCandidateTests
+    {
+        const string Cv = "Dana Cruz\ndana.cruz@mail.example\nPhone: +1 555 010 2030\n";
+
+        static AddinModule SignedIn(Recruit r, string staffing)
+        {
+            if (staffing == "2") r.SignIn("recruiter@agency.example", "secret2", "2");
+            else r.SignIn("hr@company.example", "secret1", "1");
+            AddinModule m = new AddinModule();
+            m.getstatus();
+            return m;
+        }
+
+        // Selects the items, clicks the button, lets fill set the form's controls and presses Add.
+        static Form Add(AddinModule m, Ui ui, string button, Action<Form> fill, params object[] items)
+        {
+            Form form = null;
+            Mailbox.Select(items);
+            ui.On<Form>(f => { form = f; fill(f); Ui.Click(f, "ok"); });
+            Assert.True(Mailbox.Click(m, button));
+            Assert.True(ui.Done);
+            Assert.False(form.Visible);
+            return form;
+        }
+
+        static void Radio(Form f, string name) { Ui.Get<RadioButton>(f, name).Checked = true; }
+
+        static string[] Items(Form f, string list) { return Ui.Get<ListBox>(f, list).Items.Cast<object>().Select(o => o.ToString()).ToArray(); }
+
+        static XElement Candidate(Recruit r, string email)
+        {
+            return r.Data.Descendants("candidate").Single(c => F(c, "PERSONALMAIL").StartsWith(email));
+        }
+
+        static string F(XElement rec, string name)
+        {
+            return rec.Elements("field").Where(x => (string)x.Attribute("name") == name).Select(x => x.Value).FirstOrDefault() ?? "";
+        }
+
+        static string Name(XElement rec) { return (F(rec, "FIRSTNAME") + " " + F(rec, "LASTNAME")).Trim(); }
+
+        static string[] Linked(Recruit r, string job)
+        {
+            return r.Data.Descendants("jobOpening").Single(j => (string)j.Attribute("id") == job).Elements("associated").Select(a => (string)a.Attribute("candidate")).ToArray();
+        }
+
+        static string Docx(string text)
+        {
+            string path = Mailbox.File("cv.docx", "");
+            using (ZipArchive z = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
+            using (StreamWriter w = new StreamWriter(z.CreateEntry("word/document.xml").Open()))
+                w.Write("<w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:body>" +
+                    string.Concat(text.Split('\n').Select(l => "<w:p><w:r><w:t>" + l + "</w:t></w:r></w:p>")) + "</w:body></w:document>");
+            return path;
+        }
+
+        [Theory]
+        [InlineData("2", "candidateBarButton", ".docx", "Acme Holdings|Bright & Co|Northwind Traders", "Bright & Co", "Sales Manager", "303")]
+        [InlineData("1", "addcandidateribbon", ".txt", "Engineering|Finance", "Engineering", "Backend Developer", "304")]
+        public void ResumeAttachedToAMailBecomesACandidateLinkedToTheChosenOpening(string staffing, string button, string kind, string clients, string client, string openings, string job)
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = SignedIn(r, staffing);
+                string[] shown = null;
+                Form form = Add(m, ui, button, f =>
+                {
+                    Ui.Get<ComboBox>(f, "comboBoxcountry").SelectedItem = "United Kingdom";
+                    Ui.Get<CheckBox>(f, "checkBoxassociatecandidate").Checked = true;
+                    string[] c = Items(f, "listBox1");
+                    Ui.Get<ListBox>(f, "listBox1").SelectedItem = client;
+                    string[] o = Items(f, "listBox2");
+                    Ui.Get<ListBox>(f, "listBox2").SelectedIndex = 0;
+                    shown = new[] { string.Join("|", c), string.Join("|", o), Ui.Get<Label>(f, "labeljobstatus").Text };
+                }, Mailbox.Received("Dana Cruz", "dana.cruz@mail.example", "My CV", "Please see attached", kind == ".txt" ? Mailbox.File("cv.txt", Cv) : Docx(Cv)));
+
+                Assert.IsType(staffing == "2" ? typeof(Addcandidatewithlatest) : typeof(Addcandidatewotcontactwithlatest), form);
+                Assert.Equal(new[] { clients, openings, "In-progress" }, shown);
+                XElement c1 = Candidate(r, "dana.cruz@mail.example");
+                Assert.Equal(new[] { "Dana", "Cruz", "+1 555 010 2030" }, new[] { F(c1, "FIRSTNAME"), F(c1, "LASTNAME"), F(c1, "PHONENUMBER") });
+                Assert.Equal("cv" + kind + " ECONN_UK_KEY", c1.Element("document").Attribute("fileName").Value + " " + c1.Element("document").Attribute("country").Value);
+                Assert.Equal(new[] { (string)c1.Attribute("id") }, Linked(r, job));
+                Assert.Empty(ui.Messages);
+            }
+        }
+
+        [Theory]
+        [InlineData("2", "addcandidateribbon")]
+        [InlineData("1", "candidateBarButton")]
+        public void MailBodySenderAndRecipientsBecomeCandidates(string staffing, string button)
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = SignedIn(r, staffing);
+                Add(m, ui, button, f => Radio(f, "radiowithmailcontentfirst"),
+                    Mailbox.Received("Jobs Board", "jobs@board.example", "Applicant", "Kim Park<br>kim.park@mail.example<br>Mobile: 555 777 8888"));
+                Add(m, ui, button, f =>
+                {
+                    Radio(f, "radiowithaddassender");
+                    if (staffing != "2") return;
+                    Ui.Get<CheckBox>(f, "checkBoxaddascontacttoo").Checked = true;
+                    Ui.Get<TextBox>(f, "textBoxclient").Text = "Acme Holdings";
+                }, Mailbox.Received("Dana Cruz", "dana.cruz@mail.example", "Hello", "Hi"));
+                Add(m, ui, button, f => Radio(f, "radiowithaddassender"), Mailbox.Sent("Offer", "Hi", "eve@mail.example", "finn@mail.example"));
+
+                XElement kim = Candidate(r, "kim.park@mail.example");
+                Assert.Equal("Kim Park 555 777 8888", Name(kim) + " " + F(kim, "PHONENUMBER"));
+                Assert.Equal("Dana Cruz", Name(Candidate(r, "dana.cruz@mail.example")));
+                Assert.Equal("eve finn", Name(Candidate(r, "eve@mail.example")) + " " + Name(Candidate(r, "finn@mail.example")));
+                Assert.Equal(4, r.Data.Descendants("candidate").Count());
+                XElement contact = r.Data.Descendants("clientContact").SingleOrDefault();
+                Assert.Equal(staffing == "2" ? "dana.cruz@mail.example Acme Holdings" : null, contact == null ? null : F(contact, "CONTACTEMAIL") + " " + F(contact, "CLIENTID"));
+                Assert.Empty(ui.Messages);
+            }
+        }
+
+        static Outlook.ContactItem Contact(string first, string last)
+        {
+            Outlook.ContactItem c = Mailbox.Contact(first, last, first.ToLower() + "@mail.example", "Clerk", null, "555 01" + first.Length);
+            c.Email2Address = first.ToLower() + "@home.example";
+            c.BusinessAddress = "1 Main St";
+            c.Body = "Notes on " + first;
+            return c;
+        }
+
+        [Theory]
+        [InlineData("2", "candidateBarButton")]
+        [InlineData("1", "addcandidateribbon")]
+        public void ContactsBecomeCandidatesWithTheirFields(string staffing, string button)
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = SignedIn(r, staffing);
+                Add(m, ui, button, f => { }, Contact("Gus", "Hale"));
+                string heading = null;
+                Add(m, ui, button, f => heading = Ui.Get<Label>(f, "labelheadingaddascandidate").Text, Contact("Ida", "Moe"), Contact("Jo", "Kim"), Contact("Lea", "Ott"));
+
+                Assert.StartsWith("3 ", heading);
+                foreach (string[] p in new[] { new[] { "Gus", "Hale" }, new[] { "Ida", "Moe" }, new[] { "Jo", "Kim" }, new[] { "Lea", "Ott" } })
+                {
+                    string mail = p[0].ToLower();
+                    XElement c = Candidate(r, mail + "@mail.example");
+                    Assert.Equal(new[] { p[0], p[1], mail + "@mail.example," + mail + "@home.example,", "555 01" + p[0].Length, "Clerk", "1 Main St", "Notes on " + p[0] },
+                        new[] { "FIRSTNAME", "LASTNAME", "PERSONALMAIL", "PHONENUMBER", "PREV_TITLE", "APPLICANTADDR", "ADDITIONALINFO" }.Select(n => F(c, n)));
+                }
+                Assert.Equal(4, r.Data.Descendants("candidate").Count());
+                Assert.Empty(ui.Messages);
+            }
+        }
+
+        // Nothing selected, more than 20 items, an item that is neither mail nor contact: a message and no form.
+        [Fact]
+        public void ButtonsRefuseSelectionsTheyCannotAdd()
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = SignedIn(r, "2");
+                object[] many = Enumerable.Range(1, 21).Select(i => (object)Mailbox.Contact("C" + i, "L", "c" + i + "@mail.example")).ToArray();
+                object meeting = new Outlook.Application().CreateItem(Outlook.OlItemType.olAppointmentItem);
+                foreach (string button in new[] { "candidateBarButton", "addcandidateribbon" })
+                {
+                    ui.On<Addcandidatewithlatest>(f => Ui.Click(f, "buttoncancel"));
+                    foreach (object[] sel in new[] { new object[0], many, new[] { meeting } })
+                    {
+                        Mailbox.Select(sel);
+                        Assert.True(Mailbox.Click(m, button));
+                    }
+                    Assert.False(ui.Done);
+                    Mailbox.Select(many.Take(20).ToArray());
+                    Assert.True(Mailbox.Click(m, button));
+                    Assert.True(ui.Done);
+                }
+                string[] expected = { commonresource.addascandidate_withoutsingleitem_errorselectsingleitemforcandidate,
+                    string.Format(commonresource.addascandidate_selectmorethantwentyitems, commonresource.errorformmessage_labelmodule_labelcandidate),
+                    commonresource.addascandidate_selectotherthanmailcontact };
+                Assert.Equal(expected.Concat(expected), ui.Messages);
+                Assert.Empty(r.Data.Descendants("candidate"));
+            }
+        }
+
+        static string[] Errors()
+        {
+            return commonmodule.errfrm.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => x.Cells[0].Value + ": " + x.Cells[1].Value).ToArray();
+        }
+
+        // An attachment in a format the parser does not list is not sent: the mail body is parsed
+        // instead. A resume the server cannot parse is listed in the error form.
+        [Theory]
+        [InlineData("2")]
+        [InlineData("1")]
+        public void OnlySupportedAttachmentsAreParsedAndFailuresAreListed(string staffing)
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = SignedIn(r, staffing);
+                Add(m, ui, "candidateBarButton", f => { }, Mailbox.Received("Dana Cruz", "dana.cruz@mail.example", "My CV", Cv.Replace("\n", "<br>"), Mailbox.File("cv.pdf", "%PDF-1.4")));
+                Assert.Equal(new[] { "cv.pdf: File extn not support for parsing" }, Errors());
+                Assert.Equal("resume.doc", (string)Candidate(r, "dana.cruz@mail.example").Element("document").Attribute("fileName"));
+
+                Add(m, ui, "candidateBarButton", f => { }, Mailbox.Received("Eli Fox", "eli@mail.example", "CV", "attached", Mailbox.File("eli.txt", "Eli Fox\n")));
+                Assert.Equal(new[] { "eli.txt: No email address found in eli.txt" }, Errors());
+                Assert.Single(r.Data.Descendants("candidate"));
+                Assert.Empty(ui.Messages);
+            }
+        }
+
+        // 205 more clients and 201 more openings of Acme: both lists ask for a second page. An opening
+        // chosen and then left by picking another client links nothing.
+        [Fact]
+        public void ClientsAndOpeningsArePagedAndOnlyAChosenOpeningIsLinked()
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit(d =>
+            {
+                d.Root.Element("clients").Add(Enumerable.Range(1, 205).Select(i => new XElement("client", new XAttribute("id", 1000 + i), new XAttribute("name", "Client " + i))));
+                d.Root.Element("jobOpenings").Add(Enumerable.Range(1, 201).Select(i => new XElement("jobOpening", new XAttribute("id", 5000 + i), new XAttribute("title", "Job " + i),
+                    new XAttribute("client", "Acme Holdings"), new XAttribute("status", "In-progress"))));
+            }))
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = SignedIn(r, "2");
+                string[] clients = null, openings = null;
+                Add(m, ui, "candidateBarButton", f =>
+                {
+                    Ui.Get<CheckBox>(f, "checkBoxassociatecandidate").Checked = true;
+                    clients = Items(f, "listBox1");
+                    Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Acme Holdings";
+                    openings = Items(f, "listBox2");
+                    Ui.Get<ListBox>(f, "listBox2").SelectedItem = "Job 201";
+                    Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Northwind Traders";
+                }, Contact("Gus", "Hale"));
+
+                Assert.Equal(208, clients.Distinct().Count());
+                Assert.Equal(203, openings.Distinct().Count());
+                Assert.Contains("Job 201", openings);
+                Candidate(r, "gus@mail.example");
+                Assert.Empty(r.Data.Descendants("associated"));
+                Assert.Empty(ui.Messages);
+            }
+        }
+    }
+}
