@@ -160,7 +160,7 @@ namespace Melvatix
                                 nvc.Add("attachmentNames", oAttachment.FileName);
 
                             }
-                            else
+                            else if (attachmentisadded)
                             {
                                 commonmodule.errfrm.dataGridView1.Rows.Add(oAttachment.FileName, "Attachment size greater than 10 MB", "Add email");
                             }

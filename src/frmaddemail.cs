@@ -206,7 +206,7 @@ namespace Melvatix
                             data.Add("mailAttachments", leftOperand);
                             data.Add("attachmentNames", attachment.FileName);
                         }
-                        else
+                        else if (flag)
                         {
                             commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { attachment.FileName, "Attachment size greater than 10 MB", "Add email" });
                         }
