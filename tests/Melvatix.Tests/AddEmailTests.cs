@@ -161,6 +161,7 @@ namespace Melvatix.Tests
             using (Ui ui = new Ui())
             {
                 AddinModule m = SignedIn(r, "2");
+                ui.On<frmaddmanymail>(f => f.Close()).On<frmaddmanymail>(f => f.Close());
                 Mailbox.Select(Enumerable.Range(1, 21).Select(i => (object)Mailbox.Received("Jane Doe", "jane@mail.example", "Mail " + i, "Hi")).ToArray());
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
                 Assert.True(Mailbox.Click(m, "addemailribbon"));
