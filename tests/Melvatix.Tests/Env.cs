@@ -11,10 +11,13 @@ namespace Melvatix.Tests
     static class Env
     {
         public const string Key = @"Software\Microsoft\Office\Outlook\Addins\Melvatix.AddinModule";
+        // Everything a test run writes outside the add-in's own folders: emptied when the run starts.
+        public static readonly string Temp = Path.Combine(Path.GetTempPath(), "melvatix-tests");
         static readonly Dictionary<FieldInfo, object> start = new Dictionary<FieldInfo, object>();
 
         static Env()
         {
+            if (Directory.Exists(Temp)) Directory.Delete(Temp, true);
             foreach (FieldInfo f in typeof(commonmodule).GetFields(BindingFlags.Static | BindingFlags.Public))
                 start[f] = f.GetValue(null);
         }
@@ -25,7 +28,7 @@ namespace Melvatix.Tests
             Microsoft.Office.Interop.Outlook._Application.Reset();
             Registry.CurrentUser.DeleteSubKeyTree(Key, false);
             AddinModule.AddinRegister(typeof(AddinModule));
-            string folder = Path.Combine(Path.GetTempPath(), "melvatix-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            string folder = Path.Combine(Temp, "user-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(folder);
             commonmodule.gzohouserfolder = folder;
             return folder;

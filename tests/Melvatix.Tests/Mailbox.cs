@@ -62,7 +62,7 @@ namespace Melvatix.Tests
         // A file for an attachment, in a folder of its own.
         public static string File(string name, string text)
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Env.Temp, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string path = Path.Combine(dir, name);
             System.IO.File.WriteAllText(path, text);

@@ -11,7 +11,7 @@ namespace Melvatix.Tests
     public sealed class Recruit : IDisposable
     {
         public readonly RecruitServer.Server Server;
-        public readonly string DataFile = Path.Combine(Path.GetTempPath(), "recruitdata-" + Guid.NewGuid().ToString("N") + ".xml");
+        public readonly string DataFile = Path.Combine(Env.Temp, "recruitdata-" + Guid.NewGuid().ToString("N") + ".xml");
 
         public Recruit(Action<XDocument> edit = null)
         {
