@@ -14,15 +14,6 @@ namespace Melvatix.Tests
     {
         const string Cv = "Dana Cruz\ndana.cruz@mail.example\nPhone: +1 555 010 2030\n";
 
-        static AddinModule SignedIn(Recruit r, string staffing)
-        {
-            if (staffing == "2") r.SignIn("recruiter@agency.example", "secret2", "2");
-            else r.SignIn("hr@company.example", "secret1", "1");
-            AddinModule m = new AddinModule();
-            m.getstatus();
-            return m;
-        }
-
         // Selects the items, clicks the button, lets fill set the form's controls and presses Add.
         static Form Add(AddinModule m, Ui ui, string button, Action<Form> fill, params object[] items)
         {
@@ -37,7 +28,6 @@ namespace Melvatix.Tests
 
         static void Radio(Form f, string name) { Ui.Get<RadioButton>(f, name).Checked = true; }
 
-        static string[] Items(Form f, string list) { return Ui.Get<ListBox>(f, list).Items.Cast<object>().Select(o => o.ToString()).ToArray(); }
 
         static XElement Candidate(Recruit r, string email)
         {
@@ -75,15 +65,15 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, staffing);
+                AddinModule m = r.Module(staffing);
                 string[] shown = null;
                 Form form = Add(m, ui, button, f =>
                 {
                     Ui.Get<ComboBox>(f, "comboBoxcountry").SelectedItem = "United Kingdom";
                     Ui.Get<CheckBox>(f, "checkBoxassociatecandidate").Checked = true;
-                    string[] c = Items(f, "listBox1");
+                    string[] c = Ui.Items(f, "listBox1");
                     Ui.Get<ListBox>(f, "listBox1").SelectedItem = client;
-                    string[] o = Items(f, "listBox2");
+                    string[] o = Ui.Items(f, "listBox2");
                     Ui.Get<ListBox>(f, "listBox2").SelectedIndex = 0;
                     shown = new[] { string.Join("|", c), string.Join("|", o), Ui.Get<Label>(f, "labeljobstatus").Text };
                 }, Mailbox.Received("Dana Cruz", "dana.cruz@mail.example", "My CV", "Please see attached", kind == ".txt" ? Mailbox.File("cv.txt", Cv) : Docx(Cv)));
@@ -107,7 +97,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, staffing);
+                AddinModule m = r.Module(staffing);
                 Add(m, ui, button, f => Radio(f, "radiowithmailcontentfirst"),
                     Mailbox.Received("Jobs Board", "jobs@board.example", "Applicant", "Kim Park<br>kim.park@mail.example<br>Mobile: 555 777 8888"));
                 Add(m, ui, button, f =>
@@ -148,7 +138,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, staffing);
+                AddinModule m = r.Module(staffing);
                 Add(m, ui, button, f => { }, Contact("Gus", "Hale"));
                 string heading = null;
                 Add(m, ui, button, f => heading = Ui.Get<Label>(f, "labelheadingaddascandidate").Text, Contact("Ida", "Moe"), Contact("Jo", "Kim"), Contact("Lea", "Ott"));
@@ -174,7 +164,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, "2");
+                AddinModule m = r.Module("2");
                 object[] many = Enumerable.Range(1, 21).Select(i => (object)Mailbox.Contact("C" + i, "L", "c" + i + "@mail.example")).ToArray();
                 object meeting = new Outlook.Application().CreateItem(Outlook.OlItemType.olAppointmentItem);
                 foreach (string button in new[] { "candidateBarButton", "addcandidateribbon" })
@@ -214,7 +204,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, staffing);
+                AddinModule m = r.Module(staffing);
                 Add(m, ui, "candidateBarButton", f => { }, Mailbox.Received("Dana Cruz", "dana.cruz@mail.example", "My CV", Cv.Replace("\n", "<br>"), Mailbox.File("cv.pdf", "%PDF-1.4")));
                 Assert.Equal(new[] { "cv.pdf: File extn not support for parsing" }, Errors());
                 Assert.Equal("resume.doc", (string)Candidate(r, "dana.cruz@mail.example").Element("document").Attribute("fileName"));
@@ -240,14 +230,14 @@ namespace Melvatix.Tests
             }))
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, "2");
+                AddinModule m = r.Module("2");
                 string[] clients = null, openings = null;
                 Add(m, ui, "candidateBarButton", f =>
                 {
                     Ui.Get<CheckBox>(f, "checkBoxassociatecandidate").Checked = true;
-                    clients = Items(f, "listBox1");
+                    clients = Ui.Items(f, "listBox1");
                     Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Acme Holdings";
-                    openings = Items(f, "listBox2");
+                    openings = Ui.Items(f, "listBox2");
                     Ui.Get<ListBox>(f, "listBox2").SelectedItem = "Job 201";
                     Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Northwind Traders";
                 }, Contact("Gus", "Hale"));

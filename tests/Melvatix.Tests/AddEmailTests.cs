@@ -10,15 +10,6 @@ namespace Melvatix.Tests
 {
     public class AddEmailTests
     {
-        static AddinModule SignedIn(Recruit r, string staffing)
-        {
-            if (staffing == "2") r.SignIn("recruiter@agency.example", "secret2", "2");
-            else r.SignIn("hr@company.example", "secret1", "1");
-            AddinModule m = new AddinModule();
-            m.getstatus();
-            return m;
-        }
-
         // The emails filed on the records of a section (candidates, clientContacts) that hold that address.
         static List<XElement> Filed(Recruit r, string section, string mail)
         {
@@ -47,7 +38,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, "2");
+                AddinModule m = r.Module("2");
                 Mailbox.Select(Mailbox.Received("Jane Doe", "jane@mail.example", "Interview", "See you",
                     Mailbox.File("cv.txt", "Jane's CV"), Mailbox.File("photo.txt", "a photo")));
                 List<string> errors = new List<string>();
@@ -82,7 +73,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, "1");
+                AddinModule m = r.Module("1");
                 Mailbox.Select(Mailbox.Sent("Offer", "Welcome", "ann@mail.example", "bob@mail.example"));
                 List<string> errors = new List<string>();
                 ui.On<addemailwoutcontact>(f => Ui.Click(f, "buttonadd")).On<Errform>(Errors(errors));
@@ -105,7 +96,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, staffing);
+                AddinModule m = r.Module(staffing);
                 Mailbox.Select(Mailbox.Received("Jane Doe", "jane@mail.example", "CV", "Attached", Mailbox.File("cv.txt", "CV"), Mailbox.File("big.txt", new string('x', 10485761))),
                     Mailbox.Received("Joe Bloggs", "joe@mail.example", "Hello", "Hi"),
                     Mailbox.Sent("Offer", "Welcome", "ann@mail.example"));
@@ -137,7 +128,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, "2");
+                AddinModule m = r.Module("2");
                 Mailbox.Select(Mailbox.Sent("Offer", "Welcome", "ann@mail.example", "bob@nowhere"));
                 List<string> errors = new List<string>();
                 ui.On<frmaddemail>(f =>
@@ -160,7 +151,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, "2");
+                AddinModule m = r.Module("2");
                 ui.On<frmaddmanymail>(f => f.Close()).On<frmaddmanymail>(f => f.Close());
                 Mailbox.Select(Enumerable.Range(1, 21).Select(i => (object)Mailbox.Received("Jane Doe", "jane@mail.example", "Mail " + i, "Hi")).ToArray());
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
@@ -184,7 +175,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r, staffing);
+                AddinModule m = r.Module(staffing);
                 Mailbox.Select(Mailbox.Received("Jane Doe", "jane@mail.example", "CV", "Attached", Mailbox.File("cv.txt", "CV"),
                     Mailbox.File("skip.txt", "no"), Mailbox.File("max.txt", new string('x', 10485760)), Mailbox.File("big.txt", new string('x', 10485761))));
                 List<string> errors = new List<string>();

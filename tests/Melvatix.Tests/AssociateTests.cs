@@ -7,15 +7,6 @@ namespace Melvatix.Tests
 {
     public class AssociateTests
     {
-        static AddinModule Start(Recruit r)
-        {
-            r.SignIn("recruiter@agency.example", "secret2", "2");
-            AddinModule m = new AddinModule();
-            m.getstatus();
-            return m;
-        }
-
-        static string[] Items(Form f, string list) { return Ui.Get<ListBox>(f, list).Items.Cast<object>().Select(o => o.ToString()).ToArray(); }
 
         [Fact]
         public void MailSenderAndContactBecomeCandidatesLinkedToTheChosenOpening()
@@ -24,14 +15,14 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule module = Start(r);
+                AddinModule module = r.Module("2");
                 Mailbox.Select(Mailbox.Received("Ann Lee", "ann@mail.example", "CV", "Hello"), Mailbox.Contact("Bo", "Chan", "bo@mail.example"));
                 string[] seen = null;
                 ui.On<frmassociatecandidate>(f =>
                 {
                     Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Acme Holdings";
                     Ui.Get<ListBox>(f, "listBox2").SelectedItem = "Warehouse Lead";
-                    seen = Items(f, "listBox2").Concat(new[] { "labelheadingassociatecandidate", "labelmanager", "labeljobstatus" }.Select(l => Ui.Get<Label>(f, l).Text)).ToArray();
+                    seen = Ui.Items(f, "listBox2").Concat(new[] { "labelheadingassociatecandidate", "labelmanager", "labeljobstatus" }.Select(l => Ui.Get<Label>(f, l).Text)).ToArray();
                     Ui.Click(f, "buttonok");
                 });
                 Ui.Invoke(module, "Associatetojobopeningsbtn_Click", (object)null);
@@ -55,19 +46,19 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit(d => d.Root.Element("clients").Add(Enumerable.Range(1, 37).Select(i => new XElement("client", new XAttribute("id", 900 + i), new XAttribute("name", "Client " + i))))))
             using (Ui ui = new Ui())
             {
-                AddinModule module = Start(r);
+                AddinModule module = r.Module("2");
                 Mailbox.Select(Mailbox.Contact("Bo", "Chan", "bo@mail.example"));
                 string[] clients = null, openings = null;
                 bool okWithOpening = false, okWithout = true, listEnabled = true;
                 ui.On<frmassociatecandidate>(f =>
                 {
-                    clients = Items(f, "listBox1");
+                    clients = Ui.Items(f, "listBox1");
                     Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Bright & Co";
                     Ui.Get<ListBox>(f, "listBox2").SelectedIndex = 0;
                     okWithOpening = Ui.Get<Button>(f, "buttonok").Enabled;
-                    openings = Items(f, "listBox2");
+                    openings = Ui.Items(f, "listBox2");
                     Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Client 37";
-                    openings = openings.Concat(Items(f, "listBox2")).ToArray();
+                    openings = openings.Concat(Ui.Items(f, "listBox2")).ToArray();
                     listEnabled = Ui.Get<ListBox>(f, "listBox2").Enabled;
                     okWithout = Ui.Get<Button>(f, "buttonok").Enabled;
                     Ui.Click(f, "buttoncancel");
@@ -90,7 +81,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule module = Start(r);
+                AddinModule module = r.Module("2");
                 Mailbox.Select();
                 bool stayed = false;
                 Timer t = new Timer { Interval = 1000 };

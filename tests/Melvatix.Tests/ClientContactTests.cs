@@ -9,14 +9,6 @@ namespace Melvatix.Tests
 {
     public class ClientContactTests
     {
-        static AddinModule SignedIn(Recruit r)
-        {
-            r.SignIn("recruiter@agency.example", "secret2", "2");
-            AddinModule m = new AddinModule();
-            m.getstatus();
-            return m;
-        }
-
         // Clicks the button over the selection and adds with the client name typed in the form.
         static void Add(AddinModule m, string button, string client)
         {
@@ -42,7 +34,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r);
+                AddinModule m = r.Module("2");
                 Mailbox.Select(Mailbox.Received("Ann Lee", "ann.lee@client.example", "Hello", "Hi"));
                 Add(m, "clientBarButton", null);
                 Assert.Equal("Bright & Co", Contact(r, "ann.lee@client.example")["CLIENTID"]);
@@ -62,7 +54,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r);
+                AddinModule m = r.Module("2");
                 Mailbox.Select(Mailbox.Contact("Dee", "Park", "dee@nw.example", "Buyer", "Northwind Traders", "555-0101"),
                     Mailbox.Contact("Eli", "Moss", "eli@acme.example", null, "Acme Holdings"));
                 Add(m, "clientBarButton", "Bright & Co");
@@ -83,7 +75,7 @@ namespace Melvatix.Tests
             using (Recruit r = new Recruit())
             using (Ui ui = new Ui())
             {
-                AddinModule m = SignedIn(r);
+                AddinModule m = r.Module("2");
                 Mailbox.Select(Mailbox.Received("Ann Lee", "ann.lee@client.example", "Hello", "Hi"));
                 Add(m, button, new string('x', 251));
                 Mailbox.Select();

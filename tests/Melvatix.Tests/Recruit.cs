@@ -48,6 +48,16 @@ namespace Melvatix.Tests
             commonmodule.gloginsuccess = true;
         }
 
+        // A module signed in as the data file's user of that staffing type, its buttons as after sign-in.
+        public AddinModule Module(string staffingtype)
+        {
+            if (staffingtype == "2") SignIn("recruiter@agency.example", "secret2", "2");
+            else SignIn("hr@company.example", "secret1", "1");
+            AddinModule m = new AddinModule();
+            m.getstatus();
+            return m;
+        }
+
         public void Dispose()
         {
             Server.Stop();

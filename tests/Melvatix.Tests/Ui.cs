@@ -59,6 +59,11 @@ namespace Melvatix.Tests
             throw new MissingFieldException(owner.GetType().Name, field);
         }
 
+        public static string[] Items(object owner, string list)
+        {
+            return Get<ListBox>(owner, list).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+        }
+
         public static void Click(object owner, string button)
         {
             Get<Button>(owner, button).PerformClick();
