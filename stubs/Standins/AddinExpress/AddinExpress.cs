@@ -65,8 +65,7 @@ namespace AddinExpress.MSO
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KeyOf(t)))
             {
-                ADXAddinModule m = CurrentInstance;
-                key.SetValue("FriendlyName", m != null && m.GetType() == t && !string.IsNullOrEmpty(m.AddinName) ? m.AddinName : t.Name);
+                key.SetValue("FriendlyName", t.Name);
                 key.SetValue("LoadBehavior", 3, RegistryValueKind.DWord);
             }
         }
