@@ -890,7 +890,8 @@ namespace Melvatix
 
         private void linkhelp_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("https://www.evdeza.com/recruit/help/add-candidate-from-outlook.html");
+            try { Process.Start("https://www.evdeza.com/recruit/help/add-candidate-from-outlook.html"); }
+            catch (System.ComponentModel.Win32Exception) { Process.Start("xdg-open", "https://www.evdeza.com/recruit/help/add-candidate-from-outlook.html"); } // Mono on Linux can't shell-open a URL
         }
         /// <summary>
         /// This adds the sender of a received mail, or each recipient of a sent mail, as a

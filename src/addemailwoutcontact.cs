@@ -493,7 +493,8 @@ namespace Melvatix
 
         private void linkhelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://www.evdeza.com/recruit/help/add-email-to-candidate-clientcontact.html");
+            try { System.Diagnostics.Process.Start("https://www.evdeza.com/recruit/help/add-email-to-candidate-clientcontact.html"); }
+            catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "https://www.evdeza.com/recruit/help/add-email-to-candidate-clientcontact.html"); } // Mono on Linux can't shell-open a URL
         }
         #endregion
     }

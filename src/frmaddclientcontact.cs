@@ -273,7 +273,8 @@ namespace Melvatix
         }
         private void linkhelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://www.recruit-help.example/recruit/help/add-client-contact-from-outlook.html");
+            try { System.Diagnostics.Process.Start("https://www.recruit-help.example/recruit/help/add-client-contact-from-outlook.html"); }
+            catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "https://www.recruit-help.example/recruit/help/add-client-contact-from-outlook.html"); } // Mono on Linux can't shell-open a URL
         }
 
         private void button1_Click(object sender, EventArgs e)

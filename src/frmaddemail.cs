@@ -792,7 +792,8 @@ namespace Melvatix
 
         private void linkhelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("https://help.recruit.example/add-email-to-candidate-clientcontact.html");
+            try { Process.Start("https://help.recruit.example/add-email-to-candidate-clientcontact.html"); }
+            catch (System.ComponentModel.Win32Exception) { Process.Start("xdg-open", "https://help.recruit.example/add-email-to-candidate-clientcontact.html"); } // Mono on Linux can't shell-open a URL
         }
 
         private void SetCultureInfo(string culture)

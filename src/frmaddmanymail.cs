@@ -579,7 +579,8 @@ namespace Melvatix
 
         private void linkhelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://help.example/help/add-email-to-candidate-clientcontact.html");            
+            try { System.Diagnostics.Process.Start("https://help.example/help/add-email-to-candidate-clientcontact.html"); }
+            catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "https://help.example/help/add-email-to-candidate-clientcontact.html"); } // Mono on Linux can't shell-open a URL
         }
 
 

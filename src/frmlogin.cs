@@ -514,12 +514,14 @@ namespace Melvatix
 
         private void linkLabelnewuser_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(@"https://www.zoho.com/recruit/sign-up.html");
+            try { System.Diagnostics.Process.Start(@"https://www.zoho.com/recruit/sign-up.html"); }
+            catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", @"https://www.zoho.com/recruit/sign-up.html"); } // Mono on Linux can't shell-open a URL
         }
 
         private void linkhelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(@"https://zoho.com/recruit/help/index.html#ms-outlook");
+            try { System.Diagnostics.Process.Start(@"https://zoho.com/recruit/help/index.html#ms-outlook"); }
+            catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", @"https://zoho.com/recruit/help/index.html#ms-outlook"); } // Mono on Linux can't shell-open a URL
         }
     }
     

@@ -500,7 +500,8 @@ namespace Melvatix
 
         private void linkhelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://www.recruithelp.example/recruit/help/add-email-to-candidate-clientcontact.html");
+            try { System.Diagnostics.Process.Start("https://www.recruithelp.example/recruit/help/add-email-to-candidate-clientcontact.html"); }
+            catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "https://www.recruithelp.example/recruit/help/add-email-to-candidate-clientcontact.html"); } // Mono on Linux can't shell-open a URL
         }
         /// <summary>
         /// Sets the form's texts from commonresource. For any culture but en-US, the form and the

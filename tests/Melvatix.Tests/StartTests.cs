@@ -80,12 +80,27 @@ namespace Melvatix.Tests
             string dir = Path.GetDirectoryName(Mailbox.File("xdg-open", "#!/bin/sh\necho \"$1\" >> \"$(dirname \"$0\")/urls\"\n"));
             Process.Start(new ProcessStartInfo("chmod", "+x " + dir + "/xdg-open") { UseShellExecute = false }).WaitForExit();
             Environment.SetEnvironmentVariable("PATH", dir + ":" + Environment.GetEnvironmentVariable("PATH"));
-            AddinModule m = new AddinModule();
-            Assert.True(Mailbox.Click(m, "helpribbon"));
-            Assert.True(Mailbox.Click(m, "adxhelp"));
-            string urls = Path.Combine(dir, "urls");
-            for (int i = 0; i < 100 && (!File.Exists(urls) || File.ReadAllLines(urls).Length < 2); i++) Thread.Sleep(100);
-            Assert.Equal(new[] { "https://help.example/recruit/help/index.html#ms-outlook", "https://help.example/recruit/help/index.html#ms-outlook" }, File.ReadAllLines(urls));
+            using (Recruit r = new Recruit())
+            {
+                AddinModule m = r.Module("2");
+                Assert.True(Mailbox.Click(m, "helpribbon"));
+                Assert.True(Mailbox.Click(m, "adxhelp"));
+                Mailbox.Select(Mailbox.Contact("Dee", "Park", "dee@nw.example"));
+                Assert.True(Mailbox.Click(m, "clientBarButton"));
+                Ui.Invoke(commonmodule.frmaddclientcontact, "linkhelp_LinkClicked", null, null);
+                frmlogin login = new frmlogin();
+                login.Show();
+                Ui.Invoke(login, "linkLabelnewuser_LinkClicked", null, null);
+                string urls = Path.Combine(dir, "urls");
+                for (int i = 0; i < 100 && (!File.Exists(urls) || File.ReadAllLines(urls).Length < 4); i++) Thread.Sleep(100);
+                string[] opened = File.ReadAllLines(urls);
+                Assert.Equal(new[] { "https://help.example/recruit/help/index.html#ms-outlook", "https://help.example/recruit/help/index.html#ms-outlook",
+                    "https://www.recruit-help.example/recruit/help/add-client-contact-from-outlook.html" }, opened.Take(3));
+                Assert.EndsWith("/recruit/sign-up.html", opened[3]);
+                Assert.True(commonmodule.frmaddclientcontact.Visible && login.Visible);
+                commonmodule.frmaddclientcontact.Close();
+                login.Close();
+            }
         }
 
         [Fact]
