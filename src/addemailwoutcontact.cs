@@ -463,7 +463,7 @@ namespace Melvatix
                                 oAttachment.SaveAsFile(attachmentfile);
                                 FileInfo DocumentFile = new FileInfo(attachmentfile);
 
-                                dataGridView1.Rows.Add(1, oAttachment.FileName, DocumentFile.Length + " Bytes");
+                                dataGridView1.Rows.Add(true, oAttachment.FileName, DocumentFile.Length + " Bytes");
                                 File.Delete(DocumentFile.FullName);
                                 labelattachmentheading.Visible = true;
                                 dataGridView1.Visible = true;

@@ -609,7 +609,7 @@ namespace Melvatix
                                 string attachmentPath = AttachmentPath(attachment.FileName);
                                 attachment.SaveAsFile(attachmentPath);
                                 FileInfo info = new FileInfo(attachmentPath);
-                                this.dataGridView1.Rows.Add(new object[] { 1, attachment.FileName, info.Length + " Bytes" });
+                                this.dataGridView1.Rows.Add(new object[] { true, attachment.FileName, info.Length + " Bytes" });
                                 File.Delete(info.FullName);
                                 this.labelattachmentheading.Visible = true;
                                 this.dataGridView1.Visible = true;

@@ -165,7 +165,7 @@ namespace Melvatix.Tests
             }
         }
 
-        // Only ticked attachments of at most 10 MB go; a larger one is listed as an error.
+        // Each attachment shows ticked; only ticked ones of at most 10 MB go, a larger one is listed as an error.
         [Theory]
         [InlineData("1")]
         [InlineData("2")]
@@ -179,13 +179,17 @@ namespace Melvatix.Tests
                 Mailbox.Select(Mailbox.Received("Jane Doe", "jane@mail.example", "CV", "Attached", Mailbox.File("cv.txt", "CV"),
                     Mailbox.File("skip.txt", "no"), Mailbox.File("max.txt", new string('x', 10485760)), Mailbox.File("big.txt", new string('x', 10485761))));
                 List<string> errors = new List<string>();
+                object[] shown = null;
                 ui.On<Form>(f =>
                 {
-                    Ui.Get<DataGridView>(f, "dataGridView1").Rows[1].Cells[0].Value = false;
+                    DataGridView grid = Ui.Get<DataGridView>(f, "dataGridView1");
+                    shown = grid.Rows.Cast<DataGridViewRow>().Select(x => x.Cells[0].FormattedValue).ToArray();
+                    grid.Rows[1].Cells[0].Value = false;
                     Ui.Click(f, "buttonadd");
                 }).On<Errform>(Errors(errors));
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
                 Assert.True(ui.Done);
+                Assert.Equal(new object[] { true, true, true, true }, shown);
                 Assert.Equal(new[] { "big.txt: Attachment size greater than 10 MB" }, errors);
                 Assert.Equal(new[] { "cv.txt", "max.txt" }, Names(Filed(r, "candidates", "jane@mail.example").Single()));
             }
