@@ -1040,7 +1040,7 @@ namespace Melvatix
                             address +=
                               contactitemclient.BusinessAddress;
                         }
-                        else if (!String.IsNullOrEmpty(contactitemclient.BusinessAddress))
+                        else if (!String.IsNullOrEmpty(contactitemclient.HomeAddress))
                         {
                             address +=
                               contactitemclient.HomeAddress;
@@ -1375,7 +1375,7 @@ namespace Melvatix
                         string[] ccf = null;
                         int cctot = 0;
 
-                        ccf = sender.Name.Split(',');
+                        ccf = sender.Name.Split(' ');
                         cctot = 0;
                         for (cctot = 0; cctot <= ccf.Length - 1; cctot++)
                         {
@@ -1405,6 +1405,7 @@ namespace Melvatix
                                         last = last + ccf[cctot];
                                 }
                             }
+                        }
                             cctot = 0;
                             for (cctot = 0; cctot <= ccf.Length - 1; cctot++)
                             {
@@ -1500,7 +1501,6 @@ namespace Melvatix
                             catch (Exception)
                             {
                             }
-                        }
                     }
                     commonmodule.Formaddingcandidate.progressBar1.Value = 80;
                 }
@@ -1586,7 +1586,7 @@ namespace Melvatix
                         address +=
                           contactitemclient.BusinessAddress;
                     }
-                    else if (!String.IsNullOrEmpty(contactitemclient.BusinessAddress))
+                    else if (!String.IsNullOrEmpty(contactitemclient.HomeAddress))
                     {
                         address +=
                           contactitemclient.HomeAddress;
@@ -2415,7 +2415,7 @@ namespace Melvatix
                     string[] ccf = null;
                     int cctot = 0;
 
-                    ccf = sender.Name.Split(',');
+                    ccf = sender.Name.Split(' ');
                     cctot = 0;
                     for (cctot = 0; cctot <= ccf.Length - 1; cctot++)
                     {
@@ -2445,6 +2445,7 @@ namespace Melvatix
                                     last = last + ccf[cctot];
                             }
                         }
+                    }
                         cctot = 0;
                         for (cctot = 0; cctot <= ccf.Length - 1; cctot++)
                         {
@@ -2544,7 +2545,6 @@ namespace Melvatix
                         catch (Exception)
                         {
                         }
-                    }
                 }
             }
 
@@ -2639,7 +2639,7 @@ namespace Melvatix
                     address +=
                       contactitemclient.BusinessAddress;
                 }
-                else if (!String.IsNullOrEmpty(contactitemclient.BusinessAddress))
+                else if (!String.IsNullOrEmpty(contactitemclient.HomeAddress))
                 {
                     address +=
                       contactitemclient.HomeAddress;

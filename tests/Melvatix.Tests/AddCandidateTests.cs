@@ -106,16 +106,18 @@ namespace Melvatix.Tests
                     if (staffing != "2") return;
                     Ui.Get<CheckBox>(f, "checkBoxaddascontacttoo").Checked = true;
                     Ui.Get<TextBox>(f, "textBoxclient").Text = "Acme Holdings";
-                }, Mailbox.Received("Dana Cruz", "dana.cruz@mail.example", "Hello", "Hi"));
+                }, Mailbox.Received("Cruz, Dana", "dana.cruz@mail.example", "Hello", "Hi"));
                 Add(m, ui, button, f => Radio(f, "radiowithaddassender"), Mailbox.Sent("Offer", "Hi", "eve@mail.example", "finn@mail.example"));
 
                 XElement kim = Candidate(r, "kim.park@mail.example");
                 Assert.Equal("Kim Park 555 777 8888", Name(kim) + " " + F(kim, "PHONENUMBER"));
-                Assert.Equal("Dana Cruz", Name(Candidate(r, "dana.cruz@mail.example")));
+                XElement dana = Candidate(r, "dana.cruz@mail.example");
+                Assert.Equal("Dana|Cruz", F(dana, "FIRSTNAME") + "|" + F(dana, "LASTNAME"));
                 Assert.Equal("eve finn", Name(Candidate(r, "eve@mail.example")) + " " + Name(Candidate(r, "finn@mail.example")));
                 Assert.Equal(4, r.Data.Descendants("candidate").Count());
                 XElement contact = r.Data.Descendants("clientContact").SingleOrDefault();
-                Assert.Equal(staffing == "2" ? "dana.cruz@mail.example Acme Holdings" : null, contact == null ? null : F(contact, "CONTACTEMAIL") + " " + F(contact, "CLIENTID"));
+                Assert.Equal(staffing == "2" ? "Dana|Cruz|dana.cruz@mail.example|Acme Holdings" : null,
+                    contact == null ? null : string.Join("|", new[] { "CONTACTFIRSTNAME", "CONTACTLASTNAME", "CONTACTEMAIL", "CLIENTID" }.Select(n => F(contact, n))));
                 Assert.Empty(ui.Messages);
             }
         }
@@ -141,7 +143,10 @@ namespace Melvatix.Tests
                 AddinModule m = r.Module(staffing);
                 Add(m, ui, button, f => { }, Contact("Gus", "Hale"));
                 string heading = null;
-                Add(m, ui, button, f => heading = Ui.Get<Label>(f, "labelheadingaddascandidate").Text, Contact("Ida", "Moe"), Contact("Jo", "Kim"), Contact("Lea", "Ott"));
+                Outlook.ContactItem jo = Contact("Jo", "Kim");
+                jo.BusinessAddress = null; // Jo has only a home address
+                jo.HomeAddress = "1 Main St";
+                Add(m, ui, button, f => heading = Ui.Get<Label>(f, "labelheadingaddascandidate").Text, Contact("Ida", "Moe"), jo, Contact("Lea", "Ott"));
 
                 Assert.StartsWith("3 ", heading);
                 foreach (string[] p in new[] { new[] { "Gus", "Hale" }, new[] { "Ida", "Moe" }, new[] { "Jo", "Kim" }, new[] { "Lea", "Ott" } })

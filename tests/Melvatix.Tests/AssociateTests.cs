@@ -89,7 +89,7 @@ namespace Melvatix.Tests
                 t.Start();
                 Ui.Invoke(module, "Associatetojobopeningsbtn_Click", (object)null);
                 t.Dispose();
-                Assert.Equal(new[] { "Please select one item to add as {0}." }, ui.Messages);
+                Assert.Equal(new[] { "Please select one item to add." }, ui.Messages);
                 Assert.False(stayed);
                 Assert.Empty(r.Data.Descendants("candidate"));
             }
