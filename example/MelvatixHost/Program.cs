@@ -67,7 +67,6 @@ namespace MelvatixHost
                 {
                     mail.SenderName = session.CurrentUser.Name;
                     mail.SenderEmailAddress = session.CurrentUser.Address;
-                    mail.Sent = true;
                 }
                 else if (!contact) mail.ReceivedByName = session.CurrentUser.Name;
                 foreach (XAttribute a in e.Attributes()) Set(item, a.Name.LocalName, a.Value);

@@ -32,7 +32,6 @@ namespace Microsoft.Office.Interop.Outlook
         public string SenderEmailType { get; set; }
         public string ReceivedByName { get; set; }
         public DateTime SentOn { get; set; }
-        public bool Sent { get; set; }
         public Recipients Recipients { get; private set; }
         public Attachments Attachments { get; private set; }
         public string To { get { return Recipients.Names(OlMailRecipientType.olTo); } set { Recipients.SetNames(OlMailRecipientType.olTo, value); } }
@@ -51,7 +50,6 @@ namespace Microsoft.Office.Interop.Outlook
         {
             Recipient me = _Application.Shared.CurrentUser;
             if (SenderEmailAddress == null) { SenderName = me.Name; SenderEmailAddress = me.Address; }
-            Sent = true;
             SentOn = DateTime.Now;
             _Application.Shared.GetDefaultFolder(OlDefaultFolders.olFolderSentMail).Items.Add(this);
         }
