@@ -15,6 +15,7 @@ using System.Collections.Specialized;
 using System.Web;
 using System.Windows.Forms;
 using Outlook = Microsoft.Office.Interop.Outlook;
+using System.Security;
 
 #endregion
 
@@ -988,16 +989,16 @@ namespace Melvatix
                         }
                         if (!String.IsNullOrEmpty(fullname))
                         {
-                            js += "<FL val=\"FIRSTNAME\">" + fullname + "</FL>";
+                            js += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fullname) + "</FL>";
                         }
 
                         if (!String.IsNullOrEmpty(contactitemclient.LastName))
                         {
-                            js += "<FL val=\"LASTNAME\">" + contactitemclient.LastName + "</FL>";
+                            js += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(contactitemclient.LastName) + "</FL>";
                         }
                         if (!String.IsNullOrEmpty(contactitemclient.JobTitle))
                         {
-                            js += "<FL val=\"PREV_TITLE\">" + contactitemclient.JobTitle + "</FL>";
+                            js += "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(contactitemclient.JobTitle) + "</FL>";
                         }
                         if (!String.IsNullOrEmpty(contactitemclient.Email1Address))
                         {
@@ -1017,7 +1018,7 @@ namespace Melvatix
                         commonmodule.Formaddingcandidate.progressBar1.Value = 20;
                         if (!String.IsNullOrEmpty(emailaddress))
                         {
-                            js += "<FL val=\"PERSONALMAIL\">" + emailaddress + "</FL>";
+                            js += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emailaddress) + "</FL>";
                         }
                         if (!String.IsNullOrEmpty(contactitemclient.MobileTelephoneNumber))
                         {
@@ -1032,7 +1033,7 @@ namespace Melvatix
                         commonmodule.Formaddingcandidate.progressBar1.Value = 50;
                         if (!String.IsNullOrEmpty(mobilenum))
                         {
-                            js += "<FL val=\"PHONENUMBER\">" + mobilenum + "</FL>";
+                            js += "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(mobilenum) + "</FL>";
                         }
 
                         if (!String.IsNullOrEmpty(contactitemclient.BusinessAddress))
@@ -1048,7 +1049,7 @@ namespace Melvatix
 
                         if (!String.IsNullOrEmpty(address))
                         {
-                            js += "<FL val=\"APPLICANTADDR\">" + address + "</FL>";
+                            js += "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(address) + "</FL>";
                         }
                         if (!String.IsNullOrEmpty(contactitemclient.Body))
                         {
@@ -1303,14 +1304,14 @@ namespace Melvatix
                                     if (!String.IsNullOrEmpty(first))
                                     {
 
-                                        js += "<FL val=\"FIRSTNAME\">" + s2[0] + "</FL>";
+                                        js += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(s2[0]) + "</FL>";
                                     }
                                     if (!String.IsNullOrEmpty(last))
                                     {
-                                        js += "<FL val=\"LASTNAME\">" + s2[0] + "</FL>";
+                                        js += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(s2[0]) + "</FL>";
 
                                     }
-                                    js += "<FL val=\"PERSONALMAIL\">" + ccf[cctot] + "</FL>";
+                                    js += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(ccf[cctot]) + "</FL>";
                                     js += "<FL val=\"SOURCE\">Outlook</FL>";
                                     js += "</row>";
                                     js += "</Candidates>";
@@ -1428,14 +1429,14 @@ namespace Melvatix
                                 if (!String.IsNullOrEmpty(first))
                                 {
 
-                                    js += "<FL val=\"FIRSTNAME\">" + first + "</FL>";
+                                    js += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(first) + "</FL>";
                                 }
                                 if (!String.IsNullOrEmpty(last))
                                 {
-                                    js += "<FL val=\"LASTNAME\">" + last + "</FL>";
+                                    js += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(last) + "</FL>";
 
                                 }
-                                js += "<FL val=\"PERSONALMAIL\">" + toAddress + "</FL>";
+                                js += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(toAddress) + "</FL>";
                                 js += "<FL val=\"SOURCE\">Outlook</FL>";
                                 js += "</row>";
                                 js += "</Candidates>";
@@ -1534,16 +1535,16 @@ namespace Melvatix
                     }
                     if (!String.IsNullOrEmpty(fullname))
                     {
-                        js += "<FL val=\"FIRSTNAME\">" + fullname + "</FL>";
+                        js += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fullname) + "</FL>";
                     }
 
                     if (!String.IsNullOrEmpty(contactitemclient.LastName))
                     {
-                        js += "<FL val=\"LASTNAME\">" + contactitemclient.LastName + "</FL>";
+                        js += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(contactitemclient.LastName) + "</FL>";
                     }
                     if (!String.IsNullOrEmpty(contactitemclient.JobTitle))
                     {
-                        js += "<FL val=\"PREV_TITLE\">" + contactitemclient.JobTitle + "</FL>";
+                        js += "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(contactitemclient.JobTitle) + "</FL>";
                     }
                     if (!String.IsNullOrEmpty(contactitemclient.Email1Address))
                     {
@@ -1563,7 +1564,7 @@ namespace Melvatix
                     commonmodule.Formaddingcandidate.progressBar1.Value = 20;
                     if (!String.IsNullOrEmpty(emailaddress))
                     {
-                        js += "<FL val=\"PERSONALMAIL\">" + emailaddress + "</FL>";
+                        js += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emailaddress) + "</FL>";
                     }
                     if (!String.IsNullOrEmpty(contactitemclient.MobileTelephoneNumber))
                     {
@@ -1578,7 +1579,7 @@ namespace Melvatix
                     commonmodule.Formaddingcandidate.progressBar1.Value = 50;
                     if (!String.IsNullOrEmpty(mobilenum))
                     {
-                        js += "<FL val=\"PHONENUMBER\">" + mobilenum + "</FL>";
+                        js += "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(mobilenum) + "</FL>";
                     }
 
                     if (!String.IsNullOrEmpty(contactitemclient.BusinessAddress))
@@ -1594,7 +1595,7 @@ namespace Melvatix
 
                     if (!String.IsNullOrEmpty(address))
                     {
-                        js += "<FL val=\"APPLICANTADDR\">" + address + "</FL>";
+                        js += "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(address) + "</FL>";
                     }
                     if (!String.IsNullOrEmpty(contactitemclient.Body))
                     {
@@ -2341,20 +2342,20 @@ namespace Melvatix
                                 if (!String.IsNullOrEmpty(first))
                                 {
 
-                                    js += "<FL val=\"CONTACTFIRSTNAME\">" + s2[0] + "</FL>";
+                                    js += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(s2[0]) + "</FL>";
                                 }
                                 if (!String.IsNullOrEmpty(last))
                                 {
-                                    js += "<FL val=\"CONTACTLASTNAME\">" + s2[0] + "</FL>";
+                                    js += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(s2[0]) + "</FL>";
 
                                 }
                                 if (!String.IsNullOrEmpty(client)) 
                                 {
                                     if (string.Compare("Select Clients", client, false) != 0)
-                                        js += "<FL val=\"CLIENTID\">" + client + "</FL>";
+                                        js += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(client) + "</FL>";
 
                                 }
-                                js += "<FL val=\"CONTACTEMAIL\">" + ccf[cctot] + "</FL>";
+                                js += "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(ccf[cctot]) + "</FL>";
                                 js += "</row>";
                                 js += "</ClientContacts>";
                                 NC.Add("xmlData", js);
@@ -2468,20 +2469,20 @@ namespace Melvatix
                             if (!String.IsNullOrEmpty(first))
                             {
 
-                                js += "<FL val=\"CONTACTFIRSTNAME\">" + first + "</FL>";
+                                js += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(first) + "</FL>";
                             }
                             if (!String.IsNullOrEmpty(last))
                             {
-                                js += "<FL val=\"CONTACTLASTNAME\">" + last + "</FL>";
+                                js += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(last) + "</FL>";
 
                             }
                             if (!String.IsNullOrEmpty(textBoxclient.Text) )
                             {
                                 if(string.Compare("Select Clients",client,false) != 0)
-                                js += "<FL val=\"CLIENTID\">" + client + "</FL>";
+                                js += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(client) + "</FL>";
 
                             }
-                            js += "<FL val=\"CONTACTEMAIL\">" + toAddress + "</FL>";
+                            js += "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(toAddress) + "</FL>";
                             js += "</row>";
                             js += "</ClientContacts>";
 
@@ -2579,23 +2580,23 @@ namespace Melvatix
                 }
                 if (!String.IsNullOrEmpty(fullname))
                 {
-                    js += "<FL val=\"CONTACTFIRSTNAME\">" + fullname + "</FL>";
+                    js += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fullname) + "</FL>";
                 }
 
                 if (!String.IsNullOrEmpty(contactitemclient.LastName))
                 {
-                    js += "<FL val=\"CONTACTLASTNAME\">" + contactitemclient.LastName + "</FL>";
+                    js += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(contactitemclient.LastName) + "</FL>";
                 }
                 if (!String.IsNullOrEmpty(contactitemclient.JobTitle))
                 {
-                    js += "<FL val=\"CONTACTDESG\">" + contactitemclient.JobTitle + "</FL>";
+                    js += "<FL val=\"CONTACTDESG\">" + SecurityElement.Escape(contactitemclient.JobTitle) + "</FL>";
                 }
                 if (!String.IsNullOrEmpty(contactitemclient.CompanyName))
                 {
-                    js += "<FL val=\"CLIENTID\">" + contactitemclient.CompanyName + "</FL>";
+                    js += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactitemclient.CompanyName) + "</FL>";
                 }
                 else if (textBoxclient.Text != "" && textBoxclient.Text != "Select Clients")
-                    js += "<FL val=\"CLIENTID\">" + textBoxclient.Text + "</FL>";
+                    js += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(textBoxclient.Text) + "</FL>";
 
                 if (!String.IsNullOrEmpty(contactitemclient.Email1Address))
                 {
@@ -2614,7 +2615,7 @@ namespace Melvatix
                 }
                 if (!String.IsNullOrEmpty(emailaddress))
                 {
-                    js += "<FL val=\"CONTACTEMAIL\">" + emailaddress + "</FL>";
+                    js += "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(emailaddress) + "</FL>";
                 }
                 if (!String.IsNullOrEmpty(contactitemclient.MobileTelephoneNumber))
                 {
@@ -2630,7 +2631,7 @@ namespace Melvatix
 
                 if (!String.IsNullOrEmpty(mobilenum))
                 {
-                    js += "<FL val=\"CONTACTCELLPHONE\">" + mobilenum + "</FL>";
+                    js += "<FL val=\"CONTACTCELLPHONE\">" + SecurityElement.Escape(mobilenum) + "</FL>";
                 }
 
 

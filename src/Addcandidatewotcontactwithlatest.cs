@@ -12,6 +12,7 @@ using System.Web;
 
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Redemption;
+using System.Security;
 
 namespace Melvatix
 {
@@ -741,21 +742,19 @@ namespace Melvatix
                         contactxmldata = "";
                         contactxmldata += "<Candidates>";
                         contactxmldata += "<row no=\"1\">";
-                        // Field values are joined into the XML without escaping. Only the notes
-                        // body is wrapped in CDATA, so a "<" or "&" in a name or address makes the
-                        // xmlData malformed.
+                        // Field values are XML-escaped; the notes body is wrapped in CDATA.
                         if (!string.IsNullOrEmpty(fname))
-                            contactxmldata = contactxmldata + "<FL val=\"FIRSTNAME\">" + fname + "</FL>";
+                            contactxmldata = contactxmldata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                         if (!string.IsNullOrEmpty(lastname))
-                            contactxmldata = contactxmldata + "<FL val=\"LASTNAME\">" + lastname + "</FL>";
+                            contactxmldata = contactxmldata + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                         if (!string.IsNullOrEmpty(omsg.JobTitle))
-                            contactxmldata = contactxmldata + "<FL val=\"PREV_TITLE\">" + omsg.JobTitle + "</FL>";
+                            contactxmldata = contactxmldata + "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(omsg.JobTitle) + "</FL>";
                         if (!string.IsNullOrEmpty(personalmail))
-                            contactxmldata = contactxmldata + "<FL val=\"PERSONALMAIL\">" + personalmail + "</FL>";
+                            contactxmldata = contactxmldata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(personalmail) + "</FL>";
                         if (!string.IsNullOrEmpty(phoneno))
-                            contactxmldata = contactxmldata + "<FL val=\"PHONENUMBER\">" + phoneno + "</FL>";
+                            contactxmldata = contactxmldata + "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(phoneno) + "</FL>";
                         if (!string.IsNullOrEmpty(address))
-                            contactxmldata = contactxmldata + "<FL val=\"APPLICANTADDR\">" + address + "</FL>";
+                            contactxmldata = contactxmldata + "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(address) + "</FL>";
                         if (!string.IsNullOrEmpty(additioninfo))
                             contactxmldata = contactxmldata + "<FL val=\"ADDITIONALINFO\"><![CDATA[" + additioninfo + "]]></FL>";
                         commonmodule.frmwotcontact.progressBar1.Value = 80;
@@ -1087,10 +1086,10 @@ namespace Melvatix
                                 // of the address (the text before "@"). They are only sent when a
                                 // name was parsed from the recipient list.
                                 if (!string.IsNullOrEmpty(fname))
-                                    xmldata = xmldata + "<FL val=\"FIRSTNAME\">" + name[0] + "</FL>";
+                                    xmldata = xmldata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(name[0]) + "</FL>";
                                 if (!string.IsNullOrEmpty(lname))
-                                    xmldata = xmldata + "<FL val=\"LASTNAME\">" + name[0] + "</FL>";
-                                xmldata = xmldata + "<FL val=\"PERSONALMAIL\">" + ieremail[receiveind] + "</FL>";
+                                    xmldata = xmldata + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(name[0]) + "</FL>";
+                                xmldata = xmldata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(ieremail[receiveind]) + "</FL>";
                                 xmldata += "<FL val=\"SOURCE\">Outlook</FL>";
                                 xmldata += "</row>";
                                 xmldata += "</Candidates>";
@@ -1149,12 +1148,12 @@ namespace Melvatix
                             xmldata += "<Candidates>";
                             xmldata += "<row no=\"1\">";
                             if (!string.IsNullOrEmpty(fname))
-                                xmldata = xmldata + "<FL val=\"FIRSTNAME\">" + fname + "</FL>";
+                                xmldata = xmldata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                             if (!string.IsNullOrEmpty(lname))
-                                xmldata = xmldata + "<FL val=\"LASTNAME\">" + lname + "</FL>";
+                                xmldata = xmldata + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lname) + "</FL>";
                             // For a received mail, the address comes from the sender lookup above
                             // and may be null if the Reply had no recipients.
-                            xmldata = xmldata + "<FL val=\"PERSONALMAIL\">" + email + "</FL>";
+                            xmldata = xmldata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email) + "</FL>";
                             xmldata += "<FL val=\"SOURCE\">Outlook</FL>";
                             xmldata += "</row>";
                             xmldata += "</Candidates>";

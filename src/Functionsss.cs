@@ -16,6 +16,7 @@ using Jayrock.Json;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Jayrock.Json.Conversion;
 using System.Security.AccessControl;
+using System.Security;
 
 namespace Melvatix
 {
@@ -572,20 +573,20 @@ namespace Melvatix
                             output2 += "<row no=\"1\">";
                             if (!string.IsNullOrEmpty(fname))
                             {
-                                output = output + "<FL val=\"FIRSTNAME\">" + fname + "</FL>";
-                                output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + fname + "</FL>";
+                                output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
+                                output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(lastname))
                             {
-                                output = output + "<FL val=\"LASTNAME\">" + lastname + "</FL>";
-                                output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + lastname + "</FL>";
+                                output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
+                                output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(contactID) && (string.Compare("Select Clients", contactID, false) != 0))
                             {
-                                output2 = output2 + "<FL val=\"CLIENTID\">" + contactID + "</FL>";
+                                output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
                             }
-                            output = output + "<FL val=\"PERSONALMAIL\">" + email + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + email + "</FL>";
+                            output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email) + "</FL>";
+                            output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email) + "</FL>";
                             output += "<FL val=\"SOURCE\">Outlook</FL>";
                             output += "</row>";
                             output2 += "</row>";
@@ -696,17 +697,17 @@ namespace Melvatix
                                             output2 += "<row no=\"1\">";
                                             if (!string.IsNullOrEmpty(fname))
                                             {
-                                                output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + fname + "</FL>";
+                                                output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                                             }
                                             if (!string.IsNullOrEmpty(lastname))
                                             {
-                                                output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + lastname + "</FL>";
+                                                output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                                             }
                                             if (!string.IsNullOrEmpty(contactID) && (string.Compare("Select Clients", contactID, false) != 0))
                                             {
-                                                output2 = output2 + "<FL val=\"CLIENTID\">" + contactID + "</FL>";
+                                                output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
                                             }
-                                            output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + words[j] + "</FL>";
+                                            output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(words[j]) + "</FL>";
                                             output2 += "</row>";
                                             output2 += "</ClientContacts>";
                                             contactnvc.Add("xmlData", output2);
@@ -769,17 +770,17 @@ namespace Melvatix
                                         output2 += "<row no=\"1\">";
                                         if (!string.IsNullOrEmpty(fname))
                                         {
-                                            output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + fname + "</FL>";
+                                            output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(lastname))
                                         {
-                                            output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + lastname + "</FL>";
+                                            output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(contactID) && (string.Compare("Select Clients", contactID, false) != 0))
                                         {
-                                            output2 = output2 + "<FL val=\"CLIENTID\">" + contactID + "</FL>";
+                                            output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
                                         }
-                                        output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + email + "</FL>";
+                                        output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email) + "</FL>";
                                         output2 += "</row>";
                                         output2 += "</ClientContacts>";
                                         contactnvc.Add("xmlData", output2);
@@ -862,13 +863,13 @@ namespace Melvatix
                                         string[] words1 = words[j].Split(new Char[] { '@' });
                                         if (!string.IsNullOrEmpty(fname))
                                         {
-                                            output = output + "<FL val=\"FIRSTNAME\">" + words1[0] + "</FL>";
+                                            output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(words1[0]) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(lastname))
                                         {
-                                            output = output + "<FL val=\"LASTNAME\">" + words1[0] + "</FL>";
+                                            output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(words1[0]) + "</FL>";
                                         }
-                                        output = output + "<FL val=\"PERSONALMAIL\">" + words[j] + "</FL>";
+                                        output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(words[j]) + "</FL>";
                                         output += "<FL val=\"SOURCE\">Outlook</FL>";
                                         output += "</row>";
                                         output += "</Candidates>";
@@ -947,13 +948,13 @@ namespace Melvatix
                                     output += "<row no=\"1\">";
                                     if (!string.IsNullOrEmpty(fname))
                                     {
-                                        output = output + "<FL val=\"FIRSTNAME\">" + fname + "</FL>";
+                                        output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                                     }
                                     if (!string.IsNullOrEmpty(lastname))
                                     {
-                                        output = output + "<FL val=\"LASTNAME\">" + lastname + "</FL>";
+                                        output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                                     }
-                                    output = output + "<FL val=\"PERSONALMAIL\">" + email + "</FL>";
+                                    output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email) + "</FL>";
                                     output += "<FL val=\"SOURCE\">Outlook</FL>";
                                     output += "</row>";
                                     output += "</Candidates>";
@@ -1095,22 +1096,22 @@ namespace Melvatix
                         }
                         if (!string.IsNullOrEmpty(tt))
                         {
-                            output = output + "<FL val=\"FIRSTNAME\">" + tt + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + tt + "</FL>";
+                            output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(tt) + "</FL>";
+                            output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(tt) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(ci.LastName))
                         {
-                            output = output + "<FL val=\"LASTNAME\">" + ci.LastName + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + ci.LastName + "</FL>";
+                            output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(ci.LastName) + "</FL>";
+                            output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(ci.LastName) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(ci.JobTitle))
                         {
-                            output = output + "<FL val=\"PREV_TITLE\">" + ci.JobTitle + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTDESG\">" + ci.JobTitle + "</FL>";
+                            output = output + "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(ci.JobTitle) + "</FL>";
+                            output2 = output2 + "<FL val=\"CONTACTDESG\">" + SecurityElement.Escape(ci.JobTitle) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(ci.CompanyName))
                         {
-                            output2 = output2 + "<FL val=\"CLIENTID\">" + ci.CompanyName + "</FL>";
+                            output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(ci.CompanyName) + "</FL>";
                         }
 
                         if (!string.IsNullOrEmpty(ci.Email1Address))
@@ -1127,8 +1128,8 @@ namespace Melvatix
                         }
                         if (!string.IsNullOrEmpty(email1))
                         {
-                            output = output + "<FL val=\"PERSONALMAIL\">" + email1 + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + email1 + "</FL>";
+                            output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email1) + "</FL>";
+                            output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email1) + "</FL>";
                         }
 
                         if (!string.IsNullOrEmpty(ci.MobileTelephoneNumber))
@@ -1141,8 +1142,8 @@ namespace Melvatix
                         }
                         if (!string.IsNullOrEmpty(mobilenumber))
                         {
-                            output = output + "<FL val=\"PHONENUMBER\">" + mobilenumber + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTCELLPHONE\">" + mobilenumber + "</FL>";
+                            output = output + "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(mobilenumber) + "</FL>";
+                            output2 = output2 + "<FL val=\"CONTACTCELLPHONE\">" + SecurityElement.Escape(mobilenumber) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(ci.BusinessAddress))
                         {
@@ -1154,7 +1155,7 @@ namespace Melvatix
                         }
                         if (!string.IsNullOrEmpty(resadd))
                         {
-                            output = output + "<FL val=\"APPLICANTADDR\">" + resadd + "</FL>";
+                            output = output + "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(resadd) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(ci.Body))
                         {
@@ -1913,13 +1914,13 @@ namespace Melvatix
 
                                 if (!string.IsNullOrEmpty(fname))
                                 {
-                                    output = output + "<FL val=\"FIRSTNAME\">" + fname + "</FL>";
+                                    output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                                 }
                                 if (!string.IsNullOrEmpty(lastname))
                                 {
-                                    output = output + "<FL val=\"LASTNAME\">" + lastname + "</FL>";
+                                    output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                                 }
-                                output = output + "<FL val=\"PERSONALMAIL\">" + email + "</FL>";
+                                output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email) + "</FL>";
                                 output += "<FL val=\"SOURCE\">Outlook</FL>";
                                 output += "</row>";
                                 output += "</Candidates>";
@@ -2012,13 +2013,13 @@ namespace Melvatix
                                             string[] words1 = words[j].Split(new Char[] { '@' });
                                             if (!string.IsNullOrEmpty(fname))
                                             {
-                                                output = output + "<FL val=\"FIRSTNAME\">" + words1[0] + "</FL>";
+                                                output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(words1[0]) + "</FL>";
                                             }
                                             if (!string.IsNullOrEmpty(lastname))
                                             {
-                                                output = output + "<FL val=\"LASTNAME\">" + words1[0] + "</FL>";
+                                                output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(words1[0]) + "</FL>";
                                             }
-                                            output = output + "<FL val=\"PERSONALMAIL\">" + words[j] + "</FL>";
+                                            output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(words[j]) + "</FL>";
                                             output += "<FL val=\"SOURCE\">Outlook</FL>";
                                             output += "</row>";
                                             output += "</Candidates>";
@@ -2099,13 +2100,13 @@ namespace Melvatix
                                             output += "<row no=\"1\">";
                                             if (!string.IsNullOrEmpty(fname))
                                             {
-                                                output = output + "<FL val=\"FIRSTNAME\">" + fname + "</FL>";
+                                                output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                                             }
                                             if (!string.IsNullOrEmpty(lastname))
                                             {
-                                                output = output + "<FL val=\"LASTNAME\">" + lastname + "</FL>";
+                                                output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                                             }
-                                            output = output + "<FL val=\"PERSONALMAIL\">" + email + "</FL>";
+                                            output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email) + "</FL>";
                                             output += "<FL val=\"SOURCE\">Outlook</FL>";
                                             output += "</row>";
                                             output += "</Candidates>";
@@ -2236,16 +2237,16 @@ namespace Melvatix
                             }
                             if (!string.IsNullOrEmpty(fnamemanual))
                             {
-                                output = output + "<FL val=\"FIRSTNAME\">" + fnamemanual + "</FL>";
+                                output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fnamemanual) + "</FL>";
                             }
                             commonmodule.frmwotcontact.progressBar1.Value = 60;
                             if (!string.IsNullOrEmpty(ci.LastName))
                             {
-                                output = output + "<FL val=\"LASTNAME\">" + ci.LastName + "</FL>";
+                                output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(ci.LastName) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.JobTitle))
                             {
-                                output = output + "<FL val=\"PREV_TITLE\">" + ci.JobTitle + "</FL>";
+                                output = output + "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(ci.JobTitle) + "</FL>";
                             }
 
                             if (!string.IsNullOrEmpty(ci.Email1Address))
@@ -2262,7 +2263,7 @@ namespace Melvatix
                             }
                             if (!string.IsNullOrEmpty(email1manual))
                             {
-                                output = output + "<FL val=\"PERSONALMAIL\">" + email1manual + "</FL>";
+                                output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email1manual) + "</FL>";
                             }
 
                             if (!string.IsNullOrEmpty(ci.MobileTelephoneNumber))
@@ -2275,7 +2276,7 @@ namespace Melvatix
                             }
                             if (!string.IsNullOrEmpty(mmanualnumber))
                             {
-                                output = output + "<FL val=\"PHONENUMBER\">" + mmanualnumber + "</FL>";
+                                output = output + "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(mmanualnumber) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.BusinessAddress))
                             {
@@ -2288,7 +2289,7 @@ namespace Melvatix
                             commonmodule.frmwotcontact.progressBar1.Value = 60;
                             if (!string.IsNullOrEmpty(resaddmanual))
                             {
-                                output = output + "<FL val=\"APPLICANTADDR\">" + resaddmanual + "</FL>";
+                                output = output + "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(resaddmanual) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.Body))
                             {
@@ -2557,17 +2558,17 @@ namespace Melvatix
                                         output2 += "<row no=\"1\">";
                                         if (!string.IsNullOrEmpty(fnamemanual))
                                         {
-                                            output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + fnamemanual + "</FL>";
+                                            output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fnamemanual) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(mmanualnumber))
                                         {
-                                            output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + mmanualnumber + "</FL>";
+                                            output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(mmanualnumber) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(contactID) && (string.Compare("Select Clients", contactID, false) != 0))
                                         {
-                                            output2 = output2 + "<FL val=\"CLIENTID\">" + contactID + "</FL>";
+                                            output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
                                         }
-                                        output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + words[i] + "</FL>";
+                                        output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(words[i]) + "</FL>";
                                         output2 += "</row>";
                                         output2 += "</ClientContacts>";
                                         nvc.Add("xmlData", output2);
@@ -2631,17 +2632,17 @@ namespace Melvatix
                                     output2 += "<row no=\"1\">";
                                     if (!string.IsNullOrEmpty(fnamemanual))
                                     {
-                                        output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + fnamemanual + "</FL>";
+                                        output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fnamemanual) + "</FL>";
                                     }
                                     if (!string.IsNullOrEmpty(mmanualnumber))
                                     {
-                                        output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + mmanualnumber + "</FL>";
+                                        output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(mmanualnumber) + "</FL>";
                                     }
                                     if (!string.IsNullOrEmpty(contactID) && (string.Compare("Select Clients", contactID, false) != 0))
                                     {
-                                        output2 = output2 + "<FL val=\"CLIENTID\">" + contactID + "</FL>";
+                                        output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
                                     }
-                                    output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + email + "</FL>";
+                                    output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email) + "</FL>";
                                     output2 += "</row>";
                                     output2 += "</ClientContacts>";
                                     nvc.Add("xmlData", output2);
@@ -2717,18 +2718,18 @@ namespace Melvatix
                             }
                             if (!string.IsNullOrEmpty(tt))
                             {
-                                output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + tt + "</FL>";
+                                output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(tt) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.LastName))
                             {
-                                output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + ci.LastName + "</FL>";
+                                output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(ci.LastName) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.JobTitle))
                             {
-                                output2 = output2 + "<FL val=\"CONTACTDESG\">" + ci.JobTitle + "</FL>";
+                                output2 = output2 + "<FL val=\"CONTACTDESG\">" + SecurityElement.Escape(ci.JobTitle) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.CompanyName))
-                                output2 = output2 + "<FL val=\"CLIENTID\">" + ci.CompanyName + "</FL>";
+                                output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(ci.CompanyName) + "</FL>";
                             if (!string.IsNullOrEmpty(ci.Email1Address))
                             {
                                 email1 = email1 + ci.Email1Address + ",";
@@ -2743,7 +2744,7 @@ namespace Melvatix
                             }
                             if (!string.IsNullOrEmpty(email1))
                             {
-                                output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + email1 + "</FL>";
+                                output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email1) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.MobileTelephoneNumber))
                             {
@@ -2755,7 +2756,7 @@ namespace Melvatix
                             }
                             if (!string.IsNullOrEmpty(mobilenumber))
                             {
-                                output2 = output2 + "<FL val=\"CONTACTCELLPHONE\">" + mobilenumber + "</FL>";
+                                output2 = output2 + "<FL val=\"CONTACTCELLPHONE\">" + SecurityElement.Escape(mobilenumber) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.BusinessAddress))
                             {

@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Outlook = Microsoft.Office.Interop.Outlook;
+using System.Security;
 
 namespace Melvatix
 {
@@ -208,10 +209,10 @@ namespace Melvatix
 
                                     if (!string.IsNullOrEmpty(senderName))
                                     {
-                                        strResult += "<FL val=\"FIRSTNAME\">" + splitname[0] + "</FL>";
-                                        strResult += "<FL val=\"LASTNAME\">" + splitname[0] + "</FL>";
+                                        strResult += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(splitname[0]) + "</FL>";
+                                        strResult += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(splitname[0]) + "</FL>";
                                     }
-                                    strResult += "<FL val=\"PERSONALMAIL\">" + emailidwithoutcomma[i] + "</FL>";
+                                    strResult += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emailidwithoutcomma[i]) + "</FL>";
                                     strResult += "<FL val=\"SOURCE\">Outlook</FL>";
                                     strResult += "</row>";
                                     strResult += "</Candidates>";
@@ -287,10 +288,10 @@ namespace Melvatix
                                     strResult += "<row no=\"1\">";
                                     if (!string.IsNullOrEmpty(senderName))
                                     {
-                                        strResult += "<FL val=\"FIRSTNAME\">" + senderName + "</FL>";
-                                        strResult += "<FL val=\"LASTNAME\">" + senderName + "</FL>";
+                                        strResult += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(senderName) + "</FL>";
+                                        strResult += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(senderName) + "</FL>";
                                     }
-                                    strResult += "<FL val=\"PERSONALMAIL\">" + senderemail + "</FL>";
+                                    strResult += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(senderemail) + "</FL>";
                                     strResult += "<FL val=\"SOURCE\">Outlook</FL>";
                                     strResult += "</row>";
                                     strResult += "</Candidates>";

@@ -18,6 +18,7 @@ using AddinExpress.MSO;
 using TextBox = System.Windows.Forms.TextBox;
 using Button = System.Windows.Forms.Button;
 using Label = System.Windows.Forms.Label;
+using System.Security;
 
 namespace Melvatix
 {
@@ -330,18 +331,18 @@ namespace Melvatix
                                 firstname += contactitem.MiddleName;
 
                             if (!string.IsNullOrEmpty(firstname))
-                                qs += "<FL val=\"CONTACTFIRSTNAME\">" + firstname + "</FL>";
+                                qs += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
 
                             if (!string.IsNullOrEmpty(contactitem.LastName))
-                                qs += "<FL val=\"CONTACTLASTNAME\">" + contactitem.LastName + "</FL>";
+                                qs += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(contactitem.LastName) + "</FL>";
 
                             if (!string.IsNullOrEmpty(contactitem.JobTitle))
-                                qs += "<FL val=\"CONTACTDESG\">" + contactitem.JobTitle + "</FL>";
+                                qs += "<FL val=\"CONTACTDESG\">" + SecurityElement.Escape(contactitem.JobTitle) + "</FL>";
 
                             if (!string.IsNullOrEmpty(contactitem.CompanyName))
-                                qs += "<FL val=\"CLIENTID\">" + contactitem.CompanyName + "</FL>";
+                                qs += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactitem.CompanyName) + "</FL>";
                             else if (textBox1.Text != "" && textBox1.Text != "Select Clients")
-                                qs += "<FL val=\"CLIENTID\">" + textBox1.Text + "</FL>";
+                                qs += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(textBox1.Text) + "</FL>";
 
                             if (!string.IsNullOrEmpty(contactitem.Email1Address))
                                 email = email + contactitem.Email1Address + ",";
@@ -351,7 +352,7 @@ namespace Melvatix
                                 email += contactitem.Email3Address;
 
                             if (!string.IsNullOrEmpty(email))
-                                qs += "<FL val=\"CONTACTEMAIL\">" + email + "</FL>";
+                                qs += "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email) + "</FL>";
 
                             if (!string.IsNullOrEmpty(contactitem.MobileTelephoneNumber))
                                 phone += contactitem.MobileTelephoneNumber;
@@ -359,7 +360,7 @@ namespace Melvatix
                                 phone += contactitem.Home2TelephoneNumber;
 
                             if (!string.IsNullOrEmpty(phone))
-                                qs += "<FL val=\"CONTACTCELLPHONE\">" + phone + "</FL>";
+                                qs += "<FL val=\"CONTACTCELLPHONE\">" + SecurityElement.Escape(phone) + "</FL>";
 
                             if (!string.IsNullOrEmpty(contactitem.BusinessAddress))
                                 location += contactitem.BusinessAddress;

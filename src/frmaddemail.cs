@@ -14,6 +14,7 @@ namespace Melvatix
     using System.Threading;
     using System.Windows.Forms;
     using System.Xml;
+    using System.Security;
 
     public class frmaddemail : Form
     {
@@ -250,13 +251,13 @@ namespace Melvatix
                                     string[] emailsplitter = recipientparts[idx].Split(new char[] { '@' });
                                     if (!string.IsNullOrEmpty(firstName))
                                     {
-                                        str3 = str3 + "<FL val=\"CONTACTFIRSTNAME\">" + emailsplitter[0] + "</FL>";
+                                        str3 = str3 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
                                     }
                                     if (!string.IsNullOrEmpty(lastName))
                                     {
-                                        str3 = str3 + "<FL val=\"CONTACTLASTNAME\">" + emailsplitter[0] + "</FL>";
+                                        str3 = str3 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
                                     }
-                                    str3 = str3 + "<FL val=\"CONTACTEMAIL\">" + recipientparts[idx] + "</FL>";
+                                    str3 = str3 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
                                     str3 = str3 + "</row>";
                                     str3 = str3 + "</ClientContacts>";
                                     data.Add("xmlData", str3);
@@ -313,13 +314,13 @@ namespace Melvatix
                             str3 = str3 + "<row no=\"1\">";
                             if (!string.IsNullOrEmpty(firstName))
                             {
-                                str3 = str3 + "<FL val=\"CONTACTFIRSTNAME\">" + firstName + "</FL>";
+                                str3 = str3 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(firstName) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(lastName))
                             {
-                                str3 = str3 + "<FL val=\"CONTACTLASTNAME\">" + lastName + "</FL>";
+                                str3 = str3 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastName) + "</FL>";
                             }
-                            str3 = str3 + "<FL val=\"CONTACTEMAIL\">" + str7 + "</FL>";
+                            str3 = str3 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(str7) + "</FL>";
                             str3 = str3 + "</row>";
                             str3 = str3 + "</ClientContacts>";
                             try
@@ -390,13 +391,13 @@ namespace Melvatix
                                     string[] strArray3 = recipientparts[idx].Split(new char[] { '@' });
                                     if (!string.IsNullOrEmpty(firstName))
                                     {
-                                        str2 = str2 + "<FL val=\"FIRSTNAME\">" + strArray3[0] + "</FL>";
+                                        str2 = str2 + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(strArray3[0]) + "</FL>";
                                     }
                                     if (!string.IsNullOrEmpty(lastName))
                                     {
-                                        str2 = str2 + "<FL val=\"LASTNAME\">" + strArray3[0] + "</FL>";
+                                        str2 = str2 + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(strArray3[0]) + "</FL>";
                                     }
-                                    str2 = str2 + "<FL val=\"PERSONALMAIL\">" + recipientparts[idx] + "</FL>";
+                                    str2 = str2 + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
                                     str2 = str2 + "<FL val=\"SOURCE\">Outlook</FL>";
                                     str2 = str2 + "</row>";
                                     str2 = str2 + "</Candidates>";
@@ -453,13 +454,13 @@ namespace Melvatix
                                 str2 = str2 + "<row no=\"1\">";
                                 if (!string.IsNullOrEmpty(firstName))
                                 {
-                                    str2 = str2 + "<FL val=\"FIRSTNAME\">" + firstName + "</FL>";
+                                    str2 = str2 + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstName) + "</FL>";
                                 }
                                 if (!string.IsNullOrEmpty(lastName))
                                 {
-                                    str2 = str2 + "<FL val=\"LASTNAME\">" + lastName + "</FL>";
+                                    str2 = str2 + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastName) + "</FL>";
                                 }
-                                str2 = str2 + "<FL val=\"PERSONALMAIL\">" + str7 + "</FL>";
+                                str2 = str2 + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(str7) + "</FL>";
                                 str2 = str2 + "<FL val=\"SOURCE\">Outlook</FL>";
                                 str2 = str2 + "</row>";
                                 str2 = str2 + "</Candidates>";

@@ -10,6 +10,7 @@ using System.Web;
 using System.Windows.Forms;
 using System.Xml;
 using System.Globalization;
+using System.Security;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace Melvatix
@@ -239,15 +240,15 @@ namespace Melvatix
                                                 string[] Semail = byEmail_id[byEmailcount].Split('@');
                                               if( !string.IsNullOrEmpty(firstname))
                                               {
-                                                  xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTFIRSTNAME\">" + Semail[0] + "</FL>";
+                                                  xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(Semail[0]) + "</FL>";
 
                                               }
                                               if (!string.IsNullOrEmpty(lastname))
                                               {
-                                                  xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTLASTNAME\">" + Semail[0] + "</FL>";
+                                                  xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(Semail[0]) + "</FL>";
 
                                               } 
-                                            xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTEMAIL\">" + byEmail_id[byEmailcount] + "</FL>";
+                                            xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(byEmail_id[byEmailcount]) + "</FL>";
                                             xmlstringdata1 += "</row>";
                                             xmlstringdata1 += "</ClientContacts>";
                                             outputclient.Add("xmlData", xmlstringdata1);
@@ -310,15 +311,15 @@ namespace Melvatix
                                         xmlstringdata1 += "<row no=\"1\">";
                                         if (!string.IsNullOrEmpty(firstname))
                                         {
-                                            xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTFIRSTNAME\">" + firstname + "</FL>";
+                                            xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
 
                                         }
                                         if (!string.IsNullOrEmpty(lastname))
                                         {
-                                            xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTLASTNAME\">" + lastname + "</FL>";
+                                            xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
 
                                         } 
-                                        xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTEMAIL\">" + email_from_address + "</FL>";
+                                        xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email_from_address) + "</FL>";
                                         xmlstringdata1 += "</row>";
                                         xmlstringdata1 += "</ClientContacts>";
                                         outputclient.Add("xmlData", xmlstringdata1);
@@ -399,15 +400,15 @@ namespace Melvatix
                                             string[] Semail = byEmail_id[byEmailcount].Split('@');
                                             if (!string.IsNullOrEmpty(firstname))
                                             {
-                                                xmlstringdata = xmlstringdata + "<FL val=\"FIRSTNAME\">" + Semail[0] + "</FL>";
+                                                xmlstringdata = xmlstringdata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(Semail[0]) + "</FL>";
 
                                             }
                                             if (!string.IsNullOrEmpty(lastname))
                                             {
-                                                xmlstringdata = xmlstringdata + "<FL val=\"LASTNAME\">" + Semail[0] + "</FL>";
+                                                xmlstringdata = xmlstringdata + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(Semail[0]) + "</FL>";
 
                                             } 
-                                            xmlstringdata = xmlstringdata + "<FL val=\"PERSONALMAIL\">" + byEmail_id[byEmailcount] + "</FL>";
+                                            xmlstringdata = xmlstringdata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(byEmail_id[byEmailcount]) + "</FL>";
                                             xmlstringdata += "<FL val=\"SOURCE\">Outlook</FL>";
                                             xmlstringdata += "</row>";
                                             xmlstringdata += "</Candidates>";
@@ -480,15 +481,15 @@ namespace Melvatix
                                         xmlstringdata += "<row no=\"1\">";
                                         if (!string.IsNullOrEmpty(firstname))
                                         {
-                                            xmlstringdata = xmlstringdata + "<FL val=\"FIRSTNAME\">" + firstname + "</FL>";
+                                            xmlstringdata = xmlstringdata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
 
                                         }
                                         if (!string.IsNullOrEmpty(lastname))
                                         {
-                                            xmlstringdata = xmlstringdata + "<FL val=\"LASTNAME\">" + lastname + "</FL>";
+                                            xmlstringdata = xmlstringdata + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
 
                                         } 
-                                        xmlstringdata = xmlstringdata + "<FL val=\"PERSONALMAIL\">" + email_from_address + "</FL>";
+                                        xmlstringdata = xmlstringdata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email_from_address) + "</FL>";
                                         xmlstringdata += "<FL val=\"SOURCE\">Outlook</FL>";
                                         xmlstringdata += "</row>";
                                         xmlstringdata += "</Candidates>";

@@ -9,6 +9,7 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 using System.Xml;
 using System.Collections.Specialized;
 using System.Net;
+using System.Security;
 
 
 namespace Melvatix
@@ -354,7 +355,7 @@ namespace Melvatix
                         uploadresponcecandid += "<Candidates>";
                         uploadresponcecandid += "<row no=\"1\">";
                         this.progressBar1.Value = 40;
-                        uploadresponcecandid += "<FL val=\"PERSONALMAIL\">" + emaildag + "</FL>";
+                        uploadresponcecandid += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emaildag) + "</FL>";
                         uploadresponcecandid += "<FL val=\"SOURCE\">Outlook</FL>";
                         uploadresponcecandid += "</row>";
                         uploadresponcecandid += "</Candidates>";
@@ -467,15 +468,15 @@ namespace Melvatix
                         }
                         if (!string.IsNullOrEmpty(firstnamedag))
                         {
-                            uploadresponcecandid += "<FL val=\"FIRSTNAME\">" + firstnamedag + "</FL>";
+                            uploadresponcecandid += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstnamedag) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.LastName))
                         {
-                            uploadresponcecandid += "<FL val=\"LASTNAME\">" + contactItem.LastName + "</FL>";
+                            uploadresponcecandid += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(contactItem.LastName) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.JobTitle))
                         {
-                            uploadresponcecandid += "<FL val=\"PREV_TITLE\">" + contactItem.JobTitle + "</FL>";
+                            uploadresponcecandid += "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(contactItem.JobTitle) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.Email1Address))
                         {
@@ -491,7 +492,7 @@ namespace Melvatix
                         }
                         if (!string.IsNullOrEmpty(emaildag1))
                         {
-                            uploadresponcecandid += "<FL val=\"PERSONALMAIL\">" + emaildag1 + "</FL>";
+                            uploadresponcecandid += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emaildag1) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.MobileTelephoneNumber))
                         {
@@ -503,7 +504,7 @@ namespace Melvatix
                         }
                         if (!string.IsNullOrEmpty(phoneNumberdag))
                         {
-                            uploadresponcecandid += "<FL val=\"PHONENUMBER\">" + phoneNumberdag + "</FL>";
+                            uploadresponcecandid += "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(phoneNumberdag) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.BusinessAddress))
                         {
@@ -515,11 +516,11 @@ namespace Melvatix
                         }
                         if (!string.IsNullOrEmpty(addressdag))
                         {
-                            uploadresponcecandid += "<FL val=\"APPLICANTADDR\">" + addressdag + "</FL>";
+                            uploadresponcecandid += "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(addressdag) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.Body))
                         {
-                            uploadresponcecandid += "<FL val=\"ADDITIONALINFO\">" + contactItem.Body + "</FL>";
+                            uploadresponcecandid += "<FL val=\"ADDITIONALINFO\">" + SecurityElement.Escape(contactItem.Body) + "</FL>";
                         }
                         uploadresponcecandid += "<FL val=\"SOURCE\">Outlook</FL>";
                         uploadresponcecandid += "</row>";

@@ -10,6 +10,7 @@ using System.Text;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Diagnostics;
+using System.Security;
 
 namespace Melvatix
 {
@@ -296,13 +297,13 @@ namespace Melvatix
                                             string[] split = nameval2[jj].Split(new Char[] { '@' });
                                             if (!string.IsNullOrEmpty(firstname))
                                             {
-                                                tempedit += "<FL val=\"FIRSTNAME\">" + split[0] + "</FL>";
+                                                tempedit += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(split[0]) + "</FL>";
                                             }
                                             if (!string.IsNullOrEmpty(lastname))
                                             {
-                                                tempedit = tempedit + "<FL val=\"LASTNAME\">" + split[0] + "</FL>";
+                                                tempedit = tempedit + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(split[0]) + "</FL>";
                                             }
-                                            tempedit = tempedit + "<FL val=\"PERSONALMAIL\">" + nameval2[jj] + "</FL>";
+                                            tempedit = tempedit + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(nameval2[jj]) + "</FL>";
 
                                             tempedit += "<FL val=\"SOURCE\">Outlook</FL>";
                                             tempedit += "</row>";
@@ -379,13 +380,13 @@ namespace Melvatix
                                         tempedit += "<row no=\"1\">";
                                         if (!string.IsNullOrEmpty(firstname))
                                         {
-                                            tempedit += "<FL val=\"FIRSTNAME\">" + firstname + "</FL>";
+                                            tempedit += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(lastname))
                                         {
-                                            tempedit = tempedit + "<FL val=\"LASTNAME\">" + lastname + "</FL>";
+                                            tempedit = tempedit + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                                         }
-                                        tempedit = tempedit + "<FL val=\"PERSONALMAIL\">" + senderaddress + "</FL>";
+                                        tempedit = tempedit + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(senderaddress) + "</FL>";
 
                                         tempedit += "<FL val=\"SOURCE\">Outlook</FL>";
                                         tempedit += "</row>";

@@ -286,13 +286,13 @@ namespace RecruitServer
             return null;
         }
 
-        // The FL fields of the first row of xmlData, read leniently (values are not XML-escaped).
+        // The FL fields of the first row of xmlData, read as XML (entities and CDATA decoded); a value
+        // that is not well-formed XML throws XmlException.
         static List<KeyValuePair<string, string>> Fields(string xml)
         {
-            Match row = Regex.Match(xml ?? "", @"<row\b[^>]*>(.*?)</row>", RegexOptions.Singleline);
-            string s = row.Success ? row.Groups[1].Value : (xml ?? "");
-            return Regex.Matches(s, @"<FL\s+val\s*=\s*[""']([^""']*)[""']\s*>(?:\s*<!\[CDATA\[(.*?)\]\]>\s*|(.*?))</FL>", RegexOptions.Singleline)
-                .Cast<Match>().Select(m => new KeyValuePair<string, string>(m.Groups[1].Value, (m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value).Trim())).ToList();
+            XElement root = XDocument.Parse(xml ?? "").Root;
+            XElement row = root.Descendants("row").FirstOrDefault() ?? root;
+            return row.Descendants("FL").Select(f => new KeyValuePair<string, string>((string)f.Attribute("val") ?? "", f.Value.Trim())).ToList();
         }
 
         static string Get(List<KeyValuePair<string, string>> fields, string name)
@@ -335,7 +335,9 @@ namespace RecruitServer
         {
             bool cand = module == "Candidates";
             string mailField = cand ? "PERSONALMAIL" : "CONTACTEMAIL";
-            List<KeyValuePair<string, string>> fields = Fields(Text(p, "xmlData"));
+            List<KeyValuePair<string, string>> fields;
+            try { fields = Fields(Text(p, "xmlData")); }
+            catch (System.Xml.XmlException e) { return Err(4401, "xmlData is not well-formed: " + e.Message); }
             if (fields.Count == 0) return Err(4401, "xmlData holds no fields");
             string bad = BadMail(Get(fields, mailField));
             if (bad != null) return Err(bad.StartsWith("Email") ? 4401 : 4600, bad + " (" + mailField + ")");

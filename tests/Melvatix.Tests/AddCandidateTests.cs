@@ -122,6 +122,25 @@ namespace Melvatix.Tests
             }
         }
 
+        // Names go as XML text: an "&" in a sender's or a contact's name reaches the record.
+        [Theory]
+        [InlineData("2")]
+        [InlineData("1")]
+        public void NamesWithAnAmpersandReachTheRecord(string staffing)
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = r.Module(staffing);
+                Add(m, ui, "candidateBarButton", f => Radio(f, "radiowithaddassender"), Mailbox.Received("Smith & Jones", "sj@mail.example", "Hello", "Hi"));
+                Add(m, ui, "candidateBarButton", f => { }, Mailbox.Contact("Gus", "Hale & Sons", "gus@mail.example"));
+                Assert.Contains("&", Name(Candidate(r, "sj@mail.example")));
+                Assert.Equal("Gus Hale & Sons", Name(Candidate(r, "gus@mail.example")));
+                Assert.Empty(ui.Messages);
+            }
+        }
+
         static Outlook.ContactItem Contact(string first, string last)
         {
             Outlook.ContactItem c = Mailbox.Contact(first, last, first.ToLower() + "@mail.example", "Clerk", null, "555 01" + first.Length);

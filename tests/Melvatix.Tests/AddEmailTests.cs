@@ -66,6 +66,29 @@ namespace Melvatix.Tests
             }
         }
 
+        // A sender's name holding "&" goes as XML text, so the server reads the record whole.
+        [Theory]
+        [InlineData("1", 1)]
+        [InlineData("2", 1)]
+        [InlineData("1", 2)]
+        [InlineData("2", 2)]
+        public void ASenderNameWithAnAmpersandIsFiled(string staffing, int mails)
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = r.Module(staffing);
+                Mailbox.Select(Enumerable.Range(1, mails).Select(i => (object)Mailbox.Received("Smith & Jones", "sj@mail.example", "Mail " + i, "Hi")).ToArray());
+                List<string> errors = new List<string>();
+                ui.On<Form>(f => Ui.Click(f, mails == 1 ? "buttonadd" : "button1")).On<Errform>(Errors(errors));
+                Assert.True(Mailbox.Click(m, "adxaddemail"));
+                Assert.Empty(errors);
+                Assert.Equal(mails, Filed(r, "candidates", "sj@mail.example").Count);
+                Assert.Contains("&", r.Data.Descendants("candidate").Single().Elements("field").Single(f => (string)f.Attribute("name") == "FIRSTNAME").Value);
+            }
+        }
+
         [Fact]
         public void OneSentMailIsFiledOnEachRecipient()
         {

@@ -16,7 +16,7 @@ namespace Melvatix.Tests
             using (Ui ui = new Ui())
             {
                 AddinModule module = r.Module("2");
-                Mailbox.Select(Mailbox.Received("Ann Lee", "ann@mail.example", "CV", "Hello"), Mailbox.Contact("Bo", "Chan", "bo@mail.example"));
+                Mailbox.Select(Mailbox.Received("Ann Lee", "ann@mail.example", "CV", "Hello"), Mailbox.Contact("Bo", "Chan & Co", "bo@mail.example"));
                 string[] seen = null;
                 ui.On<frmassociatecandidate>(f =>
                 {

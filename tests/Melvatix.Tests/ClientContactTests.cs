@@ -56,8 +56,9 @@ namespace Melvatix.Tests
             {
                 AddinModule m = r.Module("2");
                 Mailbox.Select(Mailbox.Contact("Dee", "Park", "dee@nw.example", "Buyer", "Northwind Traders", "555-0101"),
-                    Mailbox.Contact("Eli", "Moss", "eli@acme.example", null, "Acme Holdings"));
+                    Mailbox.Contact("Eli", "Moss", "eli@acme.example", null, "Acme Holdings"), Mailbox.Contact("Fay", "Ng", "fay@bright.example"));
                 Add(m, "clientBarButton", "Bright & Co");
+                Assert.Equal("Bright & Co", Contact(r, "fay@bright.example")["CLIENTID"]);
                 Dictionary<string, string> dee = Contact(r, "dee@nw.example");
                 Assert.Equal(new[] { "Dee", "Park", "Buyer", "Northwind Traders", "555-0101" },
                     new[] { dee["CONTACTFIRSTNAME"], dee["CONTACTLASTNAME"], dee["CONTACTDESG"], dee["CLIENTID"], dee["CONTACTCELLPHONE"] });
