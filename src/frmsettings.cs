@@ -123,6 +123,7 @@ namespace Melvatix
              Textboxproxypass.Text = commonmodule.gzohoproxypass;
              Textboxproxyserver.Text = commonmodule.gzohoproxyserver;
              Textboxproxyport.Text = commonmodule.gzohoproxyport;
+             CheckBoxproxy.Checked = commonmodule.encryptproxypass != "";
            
         }
          /// <summary>
@@ -141,16 +142,14 @@ namespace Melvatix
                 //Letting the user pick the calendar folder.
                 Outlook.MAPIFolder calendarfolder = outlookns.PickFolder();
 
-                // The folder is recorded only when it has an EntryID. Cancelling the picker ends
-                // in the catch block below, which only logs.
-                if (calendarfolder.EntryID != "")
+                // The folder is recorded only when it has an EntryID and holds appointments.
+                // Cancelling the picker ends in the catch block below, which only logs.
+                if (calendarfolder.EntryID != "" && calendarfolder.DefaultMessageClass == "IPM.Appointment")
                 {
                     commonmodule.calendarfolderid = calendarfolder.EntryID;
                     commonmodule.calendarfoldername = calendarfolder.Name;
                     textBoxcalendar.Text = calendarfolder.Name;
                 }
-                // This check runs after the folder was recorded, so it warns without undoing the
-                // choice.
                 if (calendarfolder.DefaultMessageClass != "IPM.Appointment")
                 {
                     functi.Showmsgwindow(commonresource.errorselectcalendarfolder, 1);
@@ -200,16 +199,17 @@ namespace Melvatix
             commonmodule.gzohoproxyport = Textboxproxyport.Text;
             commonmodule.gzohoproxyuser = Textboxproxyuser.Text;
             commonmodule.gzohoproxypass = Textboxproxypass.Text;
-            // Encryption runs whether or not Remember Me is checked; that box only sets
-            // commonmodule.storeproxycredentials below. An empty field still encrypts to one
+            // The proxy user name and password are kept in the registry only when Remember Me is
+            // checked; otherwise empty values replace them. An empty field still encrypts to one
             // padding block of 16 bytes, or 24 Base64 characters, so Load later sees a non-empty
             // value and decrypts it back to an empty string.
             commonmodule.encryptproxyuser   = encryp.Encrypt(commonmodule.gzohoproxyuser, "USER_PASSPHRASE_PLACEHOLDER", "USER_SALT_PLACEHOLDER", "SHA1", 3, "@1B2c3D4e5F6g7H8", 256);
             commonmodule.encryptproxypass  = encryp.Encrypt(commonmodule.gzohoproxypass, "PASS_PASSPHRASE_PLACEHOLDER", "PASS_SALT_PLACEHOLDER", "SHA1", 3, "@1B2c3D4e5F6g7H8", 256);
-            regobj.create_regkey(regaddinkey, "zohoproxyuser", commonmodule.encryptproxyuser);
-            regobj.create_regkey(regaddinkey, "zohoproxypass", commonmodule.encryptproxypass);
+            regobj.create_regkey(regaddinkey, "zohoproxyuser", CheckBoxproxy.Checked ? commonmodule.encryptproxyuser : "");
+            regobj.create_regkey(regaddinkey, "zohoproxypass", CheckBoxproxy.Checked ? commonmodule.encryptproxypass : "");
             regobj.create_regkey(regaddinkey, "zohoproxyserver", commonmodule.gzohoproxyserver);
             regobj.create_regkey(regaddinkey, "zohoproxyport", commonmodule.gzohoproxyport);
+            regaddinkey.Close();
           
             if (!File.Exists(commonmodule.gzohouserfolder + "userxml.xml"))
             {
@@ -271,8 +271,7 @@ namespace Melvatix
             // empty and then saved again here.
             doc.Save(commonmodule.gzohouserfolder + "userxml.xml");
             
-            // This only sets the in-memory flag, because the credentials were already written to
-            // the registry above.
+            // The credentials were already written to the registry above (or cleared there).
             if (CheckBoxproxy.Checked == true)
             {
                 
