@@ -380,9 +380,9 @@ namespace Melvatix
                                     if (ispresent)
                                     {
                                         Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
-                                        attachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + attachment.FileName);
-                                        String attachmentbase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + attachment.FileName);
-                                        System.IO.FileInfo fi = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + attachment.FileName);
+                                        attachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
+                                        String attachmentbase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
+                                        System.IO.FileInfo fi = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
                                         if (fi.Length <= 10485760)
                                         {
                                             nvc.Add("documentData", attachmentbase64);
@@ -418,11 +418,11 @@ namespace Melvatix
                                             {
                                                 Outlook.Attachment AA = attachments.Item(j);
                                                 Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\");
-                                                AA.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + AA.FileName);
-                                                String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + AA.FileName);
+                                                AA.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(AA.FileName));
+                                                String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(AA.FileName));
                                                 nvc.Add("mailAttachments", attachmentbase6);
                                                 nvc.Add("attachmentNames", AA.FileName);
-                                                File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + AA.FileName);
+                                                File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(AA.FileName));
                                             }
 
                                             string candidateid = null;
@@ -482,7 +482,7 @@ namespace Melvatix
                                         }
                                         nvc.Clear();
                                         //delete the resume time being uploaded
-                                        File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + attachment.FileName);
+                                        File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
                                     }
                                 }
                             }
@@ -651,9 +651,9 @@ namespace Melvatix
                             {
                                 Outlook.Attachment attachment = attachments.Item(j);
                                 Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
-                                attachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + attachment.FileName);
-                                String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + attachment.FileName);
-                                System.IO.FileInfo fi = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + attachment.FileName);
+                                attachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
+                                String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
+                                System.IO.FileInfo fi = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
                                 if (fi.Length <= 10485760)
                                 {
                                     nvc.Add("mailAttachments", attachmentbase6);
@@ -665,7 +665,7 @@ namespace Melvatix
                                 {
                                     commonmodule.errfrm.dataGridView1.Rows.Add(attachment.FileName, "Attachment size greater than 10 MB", "Client contact");
                                 }
-                                File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + attachment.FileName);
+                                File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
                             }
 
                             ExtendedWebClient client = new ExtendedWebClient(Convert.ToInt32(3000000));
@@ -1760,9 +1760,9 @@ namespace Melvatix
                                         if (ispresent)
                                         {
                                             Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
-                                            oAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + oAttachment.FileName);
-                                            String attachmentbase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + oAttachment.FileName);
-                                            System.IO.FileInfo fi1 = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + oAttachment.FileName);
+                                            oAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
+                                            String attachmentbase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
+                                            System.IO.FileInfo fi1 = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
 
                                             if (fi1.Length <= 10485760)
                                             {
@@ -1801,11 +1801,11 @@ namespace Melvatix
                                                     commonmodule.frmwotcontact.progressBar1.Value = 60;
                                                     Outlook.Attachment oAttachment1 = olAttachments.Item(j);
                                                     Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\");
-                                                    oAttachment1.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + oAttachment1.FileName);
-                                                    String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + oAttachment1.FileName);
+                                                    oAttachment1.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
+                                                    String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
                                                     nvc.Add("mailAttachments", attachmentbase6);
                                                     nvc.Add("attachmentNames", oAttachment1.FileName);
-                                                    File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + oAttachment1.FileName);
+                                                    File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
                                                 }
 
                                                 commonmodule.frmwotcontact.progressBar1.Value = 80;
@@ -1859,7 +1859,7 @@ namespace Melvatix
                                                 commonmodule.errfrm.dataGridView1.Rows.Add(oAttachment.FileName, "Attachment size greater than 10 MB", "Add candidate");
                                             }
                                             //delete the resume time being uploaded
-                                            File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + oAttachment.FileName);
+                                            File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                         }
                                     }
                                 }
@@ -1969,9 +1969,9 @@ namespace Melvatix
                                 {
                                     Outlook.Attachment oAttachment = olAttachments.Item(j);
                                     Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
-                                    oAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + oAttachment.FileName);
-                                    String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + oAttachment.FileName);
-                                    System.IO.FileInfo fi1 = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + oAttachment.FileName);
+                                    oAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
+                                    String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
+                                    System.IO.FileInfo fi1 = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                     commonmodule.frmwotcontact.progressBar1.Value = 60;
                                     if (fi1.Length <= 10485760)
                                     {
@@ -1982,7 +1982,7 @@ namespace Melvatix
                                     {
                                         commonmodule.errfrm.dataGridView1.Rows.Add(oAttachment.FileName, "Attachment size greater than 10 MB", "Client contact");
                                     }
-                                    File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + oAttachment.FileName);
+                                    File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                 }
 
                                 WebClient wc = new WebClient();
@@ -2085,7 +2085,7 @@ namespace Melvatix
                                         string wholename = null;
                                         string[] words = null;
                                         wholename = aeEntry.Name;
-                                        words = wholename.Split(',');
+                                        words = new string[] { wholename };
                                         commonmodule.frmwotcontact.progressBar1.Value = 20;
                                         for (int j = 0; j <= words.Length - 1; j++)
                                         {
@@ -2543,6 +2543,12 @@ namespace Melvatix
                                 string[] words = null;
                                 wholename = ml.To;
                                 words = wholename.Split(',');
+                                nvc.Add("duplicateCheck", "2");
+                                nvc.Add("ignoreMandatory", "true");
+                                nvc.Add("AUTHTOKEN", commonmodule.gzohoticketid);
+                                nvc.Add("apikey", commonmodule.gzohoapikey);
+                                nvc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
+                                nvc.Add("source", "Outlook");
                                 for (int i = 0; i <= words.Length - 1; i++)
                                 {
                                     words[i] = words[i].Replace("'", "");
@@ -2645,6 +2651,12 @@ namespace Melvatix
                                     output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email) + "</FL>";
                                     output2 += "</row>";
                                     output2 += "</ClientContacts>";
+                                    nvc.Add("duplicateCheck", "2");
+                                    nvc.Add("ignoreMandatory", "true");
+                                    nvc.Add("AUTHTOKEN", commonmodule.gzohoticketid);
+                                    nvc.Add("apikey", commonmodule.gzohoapikey);
+                                    nvc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
+                                    nvc.Add("source", "Outlook");
                                     nvc.Add("xmlData", output2);
                                     if (commonmodule.proxypresent)
                                     {
