@@ -550,7 +550,7 @@ namespace Melvatix
                 if (s == null) break;
                 if (!s.StartsWith("#"))
                 {
-                    string[] keyval = s.Split('=');
+                    string[] keyval = s.Split(new char[] { '=' }, 2);
                     if (keyval.Length > 1)
                     {
                         output.Add(keyval[0], keyval[1]);
@@ -766,6 +766,7 @@ namespace Melvatix
         {
             frmsettings fsett = new frmsettings();
             fsett.ShowDialog();
+            fsett.Dispose();
         }
 
         private void CommandBarButtonlogilfe_Click(object sender)
@@ -1073,6 +1074,7 @@ namespace Melvatix
         {
             frmsettings fsett = new frmsettings();
             fsett.ShowDialog();
+            fsett.Dispose();
         }
 
         private void helpribbon_OnClick(object sender, IRibbonControl control, bool pressed)
@@ -1088,9 +1090,9 @@ namespace Melvatix
             try
             {
                 string outlookhostversion = base.HostVersion;
-                outlookhostversion = outlookhostversion.Replace(".", "");
+                outlookhostversion = outlookhostversion.Split('.')[0];
                 long versionnumber = Convert.ToInt64(outlookhostversion);
-                if (versionnumber > 13000000)
+                if (versionnumber > 12)
                 {
                     this.MelvatixCommandBar.UseForRibbon = false;
                 }
@@ -1113,7 +1115,7 @@ namespace Melvatix
                 if (commonmodule.gzohoticketid != "")
                 {
                     commonmodule.storecredentials = true;
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     string returnedresult = commonfunctionss.APICall(commonmodule.recruiturl + "private/json/License/getLicenseDetails?", "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&apikey=" + commonmodule.gzohoapikey + "&SCOPE=zohopeople/recruitapi", "Post");
                     commonfunctionss.logthemessage("\n After license response:" + returnedresult);
                     bool licensestatus = commonfunctionss.licenseparse(returnedresult);

@@ -77,10 +77,12 @@ namespace Melvatix
             CryptoStream cs = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
 
             // Padding makes the ciphertext 1 to 16 bytes longer than the text, so this buffer is
-            // big enough. A 5-byte text gives 16 cipher bytes, and Read returns 5.
+            // big enough. A 5-byte text gives 16 cipher bytes, and the reads return 5 in all.
             byte[] plainTextBytes = new byte[cipherTextBytes.Length];
 
-            int decryptedByteCount = cs.Read(plainTextBytes, 0, plainTextBytes.Length);
+            int decryptedByteCount = 0, read;
+            while ((read = cs.Read(plainTextBytes, decryptedByteCount, plainTextBytes.Length - decryptedByteCount)) > 0)
+                decryptedByteCount += read;
 
             memoryStream.Close();
 

@@ -335,6 +335,7 @@ namespace Melvatix
                             regmod.create_regkey(rkey, "zohoticketid", commonmodule.gzohoticketid);
                             regmod.create_regkey(rkey, "melvatixurl", commonmodule.recruiturl);
                             regmod.create_regkey(rkey, "zohoaccountsurl", commonmodule.accounturl);
+                            rkey.Close();
                             progressBar1.Value = 100;
                             progressBar1.Visible = false;
                             if (checkrememberme.Checked == true)

@@ -14,6 +14,7 @@ namespace Melvatix
                 Microsoft.Win32.RegistryKey subregkey = null;
                 subregkey = Registry.CurrentUser.OpenSubKey(subkey, true);
                 value = Convert.ToString(subregkey.GetValue(keypath));
+                subregkey.Close();
             }
             catch (Exception ex)
             {
@@ -74,6 +75,7 @@ namespace Melvatix
             {
                 Microsoft.Win32.RegistryKey policyKey = null;
                 policyKey = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Office\\Outlook\\Addin\\Melvatix.AddinModule\\User");
+                policyKey.Close();
 
                 return true;
             }
@@ -95,6 +97,7 @@ namespace Melvatix
                 policyKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Office\\Outlook\\Addin\\Melvatix.AddinModule", true);
 
                 value = (string)policyKey.GetValue("applicationpath");
+                policyKey.Close();
                 return true;
             }
             catch (Exception ex)
@@ -130,8 +133,9 @@ namespace Melvatix
 
 
                 key.SetValue("zohousername", commonmodule.gzohousername);
-                key.SetValue("zohopassword", commonmodule.gzohopassword);
+                key.SetValue("zohopassword", commonmodule.encryptpass);
                 key.SetValue("zohoticketid", commonmodule.gzohoticketid);
+                key.Close();
                 return true;
             }
             catch (Exception ex)
