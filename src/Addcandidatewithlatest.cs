@@ -1114,11 +1114,6 @@ namespace Melvatix
                                     associatecandidate(commonmodule.jobid, id);
                                 }
 
-                            if (checkBoxaddascontacttoo.Checked)
-                            {
-                                addclntcontact(i, textBoxclient.Text);
-                            }
-
                             NC.Clear();
                             commonmodule.Formaddingcandidate.progressBar1.Value = 100;
                         }

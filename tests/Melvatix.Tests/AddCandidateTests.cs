@@ -160,7 +160,14 @@ namespace Melvatix.Tests
             using (Ui ui = new Ui())
             {
                 AddinModule m = r.Module(staffing);
-                Add(m, ui, button, f => { }, Contact("Gus", "Hale"));
+                Add(m, ui, button, f =>
+                {
+                    if (staffing != "2") return;
+                    Ui.Get<CheckBox>(f, "checkBoxaddascontacttoo").Checked = true;
+                    Ui.Get<TextBox>(f, "textBoxclient").Text = "Zeta Partners";
+                }, Contact("Gus", "Hale"));
+                // The client contact is uploaded once: one failure for a client not in Recruit.
+                Assert.Equal(staffing == "2" ? new[] { "Gus: No such client: Zeta Partners" } : new string[0], Errors());
                 string heading = null;
                 Outlook.ContactItem jo = Contact("Jo", "Kim");
                 jo.BusinessAddress = null; // Jo has only a home address
