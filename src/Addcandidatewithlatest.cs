@@ -1791,6 +1791,7 @@ namespace Melvatix
                                 System.IO.FileInfo f = new System.IO.FileInfo(attachmentfile);
                                 if (f.Length <= 10485760)
                                 {
+                                    NC.Clear();
                                     NC.Add("documentData", base64);
                                     NC.Add("source", "Outlook");
                                     if (!string.IsNullOrEmpty(mailitemclient.Subject))

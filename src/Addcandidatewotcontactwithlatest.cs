@@ -563,10 +563,9 @@ namespace Melvatix
                                     continue;
                                 }
 
-                                // NC is never cleared between attachments, so a second parseable
-                                // attachment adds a second documentData, source, duplicateCheck
-                                // and subject entry, and repeats all of the mailAttachments
-                                // entries.
+                                // NC is cleared for each parseable attachment, so each upload
+                                // sends its own documentData and the mail's attachments once.
+                                NC.Clear();
                                 NC.Add("documentData", attachmentData);
                                 NC.Add("source", "Outlook");
                                 NC.Add("duplicateCheck", "2");

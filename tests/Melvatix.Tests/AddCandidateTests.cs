@@ -243,6 +243,13 @@ namespace Melvatix.Tests
                 Add(m, ui, "candidateBarButton", f => { }, Mailbox.Received("Eli Fox", "eli@mail.example", "CV", "attached", Mailbox.File("eli.txt", "Eli Fox\n")));
                 Assert.Equal(new[] { "eli.txt: No email address found in eli.txt" }, Errors());
                 Assert.Single(r.Data.Descendants("candidate"));
+
+                // A cover letter and a resume: each upload sends its own document and the mail's two attachments.
+                Add(m, ui, "candidateBarButton", f => { }, Mailbox.Received("Fay Lin", "fay@mail.example", "Application", "attached",
+                    Mailbox.File("cover.txt", "Dear team\n"), Mailbox.File("cv.txt", "Fay Lin\nfay@mail.example\n")));
+                Assert.Equal(new[] { "cover.txt: No email address found in cover.txt", "cv.txt: Record(s) added successfully" }, Errors());
+                XElement mail = Candidate(r, "fay@mail.example").Element("email");
+                Assert.Equal("Application cover.txt cv.txt", (string)mail.Attribute("subject") + " " + string.Join(" ", mail.Elements("attachment").Select(a => (string)a.Attribute("name"))));
                 Assert.Empty(ui.Messages);
             }
         }
