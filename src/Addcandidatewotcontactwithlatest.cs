@@ -1221,6 +1221,8 @@ namespace Melvatix
 
         private void checkBoxassociatecandidate_CheckedChanged_1(object sender, EventArgs e)
         {
+            try
+            {
             progressBar1.Visible = true;
             progressBar1.Value = 10;
             listBox1.Enabled = true;
@@ -1255,8 +1257,8 @@ namespace Melvatix
                 }
                 progressBar1.Value = 70;
 
-                // This loop repeats only while every page comes back full. If a request throws,
-                // the exception leaves the handler, because this method has no try/catch.
+                // This loop repeats only while every page comes back full. If a request fails,
+                // the catch below shows the error.
                 while (!(jobcontinue))
                 {
                     string post = "&fromIndex=" + start + "&toIndex=" + end + "&includeAttrName=true";
@@ -1346,6 +1348,12 @@ namespace Melvatix
                 progressBar1.Visible = false;
                 commonmodule.jobid = null;
                 fn.logthemessage("\nformatlist-check-parsing:" + nodelist.Count);
+            }
+            }
+            catch (Exception ex)
+            {
+                fn.logthemessage("Err:" + ex.StackTrace);
+                fn.Showmsgwindow("Err:" + ex.Message, 1);
             }
         }
 

@@ -254,6 +254,29 @@ namespace Melvatix.Tests
             }
         }
 
+        // The department list can't be loaded when the box is ticked: a message, and the contact is still added.
+        [Fact]
+        public void AListThatCannotBeLoadedIsReported()
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = r.Module("1");
+                Exception thrown = null;
+                Add(m, ui, "candidateBarButton", f =>
+                {
+                    commonmodule.recruiturl = "http://127.0.0.1:1/";
+                    try { Ui.Get<CheckBox>(f, "checkBoxassociatecandidate").Checked = true; }
+                    catch (Exception e) { thrown = e; }
+                    commonmodule.recruiturl = r.Server.Url;
+                }, Contact("Gus", "Hale"));
+                Assert.Null(thrown);
+                Assert.Single(ui.Messages);
+                Candidate(r, "gus@mail.example");
+            }
+        }
+
         // 205 more clients and 201 more openings of Acme: both lists ask for a second page. An opening
         // chosen and then left by picking another client links nothing.
         [Fact]
