@@ -1916,6 +1916,10 @@ namespace Melvatix
                         }
 
 
+                        if (commonmodule.proxypresent)
+                        {
+                            wc.Proxy = commonmodule.cproxy;
+                        }
                         byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadDocument?apikey=" + commonmodule.gzohoapikey + "&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&country=" + commonmodule.countryresume + "&fileName=resume.doc", NC);
 
 

@@ -365,8 +365,8 @@ namespace Melvatix
 
             try
             {
-                // The number given is the timeout passed to ExtendedWebClient. No proxy is set on
-                // this client, unlike the other upload paths.
+                // The number given is the timeout passed to ExtendedWebClient. The proxy, when
+                // one is set, is applied before the upload, as on the other upload paths.
                 ExtendedWebClient wc = new ExtendedWebClient(3000000);
                 Outlook.Application outlookobj = new Outlook.Application();
                 Outlook.MAPIFolder olFolder = outlookobj.ActiveExplorer().CurrentFolder;
@@ -450,6 +450,8 @@ namespace Melvatix
                                 ap[5] = "&SCOPE=zohopeople/recruitapi&dynamicValue=YOUR_DYNAMIC_VALUE&country=";
                                 ap[6] = commonmodule.countryresume;
                                 ap[7] = "&fileName=resume.doc";
+                                if (commonmodule.proxypresent)
+                                    wc.Proxy = commonmodule.cproxy;
                                 byte[] domailresponse = wc.UploadValues(string.Concat(ap),NC);
                                 string domailstr = Encoding.ASCII.GetString(domailresponse);
 
