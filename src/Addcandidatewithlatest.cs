@@ -135,7 +135,7 @@ namespace Melvatix
                                 Redemption.AddressEntry mailsender = item.Sender;
 
                                 Redemption.SafeRecipients recips = item.Recipients;
-                                res = ccaddress;
+                                res = mailsender.SMTPAddress;
                                 if (!String.IsNullOrEmpty(mailitemclient.ReceivedByName) || !String.IsNullOrEmpty(mailitemclient.To))
                                 {
                                     for (int j = 1; j <= recips.Count; j++)

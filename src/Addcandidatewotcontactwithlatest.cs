@@ -78,10 +78,9 @@ namespace Melvatix
                                 safe.Item = omsg;
                                 Redemption.AddressEntry re = safe.Sender;
 
-                                // To is still null at this point, so gettypemailtwo stays null,
-                                // and checkcandidate below gets null instead of the recipient
-                                // list.
-                                gettypemailtwo = To;
+                                // checkcandidate looks up the sender's address, under which a
+                                // candidate added from a mail is recorded.
+                                gettypemailtwo = re.SMTPAddress;
                                 Redemption.SafeRecipients recips = safe.Recipients;
                                 // An empty ReceivedByName together with a non-empty To is treated
                                 // as a sent mail, so the heading shows the recipients. A non-empty
