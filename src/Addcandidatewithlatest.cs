@@ -1339,6 +1339,7 @@ namespace Melvatix
                                     messlist = xmldomnewcontact.SelectNodes("/response/result/message");
                                     idlist = xmldomnewcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                                     errmesslist = xmldomnewcontact.SelectNodes("/response/error/message");
+                                    id = null;
                                     for (int hj = 0; hj <= idlist.Count - 1; hj++)
                                     {
                                         id = idlist.Item(hj).InnerText;

@@ -1121,13 +1121,13 @@ namespace Melvatix
 
                                     commonmodule.errfrm.dataGridView1.Rows.Add(omails.Subject, errmessage.Item(k).InnerText, "Candidate");
                                 }
+                                newdomvalue = null;
                                 for (int k = 0; k <= nodelist.Count - 1; k++)
                                 {
                                     newdomvalue = nodelist.Item(k).InnerText;
                                 }
                                 // The association runs for each recipient with that recipient's
-                                // new Id. If no Id came back, the previous recipient's Id is
-                                // reused.
+                                // new Id. If no Id came back, nothing is associated.
                                 if (commonmodule.jobid != "")
                                 {
                                     associatecandidate(commonmodule.jobid, newdomvalue);
