@@ -1349,8 +1349,10 @@ namespace Melvatix
                                         associatecandidate(commonmodule.jobid, id);
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception ee)
                                 {
+                                    commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                    commonmodule.errfrm.dataGridView1.Rows.Add(mailitemclient.Subject, ee.Message, "Candidate");
                                 }
                             }
                         }
@@ -1495,8 +1497,10 @@ namespace Melvatix
                                     associatecandidate(commonmodule.jobid, id);
                                 }
                             }
-                            catch (Exception)
+                            catch (Exception ee)
                             {
+                                commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
+                                commonmodule.errfrm.dataGridView1.Rows.Add(mailitemclient.Subject, ee.Message, "Candidate");
                             }
                     }
                     commonmodule.Formaddingcandidate.progressBar1.Value = 80;
