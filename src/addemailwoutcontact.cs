@@ -207,10 +207,9 @@ namespace Melvatix
                                     strResult += "<row no=\"1\">";
                                     String[] splitname = emailidwithoutcomma[i].Split('@');
 
-                                    if (!string.IsNullOrEmpty(senderName))
+                                    if (!string.IsNullOrEmpty(splitname[0]))
                                     {
                                         strResult += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(splitname[0]) + "</FL>";
-                                        strResult += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(splitname[0]) + "</FL>";
                                     }
                                     strResult += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emailidwithoutcomma[i]) + "</FL>";
                                     strResult += "<FL val=\"SOURCE\">Outlook</FL>";

@@ -249,13 +249,9 @@ namespace Melvatix
                                     str3 = str3 + "<ClientContacts>";
                                     str3 = str3 + "<row no=\"1\">";
                                     string[] emailsplitter = recipientparts[idx].Split(new char[] { '@' });
-                                    if (!string.IsNullOrEmpty(firstName))
+                                    if (!string.IsNullOrEmpty(emailsplitter[0]))
                                     {
                                         str3 = str3 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
-                                    }
-                                    if (!string.IsNullOrEmpty(lastName))
-                                    {
-                                        str3 = str3 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
                                     }
                                     str3 = str3 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
                                     str3 = str3 + "</row>";
@@ -389,13 +385,9 @@ namespace Melvatix
                                     str2 = str2 + "<Candidates>";
                                     str2 = str2 + "<row no=\"1\">";
                                     string[] strArray3 = recipientparts[idx].Split(new char[] { '@' });
-                                    if (!string.IsNullOrEmpty(firstName))
+                                    if (!string.IsNullOrEmpty(strArray3[0]))
                                     {
                                         str2 = str2 + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(strArray3[0]) + "</FL>";
-                                    }
-                                    if (!string.IsNullOrEmpty(lastName))
-                                    {
-                                        str2 = str2 + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(strArray3[0]) + "</FL>";
                                     }
                                     str2 = str2 + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
                                     str2 = str2 + "<FL val=\"SOURCE\">Outlook</FL>";

@@ -238,16 +238,11 @@ namespace Melvatix
                                             xmlstringdata1 += "<ClientContacts>";
                                             xmlstringdata1 += "<row no=\"1\">";
                                                 string[] Semail = byEmail_id[byEmailcount].Split('@');
-                                              if( !string.IsNullOrEmpty(firstname))
+                                              if( !string.IsNullOrEmpty(Semail[0]))
                                               {
                                                   xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(Semail[0]) + "</FL>";
 
                                               }
-                                              if (!string.IsNullOrEmpty(lastname))
-                                              {
-                                                  xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(Semail[0]) + "</FL>";
-
-                                              } 
                                             xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(byEmail_id[byEmailcount]) + "</FL>";
                                             xmlstringdata1 += "</row>";
                                             xmlstringdata1 += "</ClientContacts>";
@@ -398,16 +393,11 @@ namespace Melvatix
                                             xmlstringdata += "<Candidates>";
                                             xmlstringdata += "<row no=\"1\">";
                                             string[] Semail = byEmail_id[byEmailcount].Split('@');
-                                            if (!string.IsNullOrEmpty(firstname))
+                                            if (!string.IsNullOrEmpty(Semail[0]))
                                             {
                                                 xmlstringdata = xmlstringdata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(Semail[0]) + "</FL>";
 
                                             }
-                                            if (!string.IsNullOrEmpty(lastname))
-                                            {
-                                                xmlstringdata = xmlstringdata + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(Semail[0]) + "</FL>";
-
-                                            } 
                                             xmlstringdata = xmlstringdata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(byEmail_id[byEmailcount]) + "</FL>";
                                             xmlstringdata += "<FL val=\"SOURCE\">Outlook</FL>";
                                             xmlstringdata += "</row>";

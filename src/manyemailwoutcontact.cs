@@ -295,13 +295,9 @@ namespace Melvatix
                                             tempedit += "<Candidates>";
                                             tempedit += "<row no=\"1\">";
                                             string[] split = nameval2[jj].Split(new Char[] { '@' });
-                                            if (!string.IsNullOrEmpty(firstname))
+                                            if (!string.IsNullOrEmpty(split[0]))
                                             {
                                                 tempedit += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(split[0]) + "</FL>";
-                                            }
-                                            if (!string.IsNullOrEmpty(lastname))
-                                            {
-                                                tempedit = tempedit + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(split[0]) + "</FL>";
                                             }
                                             tempedit = tempedit + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(nameval2[jj]) + "</FL>";
 

@@ -110,6 +110,43 @@ namespace Melvatix.Tests
             }
         }
 
+        static string F(XElement rec, string name)
+        {
+            return rec.Elements("field").Where(x => (string)x.Attribute("name") == name).Select(x => x.Value).FirstOrDefault() ?? "";
+        }
+
+        // The local part of a sent mail's recipient address is that candidate's (and client contact's) first name.
+        [Theory]
+        [InlineData("1", 1)]
+        [InlineData("1", 2)]
+        [InlineData("2", 2)]
+        public void ASentMailsRecipientsGetTheirAddressLocalPartAsFirstName(string staffing, int mails)
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = r.Module(staffing);
+                Mailbox.Select(Enumerable.Range(1, mails).Select(i => (object)Mailbox.Sent("Offer " + i, "Welcome", "ann@mail.example")).ToArray());
+                List<string> errors = new List<string>();
+                ui.On<Form>(f =>
+                {
+                    if (staffing == "2") Ui.Get<RadioButton>(f, "radioboth").Checked = true;
+                    Ui.Click(f, mails == 1 ? "buttonadd" : "button1");
+                }).On<Errform>(Errors(errors));
+                Assert.True(Mailbox.Click(m, "adxaddemail"));
+                Assert.Empty(errors);
+                Assert.Equal(mails, Filed(r, "candidates", "ann@mail.example").Count);
+                XElement c = r.Data.Descendants("candidate").Single(e => F(e, "PERSONALMAIL") == "ann@mail.example");
+                Assert.Equal("ann|", F(c, "FIRSTNAME") + "|" + F(c, "LASTNAME"));
+                if (staffing == "2")
+                {
+                    XElement cc = r.Data.Descendants("clientContact").Single(e => F(e, "CONTACTEMAIL") == "ann@mail.example");
+                    Assert.Equal("ann|", F(cc, "CONTACTFIRSTNAME") + "|" + F(cc, "CONTACTLASTNAME"));
+                }
+            }
+        }
+
         [Theory]
         [InlineData("1")]
         [InlineData("2")]
