@@ -372,6 +372,9 @@ namespace Melvatix
             {
                 fn.logthemessage("\n Add email without contact_Error:" + ex.Message);
                 fn.logthemessage("\n Add email without contact_Error:" + ex.StackTrace);
+                buttonadd.Enabled = true;
+                commonmodule.errfrm.dataGridView1.Rows.Add(commonresource.errorformmessage_labelmodule_labelmail, ex.Message, "Add email");
+                commonmodule.errfrm.ShowDialog();
             }
         }
 

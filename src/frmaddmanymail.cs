@@ -555,6 +555,9 @@ namespace Melvatix
             {
                 labelprogressdisplay.Visible = false;
                 progressBar1.Visible = false;
+                button1.Enabled = true;
+                commonmodule.errfrm.dataGridView1.Rows.Add(commonresource.errorformmessage_labelmodule_labelmail, blankexcetion.Message, "Add email");
+                commonmodule.errfrm.ShowDialog();
             }
         }
 

@@ -32,7 +32,8 @@ namespace Melvatix
         /// <summary>
         /// Uploads each selected mail to the recruiting service and creates candidates from its
         /// addresses. One form-value collection is reused for all items and cleared after each.
-        /// Errors collect in commonmodule.errfrm and are shown once at the end.
+        /// Errors collect in commonmodule.errfrm and are shown once at the end, or when a failure
+        /// outside an upload stops the run.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
@@ -465,6 +466,8 @@ namespace Melvatix
                 labelprogressdisplay.Visible = false;
                 progressBar1.Visible = false;
                 button1.Enabled = true;
+                commonmodule.errfrm.dataGridView1.Rows.Add(commonresource.errorformmessage_labelmodule_labelmail, excp.Message, "Add email");
+                commonmodule.errfrm.ShowDialog();
             }
         
 

@@ -147,6 +147,40 @@ namespace Melvatix.Tests
             }
         }
 
+        // A mail that fails outside an upload (a draft has no sender) is listed as an error, with the rows gathered before it.
+        [Theory]
+        [InlineData("1")]
+        [InlineData("2")]
+        public void AMailThatCannotBeReadIsListedAsAnError(string staffing)
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = r.Module(staffing);
+                Microsoft.Office.Interop.Outlook.MailItem draft = (Microsoft.Office.Interop.Outlook.MailItem)new Microsoft.Office.Interop.Outlook.Application().CreateItem(Microsoft.Office.Interop.Outlook.OlItemType.olMailItem);
+                draft.To = "ann@mail.example";
+                draft.Subject = "Draft";
+                draft.Save();
+                Mailbox.Select(Mailbox.Received("Jane Doe", "jane@mail.example", "CV", "Attached", Mailbox.File("big.txt", new string('x', 10485761))), draft);
+                List<string> errors = new List<string>();
+                Button add = null;
+                ui.On<Form>(f =>
+                {
+                    add = Ui.Get<Button>(f, "button1");
+                    Ui.Click(f, "button1");
+                    f.Close();
+                }).On<Errform>(Errors(errors));
+                Assert.True(Mailbox.Click(m, "adxaddemail"));
+                Assert.True(ui.Done);
+                Assert.Equal(2, errors.Count);
+                Assert.Equal("big.txt: Attachment size greater than 10 MB", errors[0]);
+                Assert.StartsWith(commonresource.errorformmessage_labelmodule_labelmail + ": ", errors[1]);
+                Assert.True(add.Enabled);
+                Assert.Single(Filed(r, "candidates", "jane@mail.example"));
+            }
+        }
+
         [Theory]
         [InlineData("1")]
         [InlineData("2")]
