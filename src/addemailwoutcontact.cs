@@ -287,8 +287,11 @@ namespace Melvatix
                                     strResult += "<row no=\"1\">";
                                     if (!string.IsNullOrEmpty(senderName))
                                     {
-                                        strResult += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(senderName) + "</FL>";
-                                        strResult += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(senderName) + "</FL>";
+                                        // "Doe, Jane" and "Jane Doe" both give Jane and Doe; a single word is the last name.
+                                        int cut = senderName.Contains(",") ? senderName.IndexOf(',') : senderName.LastIndexOf(' ');
+                                        if (cut > 0)
+                                            strResult += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(senderName.Contains(",") ? senderName.Substring(cut + 1).Trim() : senderName.Substring(0, cut)) + "</FL>";
+                                        strResult += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(senderName.Contains(",") ? senderName.Substring(0, cut) : senderName.Substring(cut + 1)) + "</FL>";
                                     }
                                     strResult += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(senderemail) + "</FL>";
                                     strResult += "<FL val=\"SOURCE\">Outlook</FL>";

@@ -147,6 +147,23 @@ namespace Melvatix.Tests
             }
         }
 
+        // One mail added alone is a candidate under the sender's first and last name.
+        [Fact]
+        public void OneReceivedMailsSenderIsSplitIntoFirstAndLastName()
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                AddinModule m = r.Module("1");
+                Mailbox.Select(Mailbox.Received("Jane Doe", "jane@mail.example", "CV", "Hi"));
+                ui.On<addemailwoutcontact>(f => Ui.Click(f, "buttonadd"));
+                Assert.True(Mailbox.Click(m, "adxaddemail"));
+                XElement c = r.Data.Descendants("candidate").Single(e => F(e, "PERSONALMAIL") == "jane@mail.example");
+                Assert.Equal("Jane|Doe", F(c, "FIRSTNAME") + "|" + F(c, "LASTNAME"));
+            }
+        }
+
         // A mail that fails outside an upload (a draft has no sender) is listed as an error, with the rows gathered before it.
         [Theory]
         [InlineData("1")]
