@@ -117,7 +117,7 @@ namespace Melvatix
                             }
                             else if (part != (nameparts.Length - 1))
                             {
-                                firstName = firstName + nameparts[part];
+                                firstName = (firstName + " " + nameparts[part]).Trim();
                             }
                             else
                             {

@@ -155,7 +155,7 @@ namespace Melvatix
                                     {
                                         if (fllength != fl_name.Length - 1)
                                         {
-                                            firstname +=fl_name[fllength];
+                                            firstname = (firstname + " " + fl_name[fllength]).Trim();
                                         }
                                         else if (fllength == fl_name.Length - 1)
                                         {

@@ -177,7 +177,7 @@ namespace Melvatix
                                 // a comma the first word is the last name: "Doe, John A" gives
                                 // lastname "Doe" and firstname " John A", with a leading space.
                                 // Without a comma the last word is the last name and the rest are
-                                // joined with no space: "John Paul Smith" gives "JohnPaul" and
+                                // the first name: "John Paul Smith" gives "John Paul" and
                                 // "Smith". A single word gives only a last name.
                                 if (!senderinfo.Name.Contains("@"))
                                 {
@@ -207,7 +207,7 @@ namespace Melvatix
                                         {
                                             if (jj != nameval2.Length - 1)
                                             {
-                                                firstname = firstname + nameval2[jj];
+                                                firstname = (firstname + " " + nameval2[jj]).Trim();
                                             }
                                             else if (jj == nameval2.Length - 1)
                                             {
