@@ -299,7 +299,7 @@ namespace Melvatix
                                 catch (Exception exception3)
                                 {
                                     commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception3.Message, "Candidate" });
+                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception3.Message, "Client contact" });
                                 }
                             }
                         }
@@ -359,7 +359,7 @@ namespace Melvatix
                             catch (Exception exception)
                             {
                                 commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception.Message, "Candidate" });
+                                commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception.Message, "Client contact" });
                             }
                         }
                         else

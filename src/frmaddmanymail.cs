@@ -291,7 +291,7 @@ namespace Melvatix
                                         catch (Exception ex)
                                         {
                                             commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                            commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, ex.Message, "Candidate");
+                                            commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, ex.Message, "Client contact");
                                         }
                                         byEmailcount++;
                                     }
@@ -365,7 +365,7 @@ namespace Melvatix
                                     catch (Exception ex)
                                     {
                                         commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                        commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, ex.Message, "Candidate");
+                                        commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, ex.Message, "Client contact");
                                     }
                                 }
                             }
