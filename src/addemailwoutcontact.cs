@@ -250,7 +250,7 @@ namespace Melvatix
                                     }
                                     fn.logthemessage("\n Before API Add-Email wocontact add candidate 3:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                                     Byte[] s = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", nvc);
-                                    strResult = Encoding.ASCII.GetString(s);
+                                    strResult = Encoding.UTF8.GetString(s);
                                     fn.logthemessage("\n After API Add-Email wocontact add candidate 3 response:" + strResult);
                                     xmlresponse.LoadXml(strResult);
                                     XmlNodeList startMessageNodeList = xmlresponse.SelectNodes("/response/result/message");
@@ -332,7 +332,7 @@ namespace Melvatix
                                     }
                                     fn.logthemessage("\n Before API Add-Email wocontact add candidate 4:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                                     Byte[] s = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", nvc);
-                                    strResult = Encoding.ASCII.GetString(s);
+                                    strResult = Encoding.UTF8.GetString(s);
                                     xmlresponse.LoadXml(strResult);
                                     fn.logthemessage("\n Before API Add-Email wocontact add candidate 4:" + strResult);
                                     XmlNodeList startMessageNodeList = xmlresponse.SelectNodes("/response/result/message");

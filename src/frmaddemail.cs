@@ -286,7 +286,7 @@ namespace Melvatix
                                         }
                                     }
                                     byte[] bytes = client.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", data);
-                                    response = Encoding.ASCII.GetString(bytes);
+                                    response = Encoding.UTF8.GetString(bytes);
                                     _functions.logthemessage("\n After API Add email response:" + response);
                                     document.LoadXml(response);
                                     XmlNodeList list4 = document.SelectNodes("/response/error/message");
@@ -346,7 +346,7 @@ namespace Melvatix
                                     }
                                 }
                                 byte[] buffer2 = client.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", data);
-                                response = Encoding.ASCII.GetString(buffer2);
+                                response = Encoding.UTF8.GetString(buffer2);
                                 _functions.logthemessage("\n After API Add email received response:" + response);
                                 document.LoadXml(response);
                                 XmlNodeList list7 = document.SelectNodes("/response/error/message");
@@ -420,7 +420,7 @@ namespace Melvatix
                                         }
                                     }
                                     byte[] buffer3 = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", nA);
-                                    response = Encoding.ASCII.GetString(buffer3);
+                                    response = Encoding.UTF8.GetString(buffer3);
                                     _functions.logthemessage("\n After API Add email response sent item candidate:" + response);
                                     document.LoadXml(response);
                                     XmlNodeList list10 = document.SelectNodes("/response/error/message");
@@ -483,7 +483,7 @@ namespace Melvatix
                                     }
                                 }
                                 byte[] buffer4 = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", nA);
-                                response = Encoding.ASCII.GetString(buffer4);
+                                response = Encoding.UTF8.GetString(buffer4);
                                 _functions.logthemessage("\n After API Add email sent item contact response:" + response);
                                 document.LoadXml(response);
                                 XmlNodeList list13 = document.SelectNodes("/response/error/message");

@@ -269,7 +269,7 @@ namespace Melvatix
                                                 k1++;
                                             }
                                             byte[] responseArray = wc.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", outputclient);
-                                            xmlstringdata = Encoding.ASCII.GetString(responseArray);
+                                            xmlstringdata = Encoding.UTF8.GetString(responseArray);
 
                                             funcobj.logthemessage("\n After API Add many-email Received Name client-contact:" + xmlstringdata);
                                             xmlmsg.LoadXml(xmlstringdata);
@@ -340,7 +340,7 @@ namespace Melvatix
                                             k1++;
                                         }
                                         byte[] responseArray = wc.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", outputclient);
-                                        xmlstringdata = Encoding.ASCII.GetString(responseArray);
+                                        xmlstringdata = Encoding.UTF8.GetString(responseArray);
 
                                         funcobj.logthemessage("\n after API Add many-email contacts client-contact:" + xmlstringdata);
                                         xmlmsg.LoadXml(xmlstringdata);
@@ -429,7 +429,7 @@ namespace Melvatix
                                             }
                                             //import candidates
                                             byte[] responseArray = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", outputcandidate);
-                                            xmlstringdata = Encoding.ASCII.GetString(responseArray);
+                                            xmlstringdata = Encoding.UTF8.GetString(responseArray);
 
                                             funcobj.logthemessage("\n After API Add many-email Received Name candidates Response:" + xmlstringdata);
                                             xmlmsg.LoadXml(xmlstringdata);
@@ -510,7 +510,7 @@ namespace Melvatix
                                         //import candidates
                                         funcobj.logthemessage("\n Before API Add many-email contact candidates:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                                         byte[] responseArray = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", outputcandidate);
-                                        xmlstringdata = Encoding.ASCII.GetString(responseArray);
+                                        xmlstringdata = Encoding.UTF8.GetString(responseArray);
 
                                         funcobj.logthemessage("\n After API Add many-email contact candidates Response:" + xmlstringdata);
                                         xmlmsg.LoadXml(xmlstringdata);

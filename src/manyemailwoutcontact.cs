@@ -335,7 +335,7 @@ namespace Melvatix
                                             func.logthemessage("\n Before API manymail wocontact add candidate:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                                             
                                             byte[] responseArray = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", formvalues);
-                                            xmldata = System.Text.Encoding.ASCII.GetString(responseArray);
+                                            xmldata = System.Text.Encoding.UTF8.GetString(responseArray);
                                             func.logthemessage("\n After API manymail wocontact add candidate:" + xmldata);
                                             doc.LoadXml(xmldata);
                                             // Error messages become grid rows under the mail's
@@ -412,7 +412,7 @@ namespace Melvatix
                                         func.logthemessage("\n Before API manymail wocontact add candidate 2:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                                        
                                         byte[] responseArray = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", formvalues);
-                                        xmldata = System.Text.Encoding.ASCII.GetString(responseArray);
+                                        xmldata = System.Text.Encoding.UTF8.GetString(responseArray);
                                         func.logthemessage("\n After API manymail wocontact add candidate 2:" + xmldata);
                                         doc.LoadXml(xmldata);
                                         progressBar1.Value = 90;
