@@ -334,6 +334,7 @@ namespace Melvatix
                         System.Threading.Thread.Sleep(60000);
                     }
                     string emaildag = null; string attachmentpath = null;
+                    nc.Clear();
                     if (item is MailItem)
                     {
                         Outlook.MailItem mailItem = (item as Outlook.MailItem);

@@ -8,6 +8,7 @@ namespace Melvatix.Tests
     public class AssociateTests
     {
 
+        // A contact without an email address is refused and listed; the items after it still go.
         [Fact]
         public void MailSenderAndContactBecomeCandidatesLinkedToTheChosenOpening()
         {
@@ -16,18 +17,19 @@ namespace Melvatix.Tests
             using (Ui ui = new Ui())
             {
                 AddinModule module = r.Module("2");
-                Mailbox.Select(Mailbox.Received("Ann Lee", "ann@mail.example", "CV", "Hello"), Mailbox.Contact("Bo", "Chan & Co", "bo@mail.example"));
-                string[] seen = null;
+                Mailbox.Select(Mailbox.Contact("Al", "Ng", null), Mailbox.Received("Ann Lee", "ann@mail.example", "CV", "Hello"), Mailbox.Contact("Bo", "Chan & Co", "bo@mail.example"));
+                string[] seen = null, errors = null;
                 ui.On<frmassociatecandidate>(f =>
                 {
                     Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Acme Holdings";
                     Ui.Get<ListBox>(f, "listBox2").SelectedItem = "Warehouse Lead";
                     seen = Ui.Items(f, "listBox2").Concat(new[] { "labelheadingassociatecandidate", "labelmanager", "labeljobstatus" }.Select(l => Ui.Get<Label>(f, l).Text)).ToArray();
                     Ui.Click(f, "buttonok");
-                });
+                }).On<Errform>(f => { errors = f.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => x.Cells[0].Value + ": " + x.Cells[1].Value).ToArray(); f.Close(); });
                 Ui.Invoke(module, "Associatetojobopeningsbtn_Click", (object)null);
                 Assert.True(ui.Done);
-                Assert.Equal(new[] { "Senior Accountant", "Warehouse Lead", "2 item(s) selected", "Riley Recruiter", "Waiting for approval" }, seen);
+                Assert.Equal(new[] { "Senior Accountant", "Warehouse Lead", "3 item(s) selected", "Riley Recruiter", "Waiting for approval" }, seen);
+                Assert.Equal(new[] { "Al: Email address is missing (PERSONALMAIL)" }, errors);
                 XDocument d = r.Data;
                 string[] linked = d.Descendants("jobOpening").Single(j => (string)j.Attribute("id") == "302").Elements("associated").Select(a => (string)a.Attribute("candidate")).ToArray();
                 string[] mails = d.Descendants("candidate").Where(c => linked.Contains((string)c.Attribute("id")))
