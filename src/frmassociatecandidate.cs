@@ -111,9 +111,11 @@ namespace Melvatix
 
 
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                fn.Showmsgwindow(String.Format(commonresource.addascandidate_withoutsingleitem_errorselectsingleitemforcandidate, commonresource.errorformmessage_labelmodule_labelclientcontact), 0);
+                fn.Showmsgwindow(commonresource.associatejobopening_errorloadingclient, 1);
+                fn.logthemessage("\n Associate job opening:" + ex.Message);
+                fn.logthemessage("\n Associate job opening:" + ex.StackTrace);
             }
 
         }
@@ -136,7 +138,7 @@ namespace Melvatix
                 {
                     string qs;
                     string getjobopeningslist;
-                    qs = "&fromIndex=" + next + "&toIndex=" + to + "&includeAttrName=true&searchCondition=(CLIENTNAME_Outlook|=|" + listBox1.SelectedItem + ")";
+                    qs = "&fromIndex=" + next + "&toIndex=" + to + "&includeAttrName=true&searchCondition=(CLIENTNAME_Outlook|=|" + System.Web.HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
                     getjobopeningslist = fn.APICall(commonmodule.recruiturl+"private/xml/JobOpenings/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi", qs, "Post");
                     xmldom.LoadXml(getjobopeningslist);
                     managerlist = xmldom.SelectNodes("/response/result/JobOpenings/row/FL[@attrName='ERECNOMANAGER']");
@@ -288,7 +290,7 @@ namespace Melvatix
                     this.labelopeningstatus.Visible = true;
                     this.labeljobstatus.Visible = true;
                 }
-                if (this.jobidlist.Count > 0 && listBox2.SelectedIndex != -1)
+                if (this.listBoxjobid.Items.Count > 0 && listBox2.SelectedIndex != -1)
                 {
                     commonmodule.jobid = this.listBoxjobid.Items[listBox2.SelectedIndex].ToString();
                 }
@@ -413,7 +415,7 @@ namespace Melvatix
                                 webClient.Proxy = (IWebProxy)commonmodule.cproxy;
                             }
                             byte[] responseArrayget = webClient.UploadValues(commonmodule.recruiturl+"private/xml/Candidates/uploadRecordFromOutlook", nc);
-                            responces = Encoding.ASCII.GetString(responseArrayget);
+                            responces = Encoding.UTF8.GetString(responseArrayget);
                             xmldom.LoadXml(responces);
                             XmlNodeList recordidlist = xmldom.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errors = xmldom.SelectNodes("/response/error/message");
@@ -543,7 +545,7 @@ namespace Melvatix
                                 webClient.Proxy = (IWebProxy)commonmodule.cproxy;
                             }
                             byte[] responseArrayget = webClient.UploadValues(commonmodule.recruiturl+"private/xml/Candidates/uploadRecordFromOutlook", nc);
-                            responces = Encoding.ASCII.GetString(responseArrayget);
+                            responces = Encoding.UTF8.GetString(responseArrayget);
                             xmldom.LoadXml(responces);
                             XmlNodeList recordidlist = xmldom.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errors = xmldom.SelectNodes("/response/error/message");
@@ -555,7 +557,8 @@ namespace Melvatix
                             for (int j = 0; j <= recordidlist.Count - 1; j++)
                             {
                                 candid = recordidlist.Item(j).InnerText;
-                                contactItem.Categories = ",Evdeza Recruit";
+                                contactItem.Categories += ",Evdeza Recruit";
+                                contactItem.Save();
                             }
                             this.progressBar1.Value = 90;
 

@@ -39,8 +39,8 @@ namespace Melvatix.Tests
             }
         }
 
-        // 40 clients: two full pages and an empty third; a client name holding "&" goes raw; a client
-        // without openings leaves OK disabled.
+        // 40 clients: two full pages and an empty third; a client name holding "&" lists its openings; a
+        // client without openings leaves OK disabled.
         [Fact]
         public void ListsEveryClientAndNoOpeningKeepsOkDisabled()
         {
