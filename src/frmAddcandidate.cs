@@ -656,7 +656,7 @@ namespace Melvatix
                                 Redemption.SafeMailItem Item = new Redemption.SafeMailItem();
                                 Item.Item = mailitem;
                                 Redemption.AddressEntry mailsender = Item.Sender;
-                                senderemail = recipient;
+                                senderemail = mailsender.SMTPAddress;
                                 Redemption.SafeRecipients recipients = Item.Recipients;
                                 // Both recipient loops join the SMTP addresses with commas and no
                                 // trailing comma; three recipients give "a,b,c".

@@ -311,5 +311,23 @@ namespace Melvatix.Tests
                 Assert.Empty(ui.Messages);
             }
         }
+
+        // The older dialog over one mail: a sender the add-in has added before is asked about first.
+        [Fact]
+        public void OlderDialogAsksBeforeAddingAKnownSenderAgain()
+        {
+            string folder = Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                r.Module("2");
+                File.WriteAllText(folder + "candidatexml.xml", "<candidatexml><candidateitem><candidateid>1</candidateid><emailid>dana.cruz@mail.example</emailid><module>mailitem</module></candidateitem></candidatexml>");
+                Mailbox.Select(Mailbox.Received("Dana Cruz", "dana.cruz@mail.example", "Hello", "Hi"));
+                bool asked = false;
+                ui.On<frmAddcandidate>(f => { Ui.Click(f, "ok"); f.Close(); }).On<frmitemexisting>(f => { asked = true; Ui.Click(f, "buttonno"); });
+                new frmAddcandidate().ShowDialog();
+                Assert.True(asked);
+            }
+        }
     }
 }
