@@ -135,9 +135,7 @@ namespace Melvatix
                                 }
 
                                 // An existing parsercountry entry is replaced with the current
-                                // combo text. When none exists yet, USA/CANADA is written rather
-                                // than the current choice, so the choice is only stored from the
-                                // second save on.
+                                // combo text; when none exists yet, the combo text is added.
                                 n = root.SelectSingleNode("parsercountry");
                                 if (n != null)
                                 {
@@ -147,7 +145,7 @@ namespace Melvatix
                                 }
                                 else
                                 {
-                                    fn.AddChild(ref doc, ref root, "parsercountry", "USA/CANADA");
+                                    fn.AddChild(ref doc, ref root, "parsercountry", comboBoxcountry.Text);
                                 }
                                 doc.Save(commonmodule.gzohouserfolder + "userxml.xml");
                             }
@@ -227,9 +225,10 @@ namespace Melvatix
             }
             catch (Exception ex)
             {
-                // Failures are only logged, and the dialog stays open with no message to the user.
+                // Failures are logged and shown, and the dialog stays open.
                 fn.logthemessage("\nError occured while adding candidate:"+ex.Message);
                 fn.logthemessage("\nError occured while adding candidate:" + ex.StackTrace);
+                fn.Showmsgwindow("Error occured while adding candidate:" + ex.Message, 1);
             }
         }
 
@@ -338,6 +337,7 @@ namespace Melvatix
                             {
                                 listBoxjobstatus.Items.Add("nojobstatus");
                             }
+                            listBoxmanager.Items.Add(managerlist.Item(i).InnerText);
 
                         }
                         startpaging = true;
@@ -372,6 +372,7 @@ namespace Melvatix
                             {
                                 listBoxjobstatus.Items.Add("nojobstatus");
                             }
+                            listBoxmanager.Items.Add(managerlist.Item(i).InnerText);
                         }
                         // Both bounds move by the page size, keeping the window 200 wide. This 200
                         // must match the 200 in the Count test and the initial toindex.
@@ -413,8 +414,8 @@ namespace Melvatix
         /// <summary>
         /// Maps the selected row of listBox2 to the same index in the hidden lists, which depends
         /// on the placeholders added when the openings were loaded. Adding or removing a row in one
-        /// list but not the others would attach the wrong job id. listBoxmanager and listBoxnoofjob
-        /// are only ever cleared in this file, so their Count guards keep those labels hidden.
+        /// list but not the others would attach the wrong job id. listBoxnoofjob is only ever
+        /// cleared in this file, so its Count guard keeps those labels hidden.
         /// </summary>
         private void listBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -436,7 +437,7 @@ namespace Melvatix
                 labelopeningstatus.Visible = true;
                 labeljobstatus.Visible = true;
             }
-            if (jobidlist.Count > 0 && listBox2.SelectedIndex != -1)
+            if (listBoxjobid.Items.Count > 0 && listBox2.SelectedIndex != -1)
             {
                 // commonmodule.jobid is what the Add handlers test before association goes ahead.
                 // It is cleared whenever the client list selection changes or association is
@@ -1306,7 +1307,7 @@ namespace Melvatix
                                 }
                                 else
                                 {
-                                    fn.AddChild(ref doc, ref root, "parsercountry", "USA/CANADA");
+                                    fn.AddChild(ref doc, ref root, "parsercountry", comboBoxcountry.Text);
                                 }
                                 doc.Save(commonmodule.gzohouserfolder + "userxml.xml");
                             }
@@ -1381,6 +1382,7 @@ namespace Melvatix
             {
                 fn.logthemessage("\nError occured while adding candidate:" + ex.Message);
                 fn.logthemessage("\nError occured while adding candidate:" + ex.StackTrace);
+                fn.Showmsgwindow("Error occured while adding candidate:" + ex.Message, 1);
             }
         }       
     }
