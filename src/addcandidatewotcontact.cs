@@ -590,6 +590,8 @@ namespace Melvatix
 
         private void checkBoxassociatecandidate_CheckedChanged(object sender, System.EventArgs e)
         {
+            try
+            {
             this.progressBar1.Visible = true;
             this.progressBar1.Value = 10;
             this.listBox1.Enabled = true;
@@ -710,6 +712,14 @@ namespace Melvatix
                 this.progressBar1.Visible = false;
                 commonmodule.jobid = null;
                 fn.logthemessage("\nformatlist-check-parsing:" + this.nodelist.Count);
+            }
+            }
+            catch (Exception exception)
+            {
+                this.progressBar1.Visible = false;
+                fn.Showmsgwindow(commonresource.associatejobopening_errorloadingclient, 1);
+                fn.logthemessage("\n candidate-clientlist:" + exception.Message);
+                fn.logthemessage("\n candidate-clientlist:" + exception.StackTrace);
             }
         }
 

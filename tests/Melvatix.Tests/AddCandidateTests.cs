@@ -329,5 +329,32 @@ namespace Melvatix.Tests
                 Assert.True(asked);
             }
         }
+
+        // The older form, when the client list cannot be had: a message and the progress bar hidden.
+        [Fact]
+        public void OlderFormReportsAClientListItCannotLoad()
+        {
+            Env.Fresh();
+            using (Recruit r = new Recruit())
+            using (Ui ui = new Ui())
+            {
+                r.Module("2");
+                Mailbox.Select(Mailbox.Contact("Gus", "Hale", "gus@mail.example"));
+                Exception thrown = null;
+                bool bar = true;
+                ui.On<addcandidatewotcontact>(f =>
+                {
+                    commonmodule.recruiturl = "http://127.0.0.1:" + RecruitServer.Server.FreePort() + "/";
+                    try { Ui.Get<CheckBox>(f, "checkBoxassociatecandidate").Checked = true; }
+                    catch (Exception e) { thrown = e; }
+                    bar = Ui.Get<ProgressBar>(f, "progressBar1").Visible;
+                    f.Close();
+                });
+                new addcandidatewotcontact().ShowDialog();
+                Assert.Null(thrown);
+                Assert.False(bar);
+                Assert.Equal(new[] { commonresource.associatejobopening_errorloadingclient }, ui.Messages);
+            }
+        }
     }
 }
