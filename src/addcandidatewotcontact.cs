@@ -585,6 +585,9 @@ namespace Melvatix
 
             catch (Exception ex)
             {
+                fn.logthemessage("\n addcandidate-load:" + ex.Message);
+                fn.logthemessage("\n addcandidate-load:" + ex.StackTrace);
+                fn.Showmsgwindow("Err:" + ex.Message, 1);
             }
         }
 
@@ -804,6 +807,7 @@ namespace Melvatix
                             {
                                 this.listBoxjobstatus.Items.Add("nojobstatus");
                             }
+                            this.listBoxmanager.Items.Add(this.managerlist.Item(j).InnerText);
                         }
                         flag = true;
                     }
@@ -835,6 +839,7 @@ namespace Melvatix
                             {
                                 this.listBoxjobstatus.Items.Add("nojobstatus");
                             }
+                            this.listBoxmanager.Items.Add(this.managerlist.Item(j).InnerText);
                         }
                         fromIndex += 200;
                         toIndex += 200;
@@ -898,7 +903,7 @@ namespace Melvatix
 
             // jobid is read from the hidden listBoxjobid at the index selected in listBox2,
             // relying on both lists having been filled in step.
-            if ((this.jobidlist.Count > 0) && (this.listBox2.SelectedIndex != -1))
+            if ((this.listBoxjobid.Items.Count > 0) && (this.listBox2.SelectedIndex != -1))
             {
                 commonmodule.jobid = this.listBoxjobid.Items[this.listBox2.SelectedIndex].ToString();
             }
@@ -927,7 +932,7 @@ namespace Melvatix
                 this.labelopeningstatus.Visible = true;
                 this.labeljobstatus.Visible = true;
             }
-            if ((this.jobidlist.Count > 0) && (this.listBox2.SelectedIndex != -1))
+            if ((this.listBoxjobid.Items.Count > 0) && (this.listBox2.SelectedIndex != -1))
             {
                 // jobid is read from the hidden listBoxjobid at the index selected in listBox2,
                 // relying on both lists having been filled in step.
@@ -1067,8 +1072,7 @@ namespace Melvatix
                         }
                         tempnode = ele.SelectSingleNode("parsercountry");
                         // An existing parsercountry node is removed before adding the new one,
-                        // keeping a single saved value. When none exists the default is stored
-                        // instead of the current choice.
+                        // keeping a single saved value.
                         if (tempnode != null)
                         {
                             XmlNode element = ele.SelectSingleNode("parsercountry");
@@ -1077,7 +1081,7 @@ namespace Melvatix
                         }
                         else
                         {
-                            fn.AddChild(ref userxml, ref ele, "parsercountry", "USA/CANADA");
+                            fn.AddChild(ref userxml, ref ele, "parsercountry", this.comboBoxcountry.Text);
                         }
                         userxml.Save(commonmodule.gzohouserfolder + "userxml.xml");
                     }
@@ -1135,7 +1139,7 @@ namespace Melvatix
 
         private void ok_Click(object sender, EventArgs e)
         {
-            this.buttonok.Enabled = false;
+            this.ok.Enabled = false;
             string addassender = null;
             // Parsing, or associating together with adding the sender, goes through the
             // existing-candidate and settings steps; otherwise the form closes for a sender-only
@@ -1194,8 +1198,7 @@ namespace Melvatix
                         }
                         tempnode = ele.SelectSingleNode("parsercountry");
                         // An existing parsercountry node is removed before adding the new one,
-                        // keeping a single saved value. When none exists the default is stored
-                        // instead of the current choice.
+                        // keeping a single saved value.
                         if (tempnode != null)
                         {
                             XmlNode element = ele.SelectSingleNode("parsercountry");
@@ -1204,7 +1207,7 @@ namespace Melvatix
                         }
                         else
                         {
-                            fn.AddChild(ref userxml, ref ele, "parsercountry", "USA/CANADA");
+                            fn.AddChild(ref userxml, ref ele, "parsercountry", this.comboBoxcountry.Text);
                         }
                         userxml.Save(commonmodule.gzohouserfolder + "userxml.xml");
                     }
@@ -1224,12 +1227,12 @@ namespace Melvatix
                         fn.logthemessage("\n associatevalval:" + associateval);
                         fn.logthemessage("\n addascandidate:" + addassender);
 
-                        this.buttonok.Enabled = true;
+                        this.ok.Enabled = true;
                         base.Close();
                     }
                     else
                     {
-                        buttonok.Enabled = true;
+                        ok.Enabled = true;
                     }
                 }
             }
@@ -1240,14 +1243,14 @@ namespace Melvatix
             }
             else if (cts)
             {
-                this.buttonok.Enabled = true;
+                this.ok.Enabled = true;
                 base.Close();
             }
             else
             {
                 this.fn.Showmsgwindow(commonresource.addassender, 1);
             }
-            this.buttonok.Enabled = true;
+            this.ok.Enabled = true;
         }
     }
 }
