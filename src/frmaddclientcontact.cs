@@ -364,7 +364,7 @@ namespace Melvatix
 
                             if (!string.IsNullOrEmpty(contactitem.BusinessAddress))
                                 location += contactitem.BusinessAddress;
-                            else if (!string.IsNullOrEmpty(contactitem.BusinessAddress))
+                            else if (!string.IsNullOrEmpty(contactitem.HomeAddress))
                                 location += contactitem.HomeAddress;
 
                             qs += "</row>";
@@ -414,7 +414,7 @@ namespace Melvatix
                                 XmlDocument xmldoc = new XmlDocument();
                                 Byte[] inByte = client.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", nvc);
 
-                                string read = Encoding.ASCII.GetString(inByte);
+                                string read = Encoding.UTF8.GetString(inByte);
 
 
                                 func.logthemessage("\n After API clientDC Response 3 :" + read);
