@@ -287,6 +287,7 @@ namespace Melvatix
                     progressBar1.Visible = true;
                     progressBar1.Value = 0;
                     functionsss func = new functionsss();
+                    commonmodule.errfrm = new Errform();
                     progressBar1.Value = 30;
                     Addcandidatewithlatest fn = new Addcandidatewithlatest();
                     progressBar1.Value = 60;
@@ -450,6 +451,8 @@ namespace Melvatix
                             }
                         }
                     }
+                    if (commonmodule.errfrm.dataGridView1.Rows.Count > 0)
+                        commonmodule.errfrm.ShowDialog();
                 }
 
                 catch (Exception ex)
