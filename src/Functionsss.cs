@@ -1229,7 +1229,8 @@ namespace Melvatix
                                         ClientID = IDnodelist.Item(i).InnerText;
                                         if (addclient(ClientID, ci.Email1Address, "contactitem"))
                                         {
-                                            ci.Categories = ",Evdeza Recruit"; //Added as inbuilt category so that uploded records can be deleted.
+                                            ci.Categories += ",Evdeza Recruit"; //Added as inbuilt category so that uploded records can be deleted.
+                                            ci.Save();
                                         }
                                     }
                                 }
@@ -1284,7 +1285,8 @@ namespace Melvatix
                                         candidateID = IDnodelist.Item(i).InnerText;
                                         if (addcandidate(candidateID, ci.Email1Address, "contactitem"))
                                         {
-                                            ci.Categories = ",Evdeza Recruit";
+                                            ci.Categories += ",Evdeza Recruit";
+                                            ci.Save();
                                         }
                                     }
                                 }
@@ -2357,7 +2359,8 @@ namespace Melvatix
                                         candidateID = IDnodelist.Item(i).InnerText;
                                         if (addcandidate(candidateID, ci.Email1Address, "contactitem"))
                                         {
-                                            ci.Categories = ",Evdeza Recruit";
+                                            ci.Categories += ",Evdeza Recruit";
+                                            ci.Save();
                                         }
                                     }
                                 }
@@ -2835,7 +2838,8 @@ namespace Melvatix
                                         ClientID = IDnodelist.Item(i).InnerText;
                                         if (addclient(ClientID, ci.Email1Address, "contactitem"))
                                         {
-                                            ci.Categories = ",Evdeza Recruit"; //Added as inbuilt category so that uploded records can be deleted.
+                                            ci.Categories += ",Evdeza Recruit"; //Added as inbuilt category so that uploded records can be deleted.
+                                            ci.Save();
                                         }
                                     }
                                 }
