@@ -34,7 +34,7 @@ namespace Melvatix.Tests
             return r.Data.Descendants("candidate").Single(c => F(c, "PERSONALMAIL").StartsWith(email));
         }
 
-        static string F(XElement rec, string name)
+        internal static string F(XElement rec, string name)
         {
             return rec.Elements("field").Where(x => (string)x.Attribute("name") == name).Select(x => x.Value).FirstOrDefault() ?? "";
         }

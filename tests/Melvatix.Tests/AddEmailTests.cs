@@ -22,12 +22,6 @@ namespace Melvatix.Tests
             return email.Elements("attachment").Select(a => (string)a.Attribute("name")).ToArray();
         }
 
-        // Reads the error list ("item: reason") and closes it.
-        static Action<Errform> Errors(List<string> into)
-        {
-            return f => { into.AddRange(f.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => x.Cells[0].Value + ": " + x.Cells[1].Value)); f.Close(); };
-        }
-
         [Theory]
         [InlineData("radiocandidate", "candidates")]
         [InlineData("radioclient", "clientContacts")]
@@ -47,7 +41,7 @@ namespace Melvatix.Tests
                     Ui.Get<RadioButton>(f, radio).Checked = true;
                     Ui.Get<DataGridView>(f, "dataGridView1").Rows[1].Cells[0].Value = false;
                     Ui.Click(f, "buttonadd");
-                }).On<Errform>(Errors(errors));
+                }).On<Errform>(Ui.Errors(errors));
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
                 Assert.Empty(errors);
                 Assert.Empty(ui.Messages);
@@ -81,7 +75,7 @@ namespace Melvatix.Tests
                 AddinModule m = r.Module(staffing);
                 Mailbox.Select(Enumerable.Range(1, mails).Select(i => (object)Mailbox.Received("Smith & Jones", "sj@mail.example", "Mail " + i, "Hi")).ToArray());
                 List<string> errors = new List<string>();
-                ui.On<Form>(f => Ui.Click(f, mails == 1 ? "buttonadd" : "button1")).On<Errform>(Errors(errors));
+                ui.On<Form>(f => Ui.Click(f, mails == 1 ? "buttonadd" : "button1")).On<Errform>(Ui.Errors(errors));
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
                 Assert.Empty(errors);
                 Assert.Equal(mails, Filed(r, "candidates", "sj@mail.example").Count);
@@ -99,7 +93,7 @@ namespace Melvatix.Tests
                 AddinModule m = r.Module("1");
                 Mailbox.Select(Mailbox.Sent("Offer", "Welcome", "ann@mail.example", "bob@mail.example"));
                 List<string> errors = new List<string>();
-                ui.On<addemailwoutcontact>(f => Ui.Click(f, "buttonadd")).On<Errform>(Errors(errors));
+                ui.On<addemailwoutcontact>(f => Ui.Click(f, "buttonadd")).On<Errform>(Ui.Errors(errors));
                 Assert.True(Mailbox.Click(m, "addemailribbon"));
                 Assert.Empty(errors);
                 foreach (string to in new[] { "ann@mail.example", "bob@mail.example" })
@@ -108,11 +102,6 @@ namespace Melvatix.Tests
                     Assert.Equal("Sent|Offer|ann@mail.example,bob@mail.example", (string)e.Attribute("folder") + "|" + (string)e.Attribute("subject") + "|" + (string)e.Attribute("to"));
                 }
             }
-        }
-
-        static string F(XElement rec, string name)
-        {
-            return rec.Elements("field").Where(x => (string)x.Attribute("name") == name).Select(x => x.Value).FirstOrDefault() ?? "";
         }
 
         // The local part of a sent mail's recipient address is that candidate's (and client contact's) first name.
@@ -133,16 +122,16 @@ namespace Melvatix.Tests
                 {
                     if (staffing == "2") Ui.Get<RadioButton>(f, "radioboth").Checked = true;
                     Ui.Click(f, mails == 1 ? "buttonadd" : "button1");
-                }).On<Errform>(Errors(errors));
+                }).On<Errform>(Ui.Errors(errors));
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
                 Assert.Empty(errors);
                 Assert.Equal(mails, Filed(r, "candidates", "ann@mail.example").Count);
-                XElement c = r.Data.Descendants("candidate").Single(e => F(e, "PERSONALMAIL") == "ann@mail.example");
-                Assert.Equal("ann|", F(c, "FIRSTNAME") + "|" + F(c, "LASTNAME"));
+                XElement c = r.Data.Descendants("candidate").Single(e => AddCandidateTests.F(e, "PERSONALMAIL") == "ann@mail.example");
+                Assert.Equal("ann|", AddCandidateTests.F(c, "FIRSTNAME") + "|" + AddCandidateTests.F(c, "LASTNAME"));
                 if (staffing == "2")
                 {
-                    XElement cc = r.Data.Descendants("clientContact").Single(e => F(e, "CONTACTEMAIL") == "ann@mail.example");
-                    Assert.Equal("ann|", F(cc, "CONTACTFIRSTNAME") + "|" + F(cc, "CONTACTLASTNAME"));
+                    XElement cc = r.Data.Descendants("clientContact").Single(e => AddCandidateTests.F(e, "CONTACTEMAIL") == "ann@mail.example");
+                    Assert.Equal("ann|", AddCandidateTests.F(cc, "CONTACTFIRSTNAME") + "|" + AddCandidateTests.F(cc, "CONTACTLASTNAME"));
                 }
             }
         }
@@ -159,8 +148,8 @@ namespace Melvatix.Tests
                 Mailbox.Select(Mailbox.Received("Jane Doe", "jane@mail.example", "CV", "Hi"));
                 ui.On<addemailwoutcontact>(f => Ui.Click(f, "buttonadd"));
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
-                XElement c = r.Data.Descendants("candidate").Single(e => F(e, "PERSONALMAIL") == "jane@mail.example");
-                Assert.Equal("Jane|Doe", F(c, "FIRSTNAME") + "|" + F(c, "LASTNAME"));
+                XElement c = r.Data.Descendants("candidate").Single(e => AddCandidateTests.F(e, "PERSONALMAIL") == "jane@mail.example");
+                Assert.Equal("Jane|Doe", AddCandidateTests.F(c, "FIRSTNAME") + "|" + AddCandidateTests.F(c, "LASTNAME"));
             }
         }
 
@@ -187,7 +176,7 @@ namespace Melvatix.Tests
                     add = Ui.Get<Button>(f, "button1");
                     Ui.Click(f, "button1");
                     f.Close();
-                }).On<Errform>(Errors(errors));
+                }).On<Errform>(Ui.Errors(errors));
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
                 Assert.True(ui.Done);
                 Assert.Equal(2, errors.Count);
@@ -219,7 +208,7 @@ namespace Melvatix.Tests
                     Label l = Ui.Get<Label>(f, "labelprogressdisplay");
                     l.TextChanged += delegate { progress.Add(l.Text); };
                     Ui.Click(f, "button1");
-                }).On<Errform>(Errors(errors));
+                }).On<Errform>(Ui.Errors(errors));
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
                 Assert.True(ui.Done);
                 Assert.IsType(staffing == "2" ? typeof(frmaddmanymail) : typeof(manyemailwoutcontact), form);
@@ -246,7 +235,7 @@ namespace Melvatix.Tests
                 {
                     Ui.Get<RadioButton>(f, "radioboth").Checked = true;
                     Ui.Click(f, "buttonadd");
-                }).On<Errform>(Errors(errors));
+                }).On<Errform>(Ui.Errors(errors));
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
                 Assert.True(ui.Done);
                 Assert.Equal(new[] { "Offer: Not a valid email address: bob@nowhere (CONTACTEMAIL)", "Offer: Not a valid email address: bob@nowhere (PERSONALMAIL)" }, errors);
@@ -297,7 +286,7 @@ namespace Melvatix.Tests
                     shown = grid.Rows.Cast<DataGridViewRow>().Select(x => x.Cells[0].FormattedValue).ToArray();
                     grid.Rows[1].Cells[0].Value = false;
                     Ui.Click(f, "buttonadd");
-                }).On<Errform>(Errors(errors));
+                }).On<Errform>(Ui.Errors(errors));
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
                 Assert.True(ui.Done);
                 Assert.Equal(new object[] { true, true, true, true }, shown);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -18,14 +19,15 @@ namespace Melvatix.Tests
             {
                 AddinModule module = r.Module("2");
                 Mailbox.Select(Mailbox.Contact("Al", "Ng", null), Mailbox.Received("Ann Lee", "ann@mail.example", "CV", "Hello"), Mailbox.Contact("Bo", "Chan & Co", "bo@mail.example"));
-                string[] seen = null, errors = null;
+                string[] seen = null;
+                List<string> errors = new List<string>();
                 ui.On<frmassociatecandidate>(f =>
                 {
                     Ui.Get<ListBox>(f, "listBox1").SelectedItem = "Acme Holdings";
                     Ui.Get<ListBox>(f, "listBox2").SelectedItem = "Warehouse Lead";
                     seen = Ui.Items(f, "listBox2").Concat(new[] { "labelheadingassociatecandidate", "labelmanager", "labeljobstatus" }.Select(l => Ui.Get<Label>(f, l).Text)).ToArray();
                     Ui.Click(f, "buttonok");
-                }).On<Errform>(f => { errors = f.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => x.Cells[0].Value + ": " + x.Cells[1].Value).ToArray(); f.Close(); });
+                }).On<Errform>(Ui.Errors(errors));
                 Ui.Invoke(module, "Associatetojobopeningsbtn_Click", (object)null);
                 Assert.True(ui.Done);
                 Assert.Equal(new[] { "Senior Accountant", "Warehouse Lead", "3 item(s) selected", "Riley Recruiter", "Waiting for approval" }, seen);

@@ -58,8 +58,8 @@ namespace Melvatix.Tests
                 AddinModule m = r.Module("2");
                 Mailbox.Select(Mailbox.Contact("Dee", "Park", "dee@nw.example", "Buyer", "Northwind Traders", "555-0101"),
                     Mailbox.Contact("Eli", "Moss", "eli@acme.example", null, "Acme Holdings"), Mailbox.Contact("Fay", "Ng", "fay@bright.example"), Mailbox.Contact("Gil", "Ray", null));
-                string[] errors = null;
-                ui.On<Errform>(f => { errors = f.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => x.Cells[0].Value + ": " + x.Cells[1].Value).ToArray(); f.Close(); });
+                List<string> errors = new List<string>();
+                ui.On<Errform>(Ui.Errors(errors));
                 Add(m, "clientBarButton", "Bright & Co");
                 Assert.Equal(new[] { "Gil: Email address is missing (CONTACTEMAIL)" }, errors);
                 Assert.Equal("Bright & Co", Contact(r, "fay@bright.example")["CLIENTID"]);

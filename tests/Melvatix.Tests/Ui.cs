@@ -59,6 +59,12 @@ namespace Melvatix.Tests
             throw new MissingFieldException(owner.GetType().Name, field);
         }
 
+        // Reads the error list ("item: reason") into the list and closes it.
+        public static Action<Errform> Errors(List<string> into)
+        {
+            return f => { into.AddRange(f.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => x.Cells[0].Value + ": " + x.Cells[1].Value)); f.Close(); };
+        }
+
         public static string[] Items(object owner, string list)
         {
             return Get<ListBox>(owner, list).Items.Cast<object>().Select(o => o.ToString()).ToArray();
