@@ -31,15 +31,15 @@ namespace Melvatix.Tests
 
         static XElement Candidate(Recruit r, string email)
         {
-            return r.Data.Descendants("candidate").Single(c => F(c, "PERSONALMAIL").StartsWith(email));
+            return r.Data.Descendants("candidate").Single(c => Field(c, "PERSONALMAIL").StartsWith(email));
         }
 
-        internal static string F(XElement rec, string name)
+        internal static string Field(XElement rec, string name)
         {
             return rec.Elements("field").Where(x => (string)x.Attribute("name") == name).Select(x => x.Value).FirstOrDefault() ?? "";
         }
 
-        static string Name(XElement rec) { return (F(rec, "FIRSTNAME") + " " + F(rec, "LASTNAME")).Trim(); }
+        static string Name(XElement rec) { return (Field(rec, "FIRSTNAME") + " " + Field(rec, "LASTNAME")).Trim(); }
 
         static string[] Linked(Recruit r, string job)
         {
@@ -80,10 +80,10 @@ namespace Melvatix.Tests
 
                 Assert.IsType(staffing == "2" ? typeof(Addcandidatewithlatest) : typeof(Addcandidatewotcontactwithlatest), form);
                 Assert.Equal(new[] { clients, openings, "In-progress" }, shown);
-                XElement c1 = Candidate(r, "dana.cruz@mail.example");
-                Assert.Equal(new[] { "Dana", "Cruz", "+1 555 010 2030" }, new[] { F(c1, "FIRSTNAME"), F(c1, "LASTNAME"), F(c1, "PHONENUMBER") });
-                Assert.Equal("cv" + kind + " ECONN_UK_KEY", c1.Element("document").Attribute("fileName").Value + " " + c1.Element("document").Attribute("country").Value);
-                Assert.Equal(new[] { (string)c1.Attribute("id") }, Linked(r, job));
+                XElement dana = Candidate(r, "dana.cruz@mail.example");
+                Assert.Equal(new[] { "Dana", "Cruz", "+1 555 010 2030" }, new[] { Field(dana, "FIRSTNAME"), Field(dana, "LASTNAME"), Field(dana, "PHONENUMBER") });
+                Assert.Equal("cv" + kind + " ECONN_UK_KEY", dana.Element("document").Attribute("fileName").Value + " " + dana.Element("document").Attribute("country").Value);
+                Assert.Equal(new[] { (string)dana.Attribute("id") }, Linked(r, job));
                 Assert.Empty(ui.Messages);
             }
         }
@@ -110,14 +110,14 @@ namespace Melvatix.Tests
                 Add(m, ui, button, f => Radio(f, "radiowithaddassender"), Mailbox.Sent("Offer", "Hi", "eve@mail.example", "finn@mail.example"));
 
                 XElement kim = Candidate(r, "kim.park@mail.example");
-                Assert.Equal("Kim Park 555 777 8888", Name(kim) + " " + F(kim, "PHONENUMBER"));
+                Assert.Equal("Kim Park 555 777 8888", Name(kim) + " " + Field(kim, "PHONENUMBER"));
                 XElement dana = Candidate(r, "dana.cruz@mail.example");
-                Assert.Equal("Dana|Cruz", F(dana, "FIRSTNAME") + "|" + F(dana, "LASTNAME"));
+                Assert.Equal("Dana|Cruz", Field(dana, "FIRSTNAME") + "|" + Field(dana, "LASTNAME"));
                 Assert.Equal("eve finn", Name(Candidate(r, "eve@mail.example")) + " " + Name(Candidate(r, "finn@mail.example")));
                 Assert.Equal(4, r.Data.Descendants("candidate").Count());
                 XElement contact = r.Data.Descendants("clientContact").SingleOrDefault();
                 Assert.Equal(staffing == "2" ? "Dana|Cruz|dana.cruz@mail.example|Acme Holdings" : null,
-                    contact == null ? null : string.Join("|", new[] { "CONTACTFIRSTNAME", "CONTACTLASTNAME", "CONTACTEMAIL", "CLIENTID" }.Select(n => F(contact, n))));
+                    contact == null ? null : string.Join("|", new[] { "CONTACTFIRSTNAME", "CONTACTLASTNAME", "CONTACTEMAIL", "CLIENTID" }.Select(n => Field(contact, n))));
                 Assert.Empty(ui.Messages);
             }
         }
@@ -180,7 +180,7 @@ namespace Melvatix.Tests
                     string mail = p[0].ToLower();
                     XElement c = Candidate(r, mail + "@mail.example");
                     Assert.Equal(new[] { p[0], p[1], mail + "@mail.example," + mail + "@home.example,", "555 01" + p[0].Length, "Clerk", "1 Main St", "Notes on " + p[0] },
-                        new[] { "FIRSTNAME", "LASTNAME", "PERSONALMAIL", "PHONENUMBER", "PREV_TITLE", "APPLICANTADDR", "ADDITIONALINFO" }.Select(n => F(c, n)));
+                        new[] { "FIRSTNAME", "LASTNAME", "PERSONALMAIL", "PHONENUMBER", "PREV_TITLE", "APPLICANTADDR", "ADDITIONALINFO" }.Select(n => Field(c, n)));
                 }
                 Assert.Equal(4, r.Data.Descendants("candidate").Count());
                 Assert.Empty(ui.Messages);

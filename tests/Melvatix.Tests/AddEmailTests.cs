@@ -126,12 +126,12 @@ namespace Melvatix.Tests
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
                 Assert.Empty(errors);
                 Assert.Equal(mails, Filed(r, "candidates", "ann@mail.example").Count);
-                XElement c = r.Data.Descendants("candidate").Single(e => AddCandidateTests.F(e, "PERSONALMAIL") == "ann@mail.example");
-                Assert.Equal("ann|", AddCandidateTests.F(c, "FIRSTNAME") + "|" + AddCandidateTests.F(c, "LASTNAME"));
+                XElement c = r.Data.Descendants("candidate").Single(e => AddCandidateTests.Field(e, "PERSONALMAIL") == "ann@mail.example");
+                Assert.Equal("ann|", AddCandidateTests.Field(c, "FIRSTNAME") + "|" + AddCandidateTests.Field(c, "LASTNAME"));
                 if (staffing == "2")
                 {
-                    XElement cc = r.Data.Descendants("clientContact").Single(e => AddCandidateTests.F(e, "CONTACTEMAIL") == "ann@mail.example");
-                    Assert.Equal("ann|", AddCandidateTests.F(cc, "CONTACTFIRSTNAME") + "|" + AddCandidateTests.F(cc, "CONTACTLASTNAME"));
+                    XElement cc = r.Data.Descendants("clientContact").Single(e => AddCandidateTests.Field(e, "CONTACTEMAIL") == "ann@mail.example");
+                    Assert.Equal("ann|", AddCandidateTests.Field(cc, "CONTACTFIRSTNAME") + "|" + AddCandidateTests.Field(cc, "CONTACTLASTNAME"));
                 }
             }
         }
@@ -148,8 +148,8 @@ namespace Melvatix.Tests
                 Mailbox.Select(Mailbox.Received("Jane Doe", "jane@mail.example", "CV", "Hi"));
                 ui.On<addemailwoutcontact>(f => Ui.Click(f, "buttonadd"));
                 Assert.True(Mailbox.Click(m, "adxaddemail"));
-                XElement c = r.Data.Descendants("candidate").Single(e => AddCandidateTests.F(e, "PERSONALMAIL") == "jane@mail.example");
-                Assert.Equal("Jane|Doe", AddCandidateTests.F(c, "FIRSTNAME") + "|" + AddCandidateTests.F(c, "LASTNAME"));
+                XElement c = r.Data.Descendants("candidate").Single(e => AddCandidateTests.Field(e, "PERSONALMAIL") == "jane@mail.example");
+                Assert.Equal("Jane|Doe", AddCandidateTests.Field(c, "FIRSTNAME") + "|" + AddCandidateTests.Field(c, "LASTNAME"));
             }
         }
 
