@@ -9,14 +9,13 @@ namespace Melvatix.Tests
     {
         static Ui SignInWith(string email, string password)
         {
-            Ui ui = new Ui().On<frmlogin>(f =>
+            return new Ui().On<frmlogin>(f =>
             {
                 f.txtusername.Text = email;
                 f.txtpass.Text = password;
                 f.btloginok.PerformClick();
                 f.Close();
             });
-            return ui;
         }
 
         [Fact]
