@@ -151,8 +151,8 @@ namespace MelvatixHost
                     + string.Concat(m.Attachments.Cast<Outlook.Attachment>().Select(a => "   [" + a.FileName + "]"));
             Outlook.ContactItem c = i as Outlook.ContactItem;
             if (c != null) return c.FirstName + " " + c.LastName + "   <" + c.Email1Address + ">   " + c.JobTitle + "   " + c.CompanyName;
-            Outlook.AppointmentItem a2 = i as Outlook.AppointmentItem;
-            return a2 != null ? a2.Start.ToString("yyyy-MM-dd HH:mm") + "   " + a2.Subject + "   " + a2.Location : i.ToString();
+            Outlook.AppointmentItem appointment = i as Outlook.AppointmentItem;
+            return appointment != null ? appointment.Start.ToString("yyyy-MM-dd HH:mm") + "   " + appointment.Subject + "   " + appointment.Location : i.ToString();
         }
 
         // The ribbon tab for Outlook 2010 and later, else the explorer command bar, as the add-in sets them now.
