@@ -133,7 +133,7 @@ namespace RecruitServer
         static int Int(string s, int dflt) { int n; return int.TryParse(s, out n) ? n : dflt; }
 
         // XML text with every non-ASCII character as a character reference.
-        static string X(string s)
+        static string XmlText(string s)
         {
             StringBuilder sb = new StringBuilder();
             s = Store.Clean(s);
@@ -165,12 +165,12 @@ namespace RecruitServer
 
         static string Err(int code, string message)
         {
-            return "<response><error><code>" + code + "</code><message>" + X(message) + "</message></error></response>";
+            return "<response><error><code>" + code + "</code><message>" + XmlText(message) + "</message></error></response>";
         }
 
         static string Ok(string message, string id)
         {
-            return "<response><result><message>" + X(message) + "</message><recorddetail><FL val=\"Id\">" + X(id) + "</FL></recorddetail></result></response>";
+            return "<response><result><message>" + XmlText(message) + "</message><recorddetail><FL val=\"Id\">" + XmlText(id) + "</FL></recorddetail></result></response>";
         }
 
         string SignIn(string call, NameValueCollection p)
@@ -202,11 +202,11 @@ namespace RecruitServer
         string Languages()
         {
             StringBuilder sb = new StringBuilder("<response><result><recorddetail><FL val=\"Supported Countries\">");
-            foreach (XElement c in store.Sec("countries").Elements("country"))
-                sb.Append("<COUNTRY key=\"").Append(X(Store.A(c, "key"))).Append("\">").Append(X(c.Value)).Append("</COUNTRY>");
+            foreach (XElement c in store.Section("countries").Elements("country"))
+                sb.Append("<COUNTRY key=\"").Append(XmlText(Store.A(c, "key"))).Append("\">").Append(XmlText(c.Value)).Append("</COUNTRY>");
             sb.Append("</FL><FL val=\"Supported Formats\">");
-            foreach (XElement f in store.Sec("formats").Elements("format"))
-                if (ResumeReader.Formats.Contains(f.Value.Trim().ToLowerInvariant())) sb.Append("<FORMAT>").Append(X(f.Value.Trim())).Append("</FORMAT>");
+            foreach (XElement f in store.Section("formats").Elements("format"))
+                if (ResumeReader.Formats.Contains(f.Value.Trim().ToLowerInvariant())) sb.Append("<FORMAT>").Append(XmlText(f.Value.Trim())).Append("</FORMAT>");
             return sb.Append("</FL></recorddetail></result></response>").ToString();
         }
 
@@ -262,7 +262,7 @@ namespace RecruitServer
             {
                 sb.Append("<row no=\"").Append(from + i).Append("\">");
                 foreach (string[] f in page[i])
-                    sb.Append("<FL val=\"").Append(X(f[0])).Append("\" attrName=\"").Append(X(f[1])).Append("\">").Append(X(f[2])).Append("</FL>");
+                    sb.Append("<FL val=\"").Append(XmlText(f[0])).Append("\" attrName=\"").Append(XmlText(f[1])).Append("\">").Append(XmlText(f[2])).Append("</FL>");
                 sb.Append("</row>");
             }
             return sb.Append("</" + module + "></result></response>").ToString();
@@ -352,8 +352,8 @@ namespace RecruitServer
 
         static string DocAnswer(string message, string id)
         {
-            return "<response><result><Candidates><message>" + X(message) + "</message>" +
-                (id == null ? "" : "<recorddetail><FL val=\"Id\">" + X(id) + "</FL></recorddetail>") + "</Candidates></result></response>";
+            return "<response><result><Candidates><message>" + XmlText(message) + "</message>" +
+                (id == null ? "" : "<recorddetail><FL val=\"Id\">" + XmlText(id) + "</FL></recorddetail>") + "</Candidates></result></response>";
         }
 
         string UploadDocument(NameValueCollection p)
@@ -397,7 +397,7 @@ namespace RecruitServer
             foreach (string id in ids.Distinct())
                 if (!job.Elements("associated").Any(a => Store.A(a, "candidate") == id)) job.Add(new XElement("associated", new XAttribute("candidate", id)));
             store.Save();
-            return "<response><result><message>Candidate(s) associated to job opening " + X(jobId) + "</message></result></response>";
+            return "<response><result><message>Candidate(s) associated to job opening " + XmlText(jobId) + "</message></result></response>";
         }
     }
 

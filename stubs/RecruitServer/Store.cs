@@ -22,7 +22,7 @@ namespace RecruitServer
             Doc = XDocument.Load(file);
         }
 
-        public XElement Sec(string name)
+        public XElement Section(string name)
         {
             XElement e = Doc.Root.Element(name);
             if (e == null) { e = new XElement(name); Doc.Root.Add(e); }
@@ -51,10 +51,10 @@ namespace RecruitServer
 
         public XElement User(string email, string password)
         {
-            return Sec("users").Elements("user").FirstOrDefault(u => Eq(A(u, "email"), email) && A(u, "password") == password);
+            return Section("users").Elements("user").FirstOrDefault(u => Eq(A(u, "email"), email) && A(u, "password") == password);
         }
 
-        public XElement UserOf(string email) { return Sec("users").Elements("user").FirstOrDefault(u => Eq(A(u, "email"), email)); }
+        public XElement UserOf(string email) { return Section("users").Elements("user").FirstOrDefault(u => Eq(A(u, "email"), email)); }
 
         public XElement Issue(string email)
         {
@@ -62,7 +62,7 @@ namespace RecruitServer
             using (RandomNumberGenerator r = RandomNumberGenerator.Create()) r.GetBytes(b);
             XElement t = new XElement("ticket", new XAttribute("value", BitConverter.ToString(b).Replace("-", "").ToLowerInvariant()),
                 new XAttribute("email", email), new XAttribute("issued", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), new XAttribute("revoked", "false"));
-            Sec("tickets").Add(t);
+            Section("tickets").Add(t);
             Save();
             return t;
         }
@@ -71,7 +71,7 @@ namespace RecruitServer
         public XElement Ticket(string value)
         {
             if (string.IsNullOrEmpty(value)) return null;
-            return Sec("tickets").Elements("ticket").FirstOrDefault(t => A(t, "value") == value && A(t, "revoked") != "true");
+            return Section("tickets").Elements("ticket").FirstOrDefault(t => A(t, "value") == value && A(t, "revoked") != "true");
         }
 
         public bool Revoke(string value)
@@ -91,7 +91,7 @@ namespace RecruitServer
             return (max + 1).ToString();
         }
 
-        static List<string[]> R(params string[] x)
+        static List<string[]> Row(params string[] x)
         {
             List<string[]> row = new List<string[]>();
             for (int i = 0; i + 2 < x.Length; i += 3) row.Add(new[] { x[i], x[i + 1], x[i + 2] });
@@ -104,17 +104,17 @@ namespace RecruitServer
             switch (module)
             {
                 case "Clients":
-                    return Sec("clients").Elements("client").Select(e => R("Client Id", "CLIENTID", A(e, "id"), "Client Name", "CLIENTNAME", A(e, "name"))).ToList();
+                    return Section("clients").Elements("client").Select(e => Row("Client Id", "CLIENTID", A(e, "id"), "Client Name", "CLIENTNAME", A(e, "name"))).ToList();
                 case "Departments":
-                    return Sec("departments").Elements("department").Select(e => R("Department Id", "DEPARTMENTID", A(e, "id"), "Department Name", "DEPARTMENTNAME", A(e, "name"))).ToList();
+                    return Section("departments").Elements("department").Select(e => Row("Department Id", "DEPARTMENTID", A(e, "id"), "Department Name", "DEPARTMENTNAME", A(e, "name"))).ToList();
                 case "JobOpenings":
-                    return Sec("jobOpenings").Elements("jobOpening").Select(e => R("Job Opening Id", "JOBOPENINGID", A(e, "id"),
+                    return Section("jobOpenings").Elements("jobOpening").Select(e => Row("Job Opening Id", "JOBOPENINGID", A(e, "id"),
                         "Posting Title", "POSTINGTITLE", A(e, "title"), "Client Name", "CLIENTNAME", A(e, "client"),
                         "Department Name", "DEPARTMENTNAME", A(e, "department"), "Recruiter", "ERECNOMANAGER", A(e, "manager"),
                         "Job Opening Status", "JOBOPENINGSTATUS", A(e, "status"), "Number of Positions", "NUMBEROFPOSITIONS", A(e, "positions"),
                         "Job Type", "JOBTYPE", A(e, "jobType"), "JOBOPENINGID", "", A(e, "id"))).ToList();
                 case "Events":
-                    return Sec("events").Elements("event").Select(e => R("Event Id", "EVENTID", A(e, "id"), "Event Owner", "SMOWNERID", A(e, "owner"),
+                    return Section("events").Elements("event").Select(e => Row("Event Id", "EVENTID", A(e, "id"), "Event Owner", "SMOWNERID", A(e, "owner"),
                         "Subject", "SUBJECT", A(e, "subject"), "Start DateTime", "STARTDATETIME", A(e, "start"),
                         "End DateTime", "ENDDATETIME", A(e, "end"), "Location", "LOCATION", A(e, "location"),
                         "Description", "DESCRIPTION", A(e, "description"))).ToList();
@@ -124,14 +124,14 @@ namespace RecruitServer
 
         public XElement Client(string nameOrId)
         {
-            return Sec("clients").Elements("client").FirstOrDefault(c => Eq(A(c, "name"), nameOrId) || A(c, "id") == nameOrId);
+            return Section("clients").Elements("client").FirstOrDefault(c => Eq(A(c, "name"), nameOrId) || A(c, "id") == nameOrId);
         }
 
-        public XElement Job(string id) { return Sec("jobOpenings").Elements("jobOpening").FirstOrDefault(j => A(j, "id") == id); }
+        public XElement Job(string id) { return Section("jobOpenings").Elements("jobOpening").FirstOrDefault(j => A(j, "id") == id); }
 
-        public XElement Candidate(string id) { return Sec("candidates").Elements("candidate").FirstOrDefault(c => A(c, "id") == id); }
+        public XElement Candidate(string id) { return Section("candidates").Elements("candidate").FirstOrDefault(c => A(c, "id") == id); }
 
-        public bool HasCountry(string key) { return Sec("countries").Elements("country").Any(c => A(c, "key") == key); }
+        public bool HasCountry(string key) { return Section("countries").Elements("country").Any(c => A(c, "key") == key); }
 
         public static string Field(XElement rec, string name)
         {
@@ -148,13 +148,13 @@ namespace RecruitServer
         // The record (candidate or client contact) whose mail field's first address is that email.
         public XElement Find(string section, string mailField, string email)
         {
-            return Sec(section).Elements().FirstOrDefault(r => Eq(Server.FirstMail(Field(r, mailField)), email));
+            return Section(section).Elements().FirstOrDefault(r => Eq(Server.FirstMail(Field(r, mailField)), email));
         }
 
         public XElement Add(string section, string element)
         {
             XElement r = new XElement(element, new XAttribute("id", NewId()));
-            Sec(section).Add(r);
+            Section(section).Add(r);
             return r;
         }
     }
