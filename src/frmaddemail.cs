@@ -57,34 +57,34 @@ namespace Melvatix
             Outlook.MAPIFolder currentFolder = application.ActiveExplorer().CurrentFolder;
             XmlDocument document = new XmlDocument();
             functionsss _functions = new functionsss();
-            string[] strArray = new string[50];
+            string[] attachmentNamenotTobeAdded = new string[50];
             string response = null;
-            string str2 = null;
-            string str3 = null;
+            string candidateXml = null;
+            string clientContactXml = null;
             commonmodule.errfrm = new Errform();
             commonmodule.errfrm.dataGridView1.Rows.Clear();
             NameValueCollection nA = new NameValueCollection();
             NameValueCollection data = new NameValueCollection();
             if (application.ActiveExplorer().Selection.Count > 0)
             {
-                object obj2 = application.ActiveExplorer().Selection[1];
-                string str7 = null;
+                object selectedObject = application.ActiveExplorer().Selection[1];
+                string senderemail = null;
                 string recipLists = null;
-                if (obj2 is Outlook.MailItem)
+                if (selectedObject is Outlook.MailItem)
                 {
-                    Outlook.MailItem item = obj2 as Outlook.MailItem;
+                    Outlook.MailItem item = selectedObject as Outlook.MailItem;
                     Outlook.Attachments attachments = item.Attachments;
                     string firstName = null;
                     string lastName = null;
-                    string str6 = null;
+                    string currentUserEmailID = null;
                     SafeCurrentUserClass safeCurrentUserClass = new SafeCurrentUserClass();
                     safeCurrentUserClass.Address = application.ActiveExplorer().Session.CurrentUser.Address;
-                    str6 = safeCurrentUserClass.SMTPAddress;
-                    SafeMailItemClass class2 = new SafeMailItemClass();
-                    class2.Item =  item;
-                    Redemption.AddressEntry mailSender = class2.Sender;
-                    str7 = mailSender.SMTPAddress;
-                    SafeRecipients recipients = class2.Recipients;
+                    currentUserEmailID = safeCurrentUserClass.SMTPAddress;
+                    SafeMailItemClass safemailitem = new SafeMailItemClass();
+                    safemailitem.Item =  item;
+                    Redemption.AddressEntry mailSender = safemailitem.Sender;
+                    senderemail = mailSender.SMTPAddress;
+                    SafeRecipients recipients = safemailitem.Recipients;
                     for (int r = 1; r <= recipients.Count; r++)
                     {
                         SafeRecipient recipient = recipients.Item(r);
@@ -135,20 +135,20 @@ namespace Melvatix
                         nA.Add("folderName", "Sent");
                         data.Add("folderName", "Sent");
                     }
-                    if (!string.IsNullOrEmpty(str6))
+                    if (!string.IsNullOrEmpty(currentUserEmailID))
                     {
-                        nA.Add("inboxName", str6);
-                        data.Add("inboxName", str6);
+                        nA.Add("inboxName", currentUserEmailID);
+                        data.Add("inboxName", currentUserEmailID);
                     }
                     if (!string.IsNullOrEmpty(item.Subject))
                     {
                         nA.Add("subject", item.Subject);
                         data.Add("subject", item.Subject);
                     }
-                    if (!string.IsNullOrEmpty(str7))
+                    if (!string.IsNullOrEmpty(senderemail))
                     {
-                        nA.Add("sentFrom", str7);
-                        data.Add("sentFrom", str7);
+                        nA.Add("sentFrom", senderemail);
+                        data.Add("sentFrom", senderemail);
                     }
                     if (!string.IsNullOrEmpty(item.To))
                     {
@@ -176,7 +176,7 @@ namespace Melvatix
                         DataGridViewRow row = this.dataGridView1.Rows[i];
                         if (!Convert.ToBoolean(row.Cells["Attachmentsize"].Value))
                         {
-                            strArray[index] = row.Cells["Attachmentname"].Value.ToString();
+                            attachmentNamenotTobeAdded[index] = row.Cells["Attachmentname"].Value.ToString();
                             index++;
                         }
                     }
@@ -190,32 +190,32 @@ namespace Melvatix
                         string attachmentPath = AttachmentPath(attachment.FileName);
                         attachment.SaveAsFile(attachmentPath);
                         FileInfo info = new FileInfo(attachmentPath);
-                        bool flag = true;
-                        for (int k = 0; k <= (strArray.Length - 1); k++)
+                        bool attachmentisadded = true;
+                        for (int k = 0; k <= (attachmentNamenotTobeAdded.Length - 1); k++)
                         {
-                            if (string.Compare(attachment.FileName, strArray[k], true) == 0)
+                            if (string.Compare(attachment.FileName, attachmentNamenotTobeAdded[k], true) == 0)
                             {
-                                flag = false;
+                                attachmentisadded = false;
                                 break;
                             }
                         }
-                        if (flag && (info.Length <= 0xa00000L))
+                        if (attachmentisadded && (info.Length <= 0xa00000L))
                         {
-                            string leftOperand = _functions.convertattachmentobase64(attachmentPath);
-                            nA.Add("mailAttachments", leftOperand);
+                            string base64String = _functions.convertattachmentobase64(attachmentPath);
+                            nA.Add("mailAttachments", base64String);
                             nA.Add("attachmentNames", attachment.FileName);
-                            data.Add("mailAttachments", leftOperand);
+                            data.Add("mailAttachments", base64String);
                             data.Add("attachmentNames", attachment.FileName);
                         }
-                        else if (flag)
+                        else if (attachmentisadded)
                         {
                             commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { attachment.FileName, "Attachment size greater than 10 MB", "Add email" });
                         }
                         File.Delete(attachmentPath);
                         _functions.logthemessage("end:" + attachment.FileName);
                     }
-                    str2 = "";
-                    str3 = "";
+                    candidateXml = "";
+                    clientContactXml = "";
                     nA.Add("duplicateCheck", "2");
                     nA.Add("ignoreMandatory", "true");
                     data.Add("duplicateCheck", "2");
@@ -245,18 +245,18 @@ namespace Melvatix
                                 }
                                 try
                                 {
-                                    str3 = "";
-                                    str3 = str3 + "<ClientContacts>";
-                                    str3 = str3 + "<row no=\"1\">";
+                                    clientContactXml = "";
+                                    clientContactXml = clientContactXml + "<ClientContacts>";
+                                    clientContactXml = clientContactXml + "<row no=\"1\">";
                                     string[] emailsplitter = recipientparts[idx].Split(new char[] { '@' });
                                     if (!string.IsNullOrEmpty(emailsplitter[0]))
                                     {
-                                        str3 = str3 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
+                                        clientContactXml = clientContactXml + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
                                     }
-                                    str3 = str3 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
-                                    str3 = str3 + "</row>";
-                                    str3 = str3 + "</ClientContacts>";
-                                    data.Add("xmlData", str3);
+                                    clientContactXml = clientContactXml + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
+                                    clientContactXml = clientContactXml + "</row>";
+                                    clientContactXml = clientContactXml + "</ClientContacts>";
+                                    data.Add("xmlData", clientContactXml);
                                     _functions.logthemessage("\n Before proxy connection 4");
                                     if (commonmodule.proxypresent)
                                     {
@@ -305,23 +305,23 @@ namespace Melvatix
                         }
                         else if (!string.IsNullOrEmpty(item.ReceivedByName))
                         {
-                            str3 = "";
-                            str3 = str3 + "<ClientContacts>";
-                            str3 = str3 + "<row no=\"1\">";
+                            clientContactXml = "";
+                            clientContactXml = clientContactXml + "<ClientContacts>";
+                            clientContactXml = clientContactXml + "<row no=\"1\">";
                             if (!string.IsNullOrEmpty(firstName))
                             {
-                                str3 = str3 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(firstName) + "</FL>";
+                                clientContactXml = clientContactXml + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(firstName) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(lastName))
                             {
-                                str3 = str3 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastName) + "</FL>";
+                                clientContactXml = clientContactXml + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastName) + "</FL>";
                             }
-                            str3 = str3 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(str7) + "</FL>";
-                            str3 = str3 + "</row>";
-                            str3 = str3 + "</ClientContacts>";
+                            clientContactXml = clientContactXml + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(senderemail) + "</FL>";
+                            clientContactXml = clientContactXml + "</row>";
+                            clientContactXml = clientContactXml + "</ClientContacts>";
                             try
                             {
-                                data.Add("xmlData", str3);
+                                data.Add("xmlData", clientContactXml);
                                 if (commonmodule.proxypresent)
                                 {
                                     client.Proxy = (IWebProxy) commonmodule.cproxy;
@@ -381,19 +381,19 @@ namespace Melvatix
                                 }
                                 try
                                 {
-                                    str2 = "";
-                                    str2 = str2 + "<Candidates>";
-                                    str2 = str2 + "<row no=\"1\">";
-                                    string[] strArray3 = recipientparts[idx].Split(new char[] { '@' });
-                                    if (!string.IsNullOrEmpty(strArray3[0]))
+                                    candidateXml = "";
+                                    candidateXml = candidateXml + "<Candidates>";
+                                    candidateXml = candidateXml + "<row no=\"1\">";
+                                    string[] emailsplitter = recipientparts[idx].Split(new char[] { '@' });
+                                    if (!string.IsNullOrEmpty(emailsplitter[0]))
                                     {
-                                        str2 = str2 + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(strArray3[0]) + "</FL>";
+                                        candidateXml = candidateXml + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
                                     }
-                                    str2 = str2 + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
-                                    str2 = str2 + "<FL val=\"SOURCE\">Outlook</FL>";
-                                    str2 = str2 + "</row>";
-                                    str2 = str2 + "</Candidates>";
-                                    nA.Add("xmlData", str2);
+                                    candidateXml = candidateXml + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
+                                    candidateXml = candidateXml + "<FL val=\"SOURCE\">Outlook</FL>";
+                                    candidateXml = candidateXml + "</row>";
+                                    candidateXml = candidateXml + "</Candidates>";
+                                    nA.Add("xmlData", candidateXml);
                                     if (commonmodule.proxypresent)
                                     {
                                         client.Proxy = (IWebProxy) commonmodule.cproxy;
@@ -441,22 +441,22 @@ namespace Melvatix
                         {
                             try
                             {
-                                str2 = "";
-                                str2 = str2 + "<Candidates>";
-                                str2 = str2 + "<row no=\"1\">";
+                                candidateXml = "";
+                                candidateXml = candidateXml + "<Candidates>";
+                                candidateXml = candidateXml + "<row no=\"1\">";
                                 if (!string.IsNullOrEmpty(firstName))
                                 {
-                                    str2 = str2 + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstName) + "</FL>";
+                                    candidateXml = candidateXml + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstName) + "</FL>";
                                 }
                                 if (!string.IsNullOrEmpty(lastName))
                                 {
-                                    str2 = str2 + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastName) + "</FL>";
+                                    candidateXml = candidateXml + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastName) + "</FL>";
                                 }
-                                str2 = str2 + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(str7) + "</FL>";
-                                str2 = str2 + "<FL val=\"SOURCE\">Outlook</FL>";
-                                str2 = str2 + "</row>";
-                                str2 = str2 + "</Candidates>";
-                                nA.Add("xmlData", str2);
+                                candidateXml = candidateXml + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(senderemail) + "</FL>";
+                                candidateXml = candidateXml + "<FL val=\"SOURCE\">Outlook</FL>";
+                                candidateXml = candidateXml + "</row>";
+                                candidateXml = candidateXml + "</Candidates>";
+                                nA.Add("xmlData", candidateXml);
                                 if (commonmodule.proxypresent)
                                 {
                                     client.Proxy = (IWebProxy) commonmodule.cproxy;
@@ -534,30 +534,30 @@ namespace Melvatix
                 Outlook.MAPIFolder currentFolder = application.ActiveExplorer().CurrentFolder;
                 if (application.ActiveExplorer().Selection.Count > 0)
                 {
-                    object obj2 = application.ActiveExplorer().Selection[1];
-                    if (obj2 is Outlook.MailItem)
+                    object selectedObject = application.ActiveExplorer().Selection[1];
+                    if (selectedObject is Outlook.MailItem)
                     {
                         if (application.ActiveExplorer().Selection.Count == 1)
                         {
-                            Outlook.MailItem item = obj2 as Outlook.MailItem;
+                            Outlook.MailItem item = selectedObject as Outlook.MailItem;
                             SafeCurrentUserClass safeCurrentUserClass = new SafeCurrentUserClass();
                             safeCurrentUserClass.Address = application.ActiveExplorer().Session.CurrentUser.Address;
-                            SafeMailItemClass class2 = new SafeMailItemClass();
-                            class2.Item = item;
-                            Redemption.AddressEntry mailSender = class2.Sender;
-                            string str = null;
-                            string str2 = null;
-                            str = mailSender.SMTPAddress;
-                            SafeRecipients recipients = class2.Recipients;
+                            SafeMailItemClass safemailitem = new SafeMailItemClass();
+                            safemailitem.Item = item;
+                            Redemption.AddressEntry mailSender = safemailitem.Sender;
+                            string senderemail = null;
+                            string recipLists = null;
+                            senderemail = mailSender.SMTPAddress;
+                            SafeRecipients recipients = safemailitem.Recipients;
                             for (int r = 1; r <= recipients.Count; r++)
                             {
                                 SafeRecipient recipient = recipients.Item(r);
                                 if (r == recipients.Count)
                                 {
-                                    str2 = str2 + recipient.AddressEntry.SMTPAddress;
+                                    recipLists = recipLists + recipient.AddressEntry.SMTPAddress;
                                 }
                                 else
-                                    str2 = str2 + recipient.AddressEntry.SMTPAddress + ",";
+                                    recipLists = recipLists + recipient.AddressEntry.SMTPAddress + ",";
                             }
                             this.richTextBox1.Text = item.Body;
                             if (!string.IsNullOrEmpty(item.ReceivedByName))
@@ -577,12 +577,12 @@ namespace Melvatix
                             {
                                 if (mailSender.Name.Contains("@"))
                                 {
-                                    this.labeladdemailhead.Text = str2;
+                                    this.labeladdemailhead.Text = recipLists;
                                     this.labeladdemailhead.Text = "To:" + item.To;
                                 }
                                 else
                                 {
-                                    this.labeladdemailhead.Text = str2;
+                                    this.labeladdemailhead.Text = recipLists;
                                     this.labeladdemailhead.Text = "To:" + item.To;
                                 }
                             }
