@@ -63,7 +63,7 @@ namespace Melvatix
             string clientContactXml = null;
             commonmodule.errfrm = new Errform();
             commonmodule.errfrm.dataGridView1.Rows.Clear();
-            NameValueCollection nA = new NameValueCollection();
+            NameValueCollection outputcandidate = new NameValueCollection();
             NameValueCollection data = new NameValueCollection();
             if (application.ActiveExplorer().Selection.Count > 0)
             {
@@ -127,47 +127,47 @@ namespace Melvatix
                     }
                     if (!string.IsNullOrEmpty(item.ReceivedByName))
                     {
-                        nA.Add("folderName", "Received");
+                        outputcandidate.Add("folderName", "Received");
                         data.Add("folderName", "Received");
                     }
                     else
                     {
-                        nA.Add("folderName", "Sent");
+                        outputcandidate.Add("folderName", "Sent");
                         data.Add("folderName", "Sent");
                     }
                     if (!string.IsNullOrEmpty(currentUserEmailID))
                     {
-                        nA.Add("inboxName", currentUserEmailID);
+                        outputcandidate.Add("inboxName", currentUserEmailID);
                         data.Add("inboxName", currentUserEmailID);
                     }
                     if (!string.IsNullOrEmpty(item.Subject))
                     {
-                        nA.Add("subject", item.Subject);
+                        outputcandidate.Add("subject", item.Subject);
                         data.Add("subject", item.Subject);
                     }
                     if (!string.IsNullOrEmpty(senderemail))
                     {
-                        nA.Add("sentFrom", senderemail);
+                        outputcandidate.Add("sentFrom", senderemail);
                         data.Add("sentFrom", senderemail);
                     }
                     if (!string.IsNullOrEmpty(item.To))
                     {
-                        nA.Add("sentTo", recipLists);
+                        outputcandidate.Add("sentTo", recipLists);
                         data.Add("sentTo", recipLists);
                     }
                     if (!string.IsNullOrEmpty(mailSender.Name))
                     {
-                        nA.Add("sentBy", mailSender.Name);
+                        outputcandidate.Add("sentBy", mailSender.Name);
                         data.Add("sentBy", mailSender.Name);
                     }
                     if (!string.IsNullOrEmpty(item.SentOn.ToString()))
                     {
-                        nA.Add("sentOn", _functions.ConvertToTimestamp(item.SentOn).ToString().Replace(".", ""));
+                        outputcandidate.Add("sentOn", _functions.ConvertToTimestamp(item.SentOn).ToString().Replace(".", ""));
                         data.Add("sentOn", _functions.ConvertToTimestamp(item.SentOn).ToString().Replace(".", ""));
                     }
                     if (!string.IsNullOrEmpty(this.richTextBox1.Text))
                     {
-                        nA.Add("content", item.HTMLBody);
+                        outputcandidate.Add("content", item.HTMLBody);
                         data.Add("content", item.HTMLBody);
                     }
                     int index = 0;
@@ -202,8 +202,8 @@ namespace Melvatix
                         if (attachmentisadded && (info.Length <= 0xa00000L))
                         {
                             string base64String = _functions.convertattachmentobase64(attachmentPath);
-                            nA.Add("mailAttachments", base64String);
-                            nA.Add("attachmentNames", attachment.FileName);
+                            outputcandidate.Add("mailAttachments", base64String);
+                            outputcandidate.Add("attachmentNames", attachment.FileName);
                             data.Add("mailAttachments", base64String);
                             data.Add("attachmentNames", attachment.FileName);
                         }
@@ -216,21 +216,21 @@ namespace Melvatix
                     }
                     candidateXml = "";
                     clientContactXml = "";
-                    nA.Add("duplicateCheck", "2");
-                    nA.Add("ignoreMandatory", "true");
+                    outputcandidate.Add("duplicateCheck", "2");
+                    outputcandidate.Add("ignoreMandatory", "true");
                     data.Add("duplicateCheck", "2");
                     data.Add("ignoreMandatory", "true");
-                    nA.Add("AUTHTOKEN", commonmodule.gzohoticketid);
-                    nA.Add("apikey", commonmodule.gzohoapikey);
+                    outputcandidate.Add("AUTHTOKEN", commonmodule.gzohoticketid);
+                    outputcandidate.Add("apikey", commonmodule.gzohoapikey);
                     data.Add("AUTHTOKEN", commonmodule.gzohoticketid);
                     data.Add("apikey", commonmodule.gzohoapikey);
                     data.Add("action", "addAsEmail");
-                    nA.Add("action", "addAsEmail");
+                    outputcandidate.Add("action", "addAsEmail");
                     ExtendedWebClient client = new ExtendedWebClient(0x2dc6c0);
                     data.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
                     data.Add("source", "Outlook");
-                    nA.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
-                    nA.Add("source", "Outlook");
+                    outputcandidate.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
+                    outputcandidate.Add("source", "Outlook");
                     if (this.radioboth.Checked || this.radioclient.Checked)
                     {
                         if (string.IsNullOrEmpty(item.ReceivedByName) && !string.IsNullOrEmpty(item.To))
@@ -263,15 +263,15 @@ namespace Melvatix
                                         client.Proxy = (IWebProxy) commonmodule.cproxy;
                                     }
                                     _functions.logthemessage("\n After proxy connection 4");
-                                    for (int n = 0; n <= (nA.Count - 1); n++)
+                                    for (int n = 0; n <= (outputcandidate.Count - 1); n++)
                                     {
-                                        if (nA.GetKey(n).Contains("mailAttachments") || nA.GetKey(n).Contains("content") || IsSecretKey(nA.GetKey(n)))
+                                        if (outputcandidate.GetKey(n).Contains("mailAttachments") || outputcandidate.GetKey(n).Contains("content") || IsSecretKey(outputcandidate.GetKey(n)))
                                         {
                                         }
                                         else
                                         {
-                                            _functions.logthemessage(nA.GetKey(n) + "=");
-                                            _functions.logthemessage(nA.Get(n));
+                                            _functions.logthemessage(outputcandidate.GetKey(n) + "=");
+                                            _functions.logthemessage(outputcandidate.Get(n));
                                             _functions.logthemessage("********************************************************");
                                         }
                                     }
@@ -377,7 +377,7 @@ namespace Melvatix
                                 recipientparts[idx] = recipientparts[idx].Replace("'", "");
                                 if (idx > 0)
                                 {
-                                    nA.Remove("xmlData");
+                                    outputcandidate.Remove("xmlData");
                                 }
                                 try
                                 {
@@ -393,33 +393,33 @@ namespace Melvatix
                                     candidateXml = candidateXml + "<FL val=\"SOURCE\">Outlook</FL>";
                                     candidateXml = candidateXml + "</row>";
                                     candidateXml = candidateXml + "</Candidates>";
-                                    nA.Add("xmlData", candidateXml);
+                                    outputcandidate.Add("xmlData", candidateXml);
                                     if (commonmodule.proxypresent)
                                     {
                                         client.Proxy = (IWebProxy) commonmodule.cproxy;
                                     }
-                                    for (int num16 = 0; num16 <= (nA.Count - 1); num16++)
+                                    for (int num16 = 0; num16 <= (outputcandidate.Count - 1); num16++)
                                     {
-                                        if (!nA.GetKey(num16).Contains("mailAttachments") && !nA.GetKey(num16).Contains("content") && !IsSecretKey(nA.GetKey(num16)))
+                                        if (!outputcandidate.GetKey(num16).Contains("mailAttachments") && !outputcandidate.GetKey(num16).Contains("content") && !IsSecretKey(outputcandidate.GetKey(num16)))
                                         {
-                                            _functions.logthemessage(nA.GetKey(num16) + "=");
-                                            _functions.logthemessage(nA.Get(num16));
+                                            _functions.logthemessage(outputcandidate.GetKey(num16) + "=");
+                                            _functions.logthemessage(outputcandidate.Get(num16));
                                             _functions.logthemessage("********************************************************");
                                         }
                                     }
                                     _functions.logthemessage("\n Before API Add email sent item candidate:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                                     _functions.logthemessage("\n Before API Add email sent item candidate:");
-                                    for (int num17 = 0; num17 <= (nA.Count - 1); num17++)
+                                    for (int num17 = 0; num17 <= (outputcandidate.Count - 1); num17++)
                                     {
-                                        if (!nA.GetKey(num17).Contains("mailAttachments") && !nA.GetKey(num17).Contains("content") && !IsSecretKey(nA.GetKey(num17)))
+                                        if (!outputcandidate.GetKey(num17).Contains("mailAttachments") && !outputcandidate.GetKey(num17).Contains("content") && !IsSecretKey(outputcandidate.GetKey(num17)))
                                         {
                                             _functions.logthemessage("\n********************************************************");
-                                            _functions.logthemessage("\n" + nA.GetKey(num17) + "=");
-                                            _functions.logthemessage(nA.Get(num17));
+                                            _functions.logthemessage("\n" + outputcandidate.GetKey(num17) + "=");
+                                            _functions.logthemessage(outputcandidate.Get(num17));
                                             _functions.logthemessage("\n********************************************************");
                                         }
                                     }
-                                    byte[] buffer3 = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", nA);
+                                    byte[] buffer3 = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", outputcandidate);
                                     response = Encoding.UTF8.GetString(buffer3);
                                     _functions.logthemessage("\n After API Add email response sent item candidate:" + response);
                                     document.LoadXml(response);
@@ -456,33 +456,33 @@ namespace Melvatix
                                 candidateXml = candidateXml + "<FL val=\"SOURCE\">Outlook</FL>";
                                 candidateXml = candidateXml + "</row>";
                                 candidateXml = candidateXml + "</Candidates>";
-                                nA.Add("xmlData", candidateXml);
+                                outputcandidate.Add("xmlData", candidateXml);
                                 if (commonmodule.proxypresent)
                                 {
                                     client.Proxy = (IWebProxy) commonmodule.cproxy;
                                 }
-                                for (int num22 = 0; num22 <= (nA.Count - 1); num22++)
+                                for (int num22 = 0; num22 <= (outputcandidate.Count - 1); num22++)
                                 {
-                                    if (!nA.GetKey(num22).Contains("mailAttachments") && !nA.GetKey(num22).Contains("content") && !IsSecretKey(nA.GetKey(num22)))
+                                    if (!outputcandidate.GetKey(num22).Contains("mailAttachments") && !outputcandidate.GetKey(num22).Contains("content") && !IsSecretKey(outputcandidate.GetKey(num22)))
                                     {
-                                        _functions.logthemessage(nA.GetKey(num22) + "=");
-                                        _functions.logthemessage(nA.Get(num22));
+                                        _functions.logthemessage(outputcandidate.GetKey(num22) + "=");
+                                        _functions.logthemessage(outputcandidate.Get(num22));
                                         _functions.logthemessage("********************************************************");
                                     }
                                 }
                                 _functions.logthemessage("\n Before API Add email sent item contact:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                                 _functions.logthemessage("\n Before API Add email sent item contact:");
-                                for (int num23 = 0; num23 <= (nA.Count - 1); num23++)
+                                for (int num23 = 0; num23 <= (outputcandidate.Count - 1); num23++)
                                 {
-                                    if (!nA.GetKey(num23).Contains("mailAttachments") && !nA.GetKey(num23).Contains("content") && !IsSecretKey(nA.GetKey(num23)))
+                                    if (!outputcandidate.GetKey(num23).Contains("mailAttachments") && !outputcandidate.GetKey(num23).Contains("content") && !IsSecretKey(outputcandidate.GetKey(num23)))
                                     {
                                         _functions.logthemessage("\n********************************************************");
-                                        _functions.logthemessage("\n" + nA.GetKey(num23) + "=");
-                                        _functions.logthemessage(nA.Get(num23));
+                                        _functions.logthemessage("\n" + outputcandidate.GetKey(num23) + "=");
+                                        _functions.logthemessage(outputcandidate.Get(num23));
                                         _functions.logthemessage("\n********************************************************");
                                     }
                                 }
-                                byte[] buffer4 = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", nA);
+                                byte[] buffer4 = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", outputcandidate);
                                 response = Encoding.UTF8.GetString(buffer4);
                                 _functions.logthemessage("\n After API Add email sent item contact response:" + response);
                                 document.LoadXml(response);
@@ -500,7 +500,7 @@ namespace Melvatix
                             }
                         }
                         data.Clear();
-                        nA.Clear();
+                        outputcandidate.Clear();
                     }
                 }
             }
