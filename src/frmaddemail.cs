@@ -260,7 +260,7 @@ namespace Melvatix
                                     _functions.logthemessage("\n Before proxy connection 4");
                                     if (commonmodule.proxypresent)
                                     {
-                                        client.Proxy = (IWebProxy) commonmodule.cproxy;
+                                        client.Proxy = commonmodule.cproxy;
                                     }
                                     _functions.logthemessage("\n After proxy connection 4");
                                     for (int n = 0; n <= (outputcandidate.Count - 1); n++)
@@ -324,7 +324,7 @@ namespace Melvatix
                                 data.Add("xmlData", clientContactXml);
                                 if (commonmodule.proxypresent)
                                 {
-                                    client.Proxy = (IWebProxy) commonmodule.cproxy;
+                                    client.Proxy = commonmodule.cproxy;
                                 }
                                 for (int num10 = 0; num10 <= (data.Count - 1); num10++)
                                 {
@@ -396,7 +396,7 @@ namespace Melvatix
                                     outputcandidate.Add("xmlData", candidateXml);
                                     if (commonmodule.proxypresent)
                                     {
-                                        client.Proxy = (IWebProxy) commonmodule.cproxy;
+                                        client.Proxy = commonmodule.cproxy;
                                     }
                                     for (int num16 = 0; num16 <= (outputcandidate.Count - 1); num16++)
                                     {
@@ -459,7 +459,7 @@ namespace Melvatix
                                 outputcandidate.Add("xmlData", candidateXml);
                                 if (commonmodule.proxypresent)
                                 {
-                                    client.Proxy = (IWebProxy) commonmodule.cproxy;
+                                    client.Proxy = commonmodule.cproxy;
                                 }
                                 for (int num22 = 0; num22 <= (outputcandidate.Count - 1); num22++)
                                 {
