@@ -65,11 +65,11 @@ namespace Melvatix
                             Redemption.SafeCurrentUser currentu = new Redemption.SafeCurrentUser();
                             currentu.Address = activeoutlookapp.ActiveExplorer().Session.CurrentUser.Address;
                             string _inboxName = currentu.SMTPAddress;
-                            Redemption.SafeMailItem redeeemailitem = new Redemption.SafeMailItem();
-                            redeeemailitem.Item = selected_mailitem;
-                            Redemption.AddressEntry _email_from_address = redeeemailitem.Sender;
-                            email_from_address = _email_from_address.SMTPAddress;
-                            Redemption.SafeRecipients _sendto = redeeemailitem.Recipients;
+                            Redemption.SafeMailItem safemailitem = new Redemption.SafeMailItem();
+                            safemailitem.Item = selected_mailitem;
+                            Redemption.AddressEntry senderEntry = safemailitem.Sender;
+                            email_from_address = senderEntry.SMTPAddress;
+                            Redemption.SafeRecipients _sendto = safemailitem.Recipients;
                             for (int sendtoint = 1; sendtoint <= _sendto.Count; sendtoint++)
                             {
                                 Redemption.SafeRecipient _sendtos = _sendto.Item(sendtoint);
@@ -112,10 +112,10 @@ namespace Melvatix
                                 outputclient.Add("sentTo", email_to_address);
                             }
 
-                            if (!string.IsNullOrEmpty(_email_from_address.Name))
+                            if (!string.IsNullOrEmpty(senderEntry.Name))
                             {
-                                outputcandidate.Add("sentBy", _email_from_address.Name);
-                                outputclient.Add("sentBy", _email_from_address.Name);
+                                outputcandidate.Add("sentBy", senderEntry.Name);
+                                outputclient.Add("sentBy", senderEntry.Name);
                             }
                             DateTime _sendon = selected_mailitem.SentOn;
                             if (!string.IsNullOrEmpty(_sendon.ToString()))
@@ -130,16 +130,16 @@ namespace Melvatix
                             }
                             progressBar1.Value = 50;
                             string firstname = null, lastname = null; 
-                            if (!(_email_from_address.Name.Contains("@")))
+                            if (!(senderEntry.Name.Contains("@")))
                             {
                                 string[] fl_name = null;
                                 int fllength = 0;
                                 char[] spaceSeparator = new char[] { ' ' };                               
-                                fl_name = _email_from_address.Name.Split(spaceSeparator);
+                                fl_name = senderEntry.Name.Split(spaceSeparator);
                                 fllength = 0;
                                 while (fllength <= fl_name.Length - 1)
                                 {
-                                    if (_email_from_address.Name.Contains(","))
+                                    if (senderEntry.Name.Contains(","))
                                     {
                                         if (fl_name[fllength].Contains(",") && fllength == 0)
                                         {
@@ -151,7 +151,7 @@ namespace Melvatix
                                             firstname = firstname + " " + fl_name[fllength];
                                         }
                                     }
-                                    else if (!(_email_from_address.Name.Contains(",")))
+                                    else if (!(senderEntry.Name.Contains(",")))
                                     {
                                         if (fllength != fl_name.Length - 1)
                                         {
@@ -221,8 +221,8 @@ namespace Melvatix
                                 {
                                     string[] byEmail_id = null;
                                     int byEmailcount = 0;
-                                    char[] spaceSeparator1 = new char[] { ',' };                                    
-                                    byEmail_id = email_to_address.Split(spaceSeparator1);
+                                    char[] commaSeparator = new char[] { ',' };                                    
+                                    byEmail_id = email_to_address.Split(commaSeparator);
                                     byEmailcount = 0;
                                     while (byEmailcount <= byEmail_id.Length - 1)
                                     {
@@ -375,8 +375,8 @@ namespace Melvatix
                                 {
                                     string[] byEmail_id = null;
                                     int byEmailcount = 0;
-                                    char[] spaceSeparator1 = new char[] { ',' };
-                                    byEmail_id = email_to_address.Split(spaceSeparator1);
+                                    char[] commaSeparator = new char[] { ',' };
+                                    byEmail_id = email_to_address.Split(commaSeparator);
                                     byEmailcount = 0;
                                     while (byEmailcount <= byEmail_id.Length - 1)
                                     {
@@ -551,12 +551,12 @@ namespace Melvatix
                     commonmodule.errfrm.ShowDialog();
                 }
             }
-            catch (Exception blankexcetion)
+            catch (Exception ex)
             {
                 labelprogressdisplay.Visible = false;
                 progressBar1.Visible = false;
                 button1.Enabled = true;
-                commonmodule.errfrm.dataGridView1.Rows.Add(commonresource.errorformmessage_labelmodule_labelmail, blankexcetion.Message, "Add email");
+                commonmodule.errfrm.dataGridView1.Rows.Add(commonresource.errorformmessage_labelmodule_labelmail, ex.Message, "Add email");
                 commonmodule.errfrm.ShowDialog();
             }
         }
