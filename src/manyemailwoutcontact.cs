@@ -270,21 +270,21 @@ namespace Melvatix
                                 if (string.IsNullOrEmpty(itemval.ReceivedByName) && !string.IsNullOrEmpty(itemval.To))
                                 {
                                     string nameval = null;
-                                    string[] nameval2 = null;
-                                    int jj = 0;
+                                    string[] recipientparts = null;
+                                    int idx = 0;
                                     nameval = allrecipients;
 
                                     char[] charArr = new char[] { ',' };
-                                    nameval2 = nameval.Split(charArr);
-                                    for (jj = 0; jj <= nameval2.Length - 1; jj++)
+                                    recipientparts = nameval.Split(charArr);
+                                    for (idx = 0; idx <= recipientparts.Length - 1; idx++)
                                     {
-                                        nameval2[jj] = nameval2[jj].Replace("'", "");
+                                        recipientparts[idx] = recipientparts[idx].Replace("'", "");
 
                                         // A NameValueCollection keeps every value added under a
                                         // key. The previous recipient's xmlData is removed first
                                         // so that each request carries only its own row. On the
                                         // first pass there is nothing to remove.
-                                        if (jj > 0)
+                                        if (idx > 0)
                                         {
                                             formvalues.Remove("xmlData");
                                         
@@ -295,12 +295,12 @@ namespace Melvatix
                                             tempedit = "";
                                             tempedit += "<Candidates>";
                                             tempedit += "<row no=\"1\">";
-                                            string[] split = nameval2[jj].Split(new Char[] { '@' });
-                                            if (!string.IsNullOrEmpty(split[0]))
+                                            string[] emailsplitter = recipientparts[idx].Split(new Char[] { '@' });
+                                            if (!string.IsNullOrEmpty(emailsplitter[0]))
                                             {
-                                                tempedit += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(split[0]) + "</FL>";
+                                                tempedit += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
                                             }
-                                            tempedit = tempedit + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(nameval2[jj]) + "</FL>";
+                                            tempedit = tempedit + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
 
                                             tempedit += "<FL val=\"SOURCE\">Outlook</FL>";
                                             tempedit += "</row>";
@@ -342,18 +342,18 @@ namespace Melvatix
                                             // subject. With several Id fields, the last one is
                                             // kept.
                                             XmlNodeList nodesidval = doc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
-                                            XmlNodeList nodeserrmessage5 = doc.SelectNodes("/response/error/message");
+                                            XmlNodeList errormessage = doc.SelectNodes("/response/error/message");
                                             progressBar1.Value = 90;
-                                            for (int ijj = 0; ijj <= nodeserrmessage5.Count - 1; ijj++)
+                                            for (int j = 0; j <= errormessage.Count - 1; j++)
                                             {
                                                 commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                                commonmodule.errfrm.dataGridView1.Rows.Add(itemval.Subject, nodeserrmessage5.Item(ijj).InnerText, "Candidate");
+                                                commonmodule.errfrm.dataGridView1.Rows.Add(itemval.Subject, errormessage.Item(j).InnerText, "Candidate");
 
                                             }
 
-                                            for (int ijj = 0; ijj <= nodesidval.Count - 1; ijj++)
+                                            for (int j = 0; j <= nodesidval.Count - 1; j++)
                                             {
-                                                recordid = nodesidval.Item(ijj).InnerText;
+                                                recordid = nodesidval.Item(j).InnerText;
                                             }
                                             progressBar1.Value = 100;
                                         }
@@ -417,18 +417,18 @@ namespace Melvatix
                                         doc.LoadXml(xmldata);
                                         progressBar1.Value = 90;
                                         XmlNodeList nodesidval = doc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
-                                        XmlNodeList nodeserrmessage5 = doc.SelectNodes("/response/error/message");
+                                        XmlNodeList errormessage = doc.SelectNodes("/response/error/message");
 
-                                        for (int ijj = 0; ijj <= nodeserrmessage5.Count - 1; ijj++)
+                                        for (int j = 0; j <= errormessage.Count - 1; j++)
                                         {
                                             commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                            commonmodule.errfrm.dataGridView1.Rows.Add(itemval.Subject, nodeserrmessage5.Item(ijj).InnerText, "Candidate");
+                                            commonmodule.errfrm.dataGridView1.Rows.Add(itemval.Subject, errormessage.Item(j).InnerText, "Candidate");
 
                                         }
 
-                                        for (int ijj = 0; ijj <= nodesidval.Count - 1; ijj++)
+                                        for (int j = 0; j <= nodesidval.Count - 1; j++)
                                         {
-                                            recordid = nodesidval.Item(ijj).InnerText;
+                                            recordid = nodesidval.Item(j).InnerText;
                                         }
                                         progressBar1.Value = 100;
                                     }
