@@ -183,11 +183,7 @@ namespace Melvatix
                         {
                             String[] emailidwithoutcomma = null;
 
-                            string tosenderemail = null;
-
-
-                            tosenderemail = recemailid;
-                            emailidwithoutcomma = tosenderemail.Split(new char[] { ',' });
+                            emailidwithoutcomma = recemailid.Split(new char[] { ',' });
 
                             for (int i = 0; i < emailidwithoutcomma.Length; i++)
                             {

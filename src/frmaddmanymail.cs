@@ -117,8 +117,7 @@ namespace Melvatix
                                 outputcandidate.Add("sentBy", senderEntry.Name);
                                 outputclient.Add("sentBy", senderEntry.Name);
                             }
-                            DateTime _sendon = selected_mailitem.SentOn;
-                            if (!string.IsNullOrEmpty(_sendon.ToString()))
+                            if (!string.IsNullOrEmpty(selected_mailitem.SentOn.ToString()))
                             {
                                 outputcandidate.Add("sentOn", funcobj.ConvertToTimestamp(selected_mailitem.SentOn).ToString().Replace(".", ""));
                                 outputclient.Add("sentOn", funcobj.ConvertToTimestamp(selected_mailitem.SentOn).ToString().Replace(".", ""));

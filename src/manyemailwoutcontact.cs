@@ -269,13 +269,11 @@ namespace Melvatix
                                 // candidate.
                                 if (string.IsNullOrEmpty(itemval.ReceivedByName) && !string.IsNullOrEmpty(itemval.To))
                                 {
-                                    string nameval = null;
                                     string[] recipientparts = null;
                                     int idx = 0;
-                                    nameval = allrecipients;
 
                                     char[] charArr = new char[] { ',' };
-                                    recipientparts = nameval.Split(charArr);
+                                    recipientparts = allrecipients.Split(charArr);
                                     for (idx = 0; idx <= recipientparts.Length - 1; idx++)
                                     {
                                         recipientparts[idx] = recipientparts[idx].Replace("'", "");
