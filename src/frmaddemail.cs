@@ -289,11 +289,11 @@ namespace Melvatix
                                     response = Encoding.UTF8.GetString(bytes);
                                     _functions.logthemessage("\n After API Add email response:" + response);
                                     document.LoadXml(response);
-                                    XmlNodeList list4 = document.SelectNodes("/response/error/message");
-                                    for (int num7 = 0; num7 <= (list4.Count - 1); num7++)
+                                    XmlNodeList errormessage = document.SelectNodes("/response/error/message");
+                                    for (int j = 0; j <= (errormessage.Count - 1); j++)
                                     {
                                         commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                        commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, list4.Item(num7).InnerText, "Client contact" });
+                                        commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, errormessage.Item(j).InnerText, "Client contact" });
                                     }
                                 }
                                 catch (Exception exception3)
@@ -349,11 +349,11 @@ namespace Melvatix
                                 response = Encoding.UTF8.GetString(buffer2);
                                 _functions.logthemessage("\n After API Add email received response:" + response);
                                 document.LoadXml(response);
-                                XmlNodeList list7 = document.SelectNodes("/response/error/message");
-                                for (int num12 = 0; num12 <= (list7.Count - 1); num12++)
+                                XmlNodeList errormessage = document.SelectNodes("/response/error/message");
+                                for (int j = 0; j <= (errormessage.Count - 1); j++)
                                 {
                                     commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, list7.Item(num12).InnerText, "Client contact" });
+                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, errormessage.Item(j).InnerText, "Client contact" });
                                 }
                             }
                             catch (Exception exception)
@@ -423,11 +423,11 @@ namespace Melvatix
                                     response = Encoding.UTF8.GetString(buffer3);
                                     _functions.logthemessage("\n After API Add email response sent item candidate:" + response);
                                     document.LoadXml(response);
-                                    XmlNodeList list10 = document.SelectNodes("/response/error/message");
-                                    for (int num18 = 0; num18 <= (list10.Count - 1); num18++)
+                                    XmlNodeList errormessage = document.SelectNodes("/response/error/message");
+                                    for (int j = 0; j <= (errormessage.Count - 1); j++)
                                     {
                                         commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                        commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, list10.Item(num18).InnerText, "Candidate" });
+                                        commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, errormessage.Item(j).InnerText, "Candidate" });
                                     }
                                 }
                                 catch (Exception exception4)
@@ -486,11 +486,11 @@ namespace Melvatix
                                 response = Encoding.UTF8.GetString(buffer4);
                                 _functions.logthemessage("\n After API Add email sent item contact response:" + response);
                                 document.LoadXml(response);
-                                XmlNodeList list13 = document.SelectNodes("/response/error/message");
-                                for (int num24 = 0; num24 <= (list13.Count - 1); num24++)
+                                XmlNodeList errormessage = document.SelectNodes("/response/error/message");
+                                for (int j = 0; j <= (errormessage.Count - 1); j++)
                                 {
                                     commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, list13.Item(num24).InnerText, "Candidate" });
+                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, errormessage.Item(j).InnerText, "Candidate" });
                                 }
                             }
                             catch (Exception exception2)
