@@ -383,17 +383,17 @@ namespace Melvatix
             {
 
                 Microsoft.Office.Interop.Outlook.Application outlookApp = new Outlook.Application();
-                Microsoft.Office.Interop.Outlook.MAPIFolder selectedFolder = ((Microsoft.Office.Interop.Outlook._Explorer)outlookApp.ActiveExplorer()).CurrentFolder;
+                Microsoft.Office.Interop.Outlook.MAPIFolder selectedFolder = outlookApp.ActiveExplorer().CurrentFolder;
                 commonmodule.jobid = null;
 
-                if (((Microsoft.Office.Interop.Outlook._Explorer)outlookApp.ActiveExplorer()).Selection.Count > 0)
+                if (outlookApp.ActiveExplorer().Selection.Count > 0)
                 {
 
                     // Outlook selection collections are 1-based, so the loop runs from 1 to Count
                     // inclusive.
-                    for (int i = 1; i <= ((Microsoft.Office.Interop.Outlook._Explorer)outlookApp.ActiveExplorer()).Selection.Count; i++)
+                    for (int i = 1; i <= outlookApp.ActiveExplorer().Selection.Count; i++)
                     {
-                        object item = ((Microsoft.Office.Interop.Outlook._Explorer)outlookApp.ActiveExplorer()).Selection[i];
+                        object item = outlookApp.ActiveExplorer().Selection[i];
 
                         if (item is Outlook.MailItem)
                         {
@@ -403,7 +403,7 @@ namespace Melvatix
                             // existing-candidate check) runs only for a single selected mail. With
                             // several mails, parsing controls are shown and the existing check is
                             // skipped by setting continueloop and itemoverwrite to "true".
-                            if (((Microsoft.Office.Interop.Outlook._Explorer)outlookApp.ActiveExplorer()).Selection.Count == 1)
+                            if (outlookApp.ActiveExplorer().Selection.Count == 1)
                             {
                                 Outlook.MailItem mailItem = item as Outlook.MailItem;
                                 buttonok.Text = commonresource.addascandidateaddbutton;
@@ -413,7 +413,7 @@ namespace Melvatix
                                 string emailReceipient = null;
 
                                 Redemption.SafeCurrentUser oCurrUser = new Redemption.SafeCurrentUser();
-                                oCurrUser.Address = ((Outlook._NameSpace)((Outlook._Explorer)outlookApp.ActiveExplorer()).Session).CurrentUser.Address;
+                                oCurrUser.Address = outlookApp.ActiveExplorer().Session.CurrentUser.Address;
 
                                 emailValue = oCurrUser.SMTPAddress;
 
@@ -519,7 +519,7 @@ namespace Melvatix
 
                             else
                             {
-                                labelheadingaddascandidate.Text = string.Format(commonresource.signin_addcandidatemulitplemails, ((Microsoft.Office.Interop.Outlook._Explorer)outlookApp.ActiveExplorer()).Selection.Count);
+                                labelheadingaddascandidate.Text = string.Format(commonresource.signin_addcandidatemulitplemails, outlookApp.ActiveExplorer().Selection.Count);
                                 checkBoxparseattachment.Visible = true;
                                 labelresumeformat.Visible = true;
                                 comboBoxcountry.Visible = true;
@@ -534,7 +534,7 @@ namespace Melvatix
                             // A single contact is checked against existing candidates by its first
                             // email address. Several contacts skip the check and are treated as
                             // overwrite.
-                            if (((Microsoft.Office.Interop.Outlook._Explorer)outlookApp.ActiveExplorer()).Selection.Count == 1)
+                            if (outlookApp.ActiveExplorer().Selection.Count == 1)
                             {
                                 Outlook.ContactItem contact = item as Outlook.ContactItem;
                                 labelheadingaddascandidate.Text = contact.FirstName + ", " + contact.Email1Address;
@@ -544,7 +544,7 @@ namespace Melvatix
                             }
                             else
                             {
-                                labelheadingaddascandidate.Text = string.Format(commonresource.signin_addcandiatemultiplecontacts, ((Microsoft.Office.Interop.Outlook._Explorer)outlookApp.ActiveExplorer()).Selection.Count);
+                                labelheadingaddascandidate.Text = string.Format(commonresource.signin_addcandiatemultiplecontacts, outlookApp.ActiveExplorer().Selection.Count);
                                 continueloop = "true";
                                 commonmodule.itemoverwrite = "true";
                             }

@@ -412,7 +412,7 @@ namespace Melvatix
                         {
                             if (commonmodule.proxypresent)
                             {
-                                webClient.Proxy = (IWebProxy)commonmodule.cproxy;
+                                webClient.Proxy = commonmodule.cproxy;
                             }
                             byte[] responseArrayget = webClient.UploadValues(commonmodule.recruiturl+"private/xml/Candidates/uploadRecordFromOutlook", nc);
                             responces = Encoding.UTF8.GetString(responseArrayget);
@@ -542,7 +542,7 @@ namespace Melvatix
                         {
                             if (commonmodule.proxypresent)
                             {
-                                webClient.Proxy = (IWebProxy)commonmodule.cproxy;
+                                webClient.Proxy = commonmodule.cproxy;
                             }
                             byte[] responseArrayget = webClient.UploadValues(commonmodule.recruiturl+"private/xml/Candidates/uploadRecordFromOutlook", nc);
                             responces = Encoding.UTF8.GetString(responseArrayget);
