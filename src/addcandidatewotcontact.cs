@@ -408,14 +408,14 @@ namespace Melvatix
                                 Outlook.MailItem mailItem = item as Outlook.MailItem;
                                 buttonok.Text = commonresource.addascandidateaddbutton;
 
-                                string emailValue = null;
+                                string emailUser = null;
                                 string emailSender = null;
-                                string emailReceipient = null;
+                                string emailRecipient = null;
 
                                 Redemption.SafeCurrentUser oCurrUser = new Redemption.SafeCurrentUser();
                                 oCurrUser.Address = outlookApp.ActiveExplorer().Session.CurrentUser.Address;
 
-                                emailValue = oCurrUser.SMTPAddress;
+                                emailUser = oCurrUser.SMTPAddress;
 
                                 Redemption.SafeMailItem SafeItem = new Redemption.SafeMailItem();
                                 SafeItem.Item = mailItem;
@@ -435,11 +435,11 @@ namespace Melvatix
                                         Redemption.SafeRecipient recip = recips.Item(r);
                                         if (r == recips.Count)
                                         {
-                                            emailReceipient += recip.AddressEntry.SMTPAddress;
+                                            emailRecipient += recip.AddressEntry.SMTPAddress;
                                         }
                                         else
                                         {
-                                            emailReceipient = emailReceipient + recip.AddressEntry.SMTPAddress + ",";
+                                            emailRecipient = emailRecipient + recip.AddressEntry.SMTPAddress + ",";
                                         }
 
                                     }
@@ -451,11 +451,11 @@ namespace Melvatix
                                         Redemption.SafeRecipient recip = recips.Item(r);
                                         if (r == recips.Count)
                                         {
-                                            emailReceipient += recip.AddressEntry.SMTPAddress;
+                                            emailRecipient += recip.AddressEntry.SMTPAddress;
                                         }
                                         else
                                         {
-                                            emailReceipient = emailReceipient + recip.AddressEntry.SMTPAddress + ",";
+                                            emailRecipient = emailRecipient + recip.AddressEntry.SMTPAddress + ",";
                                         }
 
                                     }
@@ -477,11 +477,11 @@ namespace Melvatix
                                 {
                                     if (senderEntry.Name.Contains("@"))
                                     {
-                                        labelheadingaddascandidate.Text = emailReceipient;
+                                        labelheadingaddascandidate.Text = emailRecipient;
                                     }
                                     else
                                     {
-                                        labelheadingaddascandidate.Text = emailReceipient;
+                                        labelheadingaddascandidate.Text = emailRecipient;
                                     }
                                 }
                                 XmlDocument xmldoc = new XmlDocument();
@@ -609,7 +609,7 @@ namespace Melvatix
                 this.buttonok.Visible = true;
                 this.buttonok.Text = commonresource.addbuttonaddandassociatelabel;
                 this.progressBar1.Value = 50;
-                bool flag = false;
+                bool lastpage = false;
                 int fromIndex = 1;
                 int toIndex = 200;
                 this.listBox1.Items.Clear();
@@ -628,11 +628,11 @@ namespace Melvatix
                     labelchoosecompanyname.Text = commonresource.associatetojobopening_labelchoosedepartmentname;
                 }
                 this.progressBar1.Value = 70;
-                while (!flag)
+                while (!lastpage)
                 {
-                    string siapicallparamlist = "&fromIndex=" + fromIndex + "&toIndex=" + toIndex + "&includeAttrName=true";
-                    string surecruitapicallparamlist = fn.APICall(commonmodule.recruiturl + "private/xml/" + modulename + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + modulevalue, siapicallparamlist, "Post");
-                    this.xmldom.LoadXml(surecruitapicallparamlist);
+                    string post = "&fromIndex=" + fromIndex + "&toIndex=" + toIndex + "&includeAttrName=true";
+                    string response = fn.APICall(commonmodule.recruiturl + "private/xml/" + modulename + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + modulevalue, post, "Post");
+                    this.xmldom.LoadXml(response);
                     if (commonmodule.staffingtype == "2")
                     {
                         modulename = "Clients";
@@ -654,7 +654,7 @@ namespace Melvatix
                             // plain ampersand.
                             this.listBox1.Items.Add(this.nodelist.Item(i).InnerText.Replace("&amp;", "&"));
                         }
-                        flag = true;
+                        lastpage = true;
                     }
                     else
                     {
@@ -733,7 +733,7 @@ namespace Melvatix
 
                 this.progressBar1.Value = 5;
                 this.progressBar1.Visible = true;
-                bool flag = false;
+                bool lastpage = false;
                 int fromIndex = 1;
                 int toIndex = 200;
                 this.progressBar1.Value = 15;
@@ -747,21 +747,21 @@ namespace Melvatix
                 this.progressBar1.Value = 45;
                 // SelectedIndex becomes -1 when listBox1 is cleared, which raises this handler
                 // again; the check stops a fetch with no selected item.
-                while (!flag && this.listBox1.SelectedIndex != -1)
+                while (!lastpage && this.listBox1.SelectedIndex != -1)
                 {
-                    string siapicalljobopeninglist = null;
+                    string post = null;
                     if (commonmodule.staffingtype == "2")
                     {
                         // The selected name is URL-encoded because it is embedded in the
                         // searchCondition query value.
-                        siapicalljobopeninglist = "&fromIndex=" + fromIndex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + toIndex + "&includeAttrName=true&searchCondition=(CLIENTNAME_Outlook|=|" + System.Web.HttpUtility.UrlEncode(this.listBox1.SelectedItem.ToString()) + ")";                          
+                        post = "&fromIndex=" + fromIndex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + toIndex + "&includeAttrName=true&searchCondition=(CLIENTNAME_Outlook|=|" + System.Web.HttpUtility.UrlEncode(this.listBox1.SelectedItem.ToString()) + ")";                          
                     }
                     else if (commonmodule.staffingtype == "1")
                     {
-                        siapicalljobopeninglist = "&fromIndex=" + fromIndex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + toIndex + "&includeAttrName=true&searchCondition=(DEPARTMENTNAME_Outlook|=|" + System.Web.HttpUtility.UrlEncode(this.listBox1.SelectedItem.ToString()) + ")";
+                        post = "&fromIndex=" + fromIndex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + toIndex + "&includeAttrName=true&searchCondition=(DEPARTMENTNAME_Outlook|=|" + System.Web.HttpUtility.UrlEncode(this.listBox1.SelectedItem.ToString()) + ")";
                     }
-                    string surecruitapicallparamdepartmentlist = fn.APICall(commonmodule.recruiturl + "private/xml/JobOpenings/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi", siapicalljobopeninglist, "Post");
-                    this.xmldom.LoadXml(surecruitapicallparamdepartmentlist);
+                    string response = fn.APICall(commonmodule.recruiturl + "private/xml/JobOpenings/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi", post, "Post");
+                    this.xmldom.LoadXml(response);
                     if (commonmodule.staffingtype == "2")
                     {
                         this.managerlist = this.xmldom.SelectNodes("/response/result/JobOpenings/row/FL[@attrName='ERECNOMANAGER']");
@@ -809,7 +809,7 @@ namespace Melvatix
                             }
                             this.listBoxmanager.Items.Add(this.managerlist.Item(j).InnerText);
                         }
-                        flag = true;
+                        lastpage = true;
                     }
                     else
                     {
@@ -978,14 +978,14 @@ namespace Melvatix
                         ele = userxml.DocumentElement;
                     }
                     XmlNode tempnode = ele.SelectSingleNode("parsercountry");
-                    string tempstr = null;
+                    string country = null;
                     int selectedindex;
                     if (tempnode != null)
                     {
-                        tempstr = ele.SelectSingleNode("parsercountry").InnerText;
+                        country = ele.SelectSingleNode("parsercountry").InnerText;
                         // FindString returns -1 when the saved country is not in the list, which
                         // leaves the combo box with no selection.
-                        selectedindex = this.comboBoxcountry.FindString(tempstr);
+                        selectedindex = this.comboBoxcountry.FindString(country);
                         this.comboBoxcountry.SelectedIndex = selectedindex;
                     }
                     else
