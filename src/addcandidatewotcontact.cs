@@ -566,18 +566,12 @@ namespace Melvatix
                 }
 
 
-                string modulename = null;
-                string modulevalue = null;
                 if (commonmodule.staffingtype == "2")
                 {
-                    modulename = "Clients";
-                    modulevalue = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
                     labelchoosecompanyname.Text = commonresource.associatetojobopening_labelchooseclientname;
                 }
                 else if (commonmodule.staffingtype == "1")
                 {
-                    modulename = "Departments";
-                    modulevalue = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
                     labelchoosecompanyname.Text = commonresource.associatetojobopening_labelchoosedepartmentname;
 
                 }
@@ -1057,7 +1051,6 @@ namespace Melvatix
                         }
                         XmlElement ele;
                         XmlNode tempnode;
-                        string tempstr = null;
                         XmlDocument userxml = new XmlDocument();
                         if (!File.Exists(commonmodule.gzohouserfolder + "userxml.xml"))
                         {
@@ -1183,7 +1176,6 @@ namespace Melvatix
                         }
                         XmlElement ele;
                         XmlNode tempnode;
-                        string tempstr = null;
                         XmlDocument userxml = new XmlDocument();
                         if (!File.Exists(commonmodule.gzohouserfolder + "userxml.xml"))
                         {
