@@ -161,7 +161,7 @@ namespace Melvatix
             this.buttonok.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.buttonok.UseVisualStyleBackColor = true;
             this.buttonok.Visible = false;
-            this.buttonok.Click += new System.EventHandler(this.button1_Click);
+            this.buttonok.Click += new System.EventHandler(this.buttonok_Click);
             // 
             // buttoncancel
             // 

@@ -63,7 +63,7 @@ namespace Melvatix
         /// into the parseval, contactval, associateval and addcandidate flags. Closing the dialog
         /// is the only outcome of a successful pass.
         /// </summary>
-        private void button1_Click(System.Object sender, System.EventArgs e)
+        private void buttonok_Click(System.Object sender, System.EventArgs e)
         {
             fn.logthemessage("\n hi coming in to loop 1:");
             try
@@ -238,7 +238,7 @@ namespace Melvatix
             {
                 progressBar1.Value = 5;
                 progressBar1.Visible = true;
-                bool startpaging = false;
+                bool lastpage = false;
                 int fromindex = 1;
                 int toindex = 200;
                 progressBar1.Value = 15;
@@ -258,7 +258,7 @@ namespace Melvatix
 
                 // The SelectedIndex test stops any query when nothing is selected (index -1). The
                 // lists then stay empty and the no-opening placeholder is shown.
-                while (startpaging == false && listBox1.SelectedIndex != -1)
+                while (lastpage == false && listBox1.SelectedIndex != -1)
                 {
                     string post = null;
                     string Response;
@@ -340,7 +340,7 @@ namespace Melvatix
                             listBoxmanager.Items.Add(managerlist.Item(i).InnerText);
 
                         }
-                        startpaging = true;
+                        lastpage = true;
                         
                     }
                     else
@@ -471,7 +471,7 @@ namespace Melvatix
                     this.buttonok.Visible = true;
                     buttonok.Text = commonresource.addbuttonaddandassociatelabel;
                     progressBar1.Value = 50;
-                    bool startpaging = false;
+                    bool lastpage = false;
                     int fromindex = 1;
                     int toindex = 200;
 
@@ -495,7 +495,7 @@ namespace Melvatix
                     // Uses the same paging as the job-opening load: 200 names per call, stopping
                     // on the first short page. staffingtype must be "1" or "2" for Query and
                     // nodelist to be set.
-                    while (startpaging == false)
+                    while (lastpage == false)
                     {
                         string post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
                         
@@ -529,7 +529,7 @@ namespace Melvatix
 
                             }
 
-                            startpaging = true;
+                            lastpage = true;
                         }
                         else
                         {
@@ -1008,13 +1008,13 @@ namespace Melvatix
                             {
                                 Outlook.MailItem mailitem = selObject as Outlook.MailItem;
                                 String senderemail = null;
-                                String recipient = null;
+                                String user = null;
                                 // Unhides the add-sender check box, which a contact selection may
                                 // have hidden in Load.
                                 checkAddascandidate.Visible = true;
                             	Redemption.SafeCurrentUser safeuser = new Redemption.SafeCurrentUser();
                                 safeuser.Address = outlookObj.ActiveExplorer().Session.CurrentUser.Address;
-                                recipient = safeuser.SMTPAddress;
+                                user = safeuser.SMTPAddress;
                                 
                                 Redemption.SafeMailItem Item = new Redemption.SafeMailItem();
                                 Item.Item = mailitem;
@@ -1037,23 +1037,23 @@ namespace Melvatix
                                 int fromindex = 1;
                                 int toindex = 200;
                                 String Query = null;
-                                String columnname1 = null;
+                                String columnname = null;
                                 if (commonmodule.staffingtype == "2")
                                 {
                                     Query = "Clients";
-                                    columnname1 = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
+                                    columnname = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
                                 }
                                 else if (commonmodule.staffingtype == "1")
                                 {
                                     Query = "Departments";
-                                    columnname1 = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
+                                    columnname = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
                                 }
 
                                 while (clientpaging == false)
                                 {
                                     string post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
 
-                                    String response = svc.APICall(commonmodule.recruiturl + "private/xml/" + Query + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + columnname1, post, "Post");
+                                    String response = svc.APICall(commonmodule.recruiturl + "private/xml/" + Query + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + columnname, post, "Post");
                                     xmldom.LoadXml(response);
                                     svc.logthemessage("\nThe client contact candidate response:" + response);
 
@@ -1113,23 +1113,23 @@ namespace Melvatix
                                 int fromindex = 1;
                                 int toindex = 200;
                                 String Query = null;
-                                String columnname1 = null;
+                                String columnname = null;
                                 if (commonmodule.staffingtype == "2")
                                 {
                                     Query = "Clients";
-                                    columnname1 = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
+                                    columnname = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
                                 }
                                 else if (commonmodule.staffingtype == "1")
                                 {
                                     Query = "Departments";
-                                    columnname1 = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
+                                    columnname = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
                                 }
 
                                 while (clientpaging == false)
                                 {
                                     string post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
 
-                                    String response = svc.APICall(commonmodule.recruiturl + "private/xml/" + Query + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + columnname1, post, "Post");
+                                    String response = svc.APICall(commonmodule.recruiturl + "private/xml/" + Query + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + columnname, post, "Post");
                                     xmldom.LoadXml(response);
                                     svc.logthemessage("\nThe client contact candidate response:" + response);
 
@@ -1239,7 +1239,7 @@ namespace Melvatix
         }
 
         /// <summary>
-        /// Line for line the same as button1_Click. This is the Click handler of ok, the button
+        /// Line for line the same as buttonok_Click. This is the Click handler of ok, the button
         /// shown while association is off.
         /// </summary>
         private void ok_Click(object sender, EventArgs e)
@@ -1258,9 +1258,9 @@ namespace Melvatix
                     }
 
                     fn.logthemessage("\n hi coming in to loop 4:");
-                    // Same grouping as in button1_Click: (associate and add-sender and a mail) or
+                    // Same grouping as in buttonok_Click: (associate and add-sender and a mail) or
                     // add-as-contact or parse. Keep both handlers identical. buttonok runs
-                    // button1_Click and ok runs this one, and which of the two is visible depends
+                    // buttonok_Click and ok runs this one, and which of the two is visible depends
                     // on the associate check box.
                     if ((this.checkBoxassociatecandidate.Checked && this.checkAddascandidate.Checked && ml || checkBoxaddascontacttoo.Checked) || checkBoxparseattachment.Checked)
                     {
