@@ -59,15 +59,15 @@ namespace Melvatix
                                 Microsoft.Office.Interop.Outlook.MailItem MailItem =
                                nextitem as Microsoft.Office.Interop.Outlook.MailItem;
                                 string fromaddress = null;
-                                string senderaddress = null;
+                                string useraddress = null;
 
 
                                 Redemption.SafeCurrentUser cuser = new Redemption.SafeCurrentUser();
                                 cuser.Address = app.ActiveExplorer().Session.CurrentUser.Address;
-                                senderaddress = cuser.SMTPAddress;
-                                SafeMailItem test1 = new SafeMailItem();
-                                test1.Item = MailItem;
-                                AddressEntry addresssender = test1.Sender;
+                                useraddress = cuser.SMTPAddress;
+                                SafeMailItem safemailitem = new SafeMailItem();
+                                safemailitem.Item = MailItem;
+                                AddressEntry addresssender = safemailitem.Sender;
                                 fromaddress = addresssender.SMTPAddress;
 
                                 this.Text = commonresource.addasclient_Labelthiswilladdasclinetcontact;
@@ -161,49 +161,49 @@ namespace Melvatix
                             AutoCompleteStringCollection col =
                             new AutoCompleteStringCollection();
 
-                            bool x = false;
+                            bool lastpage = false;
                             int fromindex = 1;
                             int toindex = 200;
-                            string url =null;
-                            string selectcoloumn = null;
+                            string modulename =null;
+                            string selectcolumn = null;
 
                             if (commonmodule.staffingtype == "2")
                             {
-                                url = "Clients";
-                                selectcoloumn = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
+                                modulename = "Clients";
+                                selectcolumn = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
                             }
                             if (commonmodule.staffingtype == "1")
                             {
-                                url = "Departments";
-                                selectcoloumn = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
+                                modulename = "Departments";
+                                selectcolumn = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
                             }
                             fn.logthemessage("Before API clients callings");
-                            while (!x)
+                            while (!lastpage)
                             {
                                 fn.logthemessage("Coming inside the while loop API clients");
                                 string queryallclientcand = "&fromIndex=" + fromindex + "&toIndex=" + toindex +
                                        "&includeAttrName=true";
 
                                 fn.logthemessage("\nThe URL for calling client contact :" + commonmodule.recruiturl +
-                                     "private/xml/" +url + "/getRecords?apikey=" + "****" +
+                                     "private/xml/" +modulename + "/getRecords?apikey=" + "****" +
                                    "&dynamicValue=YOUR_DYNAMIC_VALUE" + "&AUTHTOKEN=" + "****" +
-                                   selectcoloumn + queryallclientcand);
+                                   selectcolumn + queryallclientcand);
 
-                                string url1 = fn.APICall(commonmodule.recruiturl + "private/xml/" +
-                                url + "/getRecords?apikey=" + commonmodule.gzohoapikey +
+                                string response = fn.APICall(commonmodule.recruiturl + "private/xml/" +
+                                modulename + "/getRecords?apikey=" + commonmodule.gzohoapikey +
                                     "&dynamicValue=YOUR_DYNAMIC_VALUE" + "&AUTHTOKEN=" + commonmodule.gzohoticketid +
-                                    "&SCOPE=zohopeople/recruitapi" + selectcoloumn, queryallclientcand, "Post");
+                                    "&SCOPE=zohopeople/recruitapi" + selectcolumn, queryallclientcand, "Post");
 
-                                xmldom.LoadXml(url1);
-                                fn.logthemessage("\nThe client contact client frm response:" + url1);
+                                xmldom.LoadXml(response);
+                                fn.logthemessage("\nThe client contact client frm response:" + response);
                                 if (commonmodule.staffingtype == "2")
                                 {
-                                    url = "Clients";
+                                    modulename = "Clients";
                                     nodelist = xmldom.SelectNodes("/response/result/Clients/row/FL[@attrName='CLIENTNAME']");
                                 }
                                 if (commonmodule.staffingtype == "1")
                                 {
-                                    url = "Departments";
+                                    modulename = "Departments";
                                     nodelist = xmldom.SelectNodes("/response/result/Departments/row/FL[@attrName='DEPARTMENTNAME']");
                                 }
 
@@ -214,7 +214,7 @@ namespace Melvatix
                                     {
                                         col.Add(nodelist.Item(i).InnerText.Replace("&amp;", "&"));
                                     }
-                                    x = true;
+                                    lastpage = true;
                                 }
                                 else
                                 {
@@ -256,9 +256,9 @@ namespace Melvatix
 
         private void SetCultureInfo(string culture)
         {
-            System.Globalization.CultureInfo exCutlure = new System.Globalization.CultureInfo(culture);
-            System.Threading.Thread.CurrentThread.CurrentCulture = exCutlure;
-            System.Threading.Thread.CurrentThread.CurrentUICulture = exCutlure;
+            System.Globalization.CultureInfo selectedculture = new System.Globalization.CultureInfo(culture);
+            System.Threading.Thread.CurrentThread.CurrentCulture = selectedculture;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = selectedculture;
             this.Text = string.Format(commonresource.addasclient_Labelthiswilladdasclinetcontact);
             button1.Text = commonresource.signin_labelok;
             button2.Text = commonresource.signin_labelcancel;
@@ -289,7 +289,7 @@ namespace Melvatix
                     functionsss func = new functionsss();
                     commonmodule.errfrm = new Errform();
                     progressBar1.Value = 30;
-                    Addcandidatewithlatest fn = new Addcandidatewithlatest();
+                    Addcandidatewithlatest addcandidateform = new Addcandidatewithlatest();
                     progressBar1.Value = 60;
 
                     Outlook.Application app = new Microsoft.Office.Interop.Outlook.Application();
@@ -302,7 +302,7 @@ namespace Melvatix
                         object nextitem = app.ActiveExplorer().Selection[i];
                         if (nextitem is Microsoft.Office.Interop.Outlook.MailItem)
                         {
-                            fn.addclntcontact(i, textBox1.Text);
+                            addcandidateform.addclntcontact(i, textBox1.Text);
 
                             progressBar1.Value = 100;
 
