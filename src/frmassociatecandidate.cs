@@ -70,12 +70,12 @@ namespace Melvatix
                     while (!loadstatus)
                     {
                         string qs;
-                        string getjobopeningslist;
+                        string response;
                         qs = "&fromIndex=" + next + "&toIndex=" + to + "&includeAttrName=true";
 
-                        getjobopeningslist = fn.APICall(commonmodule.recruiturl+"private/xml/Clients/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi", qs, "Post");
+                        response = fn.APICall(commonmodule.recruiturl+"private/xml/Clients/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi", qs, "Post");
 
-                        xmldom.LoadXml(getjobopeningslist);
+                        xmldom.LoadXml(response);
                         nodelist = xmldom.SelectNodes("/response/result/Clients/row/FL[@attrName='CLIENTNAME']");
 
                         if (nodelist.Count < 20)
@@ -312,7 +312,7 @@ namespace Melvatix
         {
             Outlook.Application application = new Outlook.Application();
             Outlook.MAPIFolder selectedFolder = application.ActiveExplorer().CurrentFolder;
-            string responces = null; string candid = null; string uploadresponcecandid = null;
+            string response = null; string candid = null; string xmldata = null;
             NameValueCollection nc = new NameValueCollection();
             NameValueCollection nc2 = new NameValueCollection();
             XmlDocument xmldom = new XmlDocument();
@@ -335,33 +335,33 @@ namespace Melvatix
                     {
                         System.Threading.Thread.Sleep(60000);
                     }
-                    string emaildag = null; string attachmentpath = null;
+                    string senderemail = null; string attachmentpath = null;
                     nc.Clear();
                     if (item is MailItem)
                     {
                         Outlook.MailItem mailItem = (item as Outlook.MailItem);
                         Outlook.Attachments mailAttachments = mailItem.Attachments;
-                        Outlook.MailItem resp = mailItem.Reply();
-                        if (resp != null)
+                        Outlook.MailItem reply = mailItem.Reply();
+                        if (reply != null)
                         {
-                            Outlook.Recipients recipsObj = resp.Recipients;
+                            Outlook.Recipients recipsObj = reply.Recipients;
                             int recipCountObj = recipsObj.Count;
                             for (int idx = 1; idx <= recipCountObj; idx++)
                             {
                                 Outlook.AddressEntry addrObj = recipsObj[idx].AddressEntry;
 
-                                emaildag = addrObj.Address;
+                                senderemail = addrObj.Address;
                             }
                         }
                         candid = null;
-                        uploadresponcecandid = "";
-                        uploadresponcecandid += "<Candidates>";
-                        uploadresponcecandid += "<row no=\"1\">";
+                        xmldata = "";
+                        xmldata += "<Candidates>";
+                        xmldata += "<row no=\"1\">";
                         this.progressBar1.Value = 40;
-                        uploadresponcecandid += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emaildag) + "</FL>";
-                        uploadresponcecandid += "<FL val=\"SOURCE\">Outlook</FL>";
-                        uploadresponcecandid += "</row>";
-                        uploadresponcecandid += "</Candidates>";
+                        xmldata += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(senderemail) + "</FL>";
+                        xmldata += "<FL val=\"SOURCE\">Outlook</FL>";
+                        xmldata += "</row>";
+                        xmldata += "</Candidates>";
                         nc.Add("duplicateCheck", "2");
                         nc.Add("ignoreMandatory", "true");
                         nc.Add("AUTHTOKEN", commonmodule.gzohoticketid);
@@ -370,9 +370,9 @@ namespace Melvatix
                         {
                             nc.Add("subject", mailItem.Subject);
                         }
-                        if (!string.IsNullOrEmpty(emaildag))
+                        if (!string.IsNullOrEmpty(senderemail))
                         {
-                            nc.Add("sentFrom", emaildag);
+                            nc.Add("sentFrom", senderemail);
                         }
                         if (!string.IsNullOrEmpty(mailItem.To))
                         {
@@ -405,7 +405,7 @@ namespace Melvatix
 
                         ExtendedWebClient webClient = new ExtendedWebClient(3000000);
                         this.progressBar1.Value = 90;
-                        nc.Add("xmlData", uploadresponcecandid);
+                        nc.Add("xmlData", xmldata);
                         nc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
 
                         try
@@ -415,8 +415,8 @@ namespace Melvatix
                                 webClient.Proxy = commonmodule.cproxy;
                             }
                             byte[] responseArrayget = webClient.UploadValues(commonmodule.recruiturl+"private/xml/Candidates/uploadRecordFromOutlook", nc);
-                            responces = Encoding.UTF8.GetString(responseArrayget);
-                            xmldom.LoadXml(responces);
+                            response = Encoding.UTF8.GetString(responseArrayget);
+                            xmldom.LoadXml(response);
                             XmlNodeList recordidlist = xmldom.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errors = xmldom.SelectNodes("/response/error/message");
                             for (int j = 0; j <= errors.Count - 1; j++)
@@ -433,7 +433,7 @@ namespace Melvatix
                             {
                                 nc2.Add("jobId", commonmodule.jobid);
                                 nc2.Add("candidateIds", candid);
-                                responces = fn.callapitorecruit(commonmodule.recruiturl+"private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "", nc2);
+                                response = fn.callapitorecruit(commonmodule.recruiturl+"private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "", nc2);
                                 nc2.Clear();
                                 nc.Clear();
                             }
@@ -450,91 +450,91 @@ namespace Melvatix
                     else if (item is ContactItem)
                     {
                         Outlook.ContactItem contactItem = (item as Outlook.ContactItem);
-                        string firstnamedag = null; string emaildag1 = null; string phoneNumberdag = null; string addressdag = null;
+                        string firstname = null; string email = null; string phone = null; string address = null;
                         candid = null;
-                        uploadresponcecandid = "";
-                        uploadresponcecandid += "<Candidates>";
-                        uploadresponcecandid += "<row no=\"1\">";
+                        xmldata = "";
+                        xmldata += "<Candidates>";
+                        xmldata += "<row no=\"1\">";
 
                         this.progressBar1.Value = 40;
                         if (!string.IsNullOrEmpty(contactItem.Title))
                         {
-                            firstnamedag = contactItem.Title;
+                            firstname = contactItem.Title;
                         }
                         if (!string.IsNullOrEmpty(contactItem.FirstName))
                         {
-                            firstnamedag = firstnamedag + contactItem.FirstName;
+                            firstname = firstname + contactItem.FirstName;
                         }
                         if (!string.IsNullOrEmpty(contactItem.MiddleName))
                         {
-                            firstnamedag = firstnamedag + contactItem.MiddleName;
+                            firstname = firstname + contactItem.MiddleName;
                         }
-                        if (!string.IsNullOrEmpty(firstnamedag))
+                        if (!string.IsNullOrEmpty(firstname))
                         {
-                            uploadresponcecandid += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstnamedag) + "</FL>";
+                            xmldata += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.LastName))
                         {
-                            uploadresponcecandid += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(contactItem.LastName) + "</FL>";
+                            xmldata += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(contactItem.LastName) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.JobTitle))
                         {
-                            uploadresponcecandid += "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(contactItem.JobTitle) + "</FL>";
+                            xmldata += "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(contactItem.JobTitle) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.Email1Address))
                         {
-                            emaildag1 = emaildag1 + contactItem.Email1Address + ",";
+                            email = email + contactItem.Email1Address + ",";
                         }
                         if (!string.IsNullOrEmpty(contactItem.Email2Address))
                         {
-                            emaildag1 = emaildag1 + contactItem.Email2Address + ",";
+                            email = email + contactItem.Email2Address + ",";
                         }
                         if (!string.IsNullOrEmpty(contactItem.Email3Address))
                         {
-                            emaildag1 = emaildag1 + contactItem.Email3Address;
+                            email = email + contactItem.Email3Address;
                         }
-                        if (!string.IsNullOrEmpty(emaildag1))
+                        if (!string.IsNullOrEmpty(email))
                         {
-                            uploadresponcecandid += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emaildag1) + "</FL>";
+                            xmldata += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.MobileTelephoneNumber))
                         {
-                            phoneNumberdag += contactItem.MobileTelephoneNumber;
+                            phone += contactItem.MobileTelephoneNumber;
                         }
                         else if (!string.IsNullOrEmpty(contactItem.Home2TelephoneNumber))
                         {
-                            phoneNumberdag += contactItem.Home2TelephoneNumber;
+                            phone += contactItem.Home2TelephoneNumber;
                         }
-                        if (!string.IsNullOrEmpty(phoneNumberdag))
+                        if (!string.IsNullOrEmpty(phone))
                         {
-                            uploadresponcecandid += "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(phoneNumberdag) + "</FL>";
+                            xmldata += "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(phone) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.BusinessAddress))
                         {
-                            addressdag += contactItem.BusinessAddress;
+                            address += contactItem.BusinessAddress;
                         }
                         else if (!string.IsNullOrEmpty(contactItem.HomeAddress))
                         {
-                            addressdag += contactItem.HomeAddress;
+                            address += contactItem.HomeAddress;
                         }
-                        if (!string.IsNullOrEmpty(addressdag))
+                        if (!string.IsNullOrEmpty(address))
                         {
-                            uploadresponcecandid += "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(addressdag) + "</FL>";
+                            xmldata += "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(address) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(contactItem.Body))
                         {
-                            uploadresponcecandid += "<FL val=\"ADDITIONALINFO\">" + SecurityElement.Escape(contactItem.Body) + "</FL>";
+                            xmldata += "<FL val=\"ADDITIONALINFO\">" + SecurityElement.Escape(contactItem.Body) + "</FL>";
                         }
-                        uploadresponcecandid += "<FL val=\"SOURCE\">Outlook</FL>";
-                        uploadresponcecandid += "</row>";
-                        uploadresponcecandid += "</Candidates>";
+                        xmldata += "<FL val=\"SOURCE\">Outlook</FL>";
+                        xmldata += "</row>";
+                        xmldata += "</Candidates>";
                         this.progressBar1.Value = 60;
                         ExtendedWebClient webClient = new ExtendedWebClient(3000000);
                         nc.Add("duplicateCheck", "2");
                         nc.Add("ignoreMandatory", "true");
                         nc.Add("AUTHTOKEN", commonmodule.gzohoticketid);
                         nc.Add("apikey", commonmodule.gzohoapikey);
-                        nc.Add("xmlData", uploadresponcecandid);
+                        nc.Add("xmlData", xmldata);
                         nc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
                         this.progressBar1.Value = 80;
 
@@ -545,8 +545,8 @@ namespace Melvatix
                                 webClient.Proxy = commonmodule.cproxy;
                             }
                             byte[] responseArrayget = webClient.UploadValues(commonmodule.recruiturl+"private/xml/Candidates/uploadRecordFromOutlook", nc);
-                            responces = Encoding.UTF8.GetString(responseArrayget);
-                            xmldom.LoadXml(responces);
+                            response = Encoding.UTF8.GetString(responseArrayget);
+                            xmldom.LoadXml(response);
                             XmlNodeList recordidlist = xmldom.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errors = xmldom.SelectNodes("/response/error/message");
                             for (int j = 0; j <= errors.Count - 1; j++)
@@ -566,7 +566,7 @@ namespace Melvatix
                             {
                                 nc2.Add("jobId", commonmodule.jobid);
                                 nc2.Add("candidateIds", candid);
-                                responces = fn.callapitorecruit(commonmodule.recruiturl+"private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "", nc2);
+                                response = fn.callapitorecruit(commonmodule.recruiturl+"private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "", nc2);
                                 nc2.Clear();
                                 nc.Clear();
                             }
