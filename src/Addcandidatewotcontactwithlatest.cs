@@ -44,10 +44,10 @@ namespace Melvatix
             {
                 Outlook.Application outlookobj = new Outlook.Application();
                 Outlook.MAPIFolder olFolder = outlookobj.ActiveExplorer().CurrentFolder;
-                bool checkattachsize = false;
+                bool parsersuccess = false;
                 commonmodule.jobid = null;
-                string jobid = null;
-                string staffingtype = null;
+                string extrafunction = null;
+                string module = null;
 
                 // Every item in the selection is checked. The single-item branches fill in the
                 // heading and check for duplicates; the multi-item branches show a count and skip
@@ -191,21 +191,21 @@ namespace Melvatix
                             {
                                 // Once one mail in a multi-selection has a parseable attachment,
                                 // the rest are not checked.
-                                if (!checkattachsize)
+                                if (!parsersuccess)
                                 {
                                     XmlDocument formatdoc = new XmlDocument();
                                     formatdoc.LoadXml(commonmodule.countryformat);
                                     formatsupport = formatdoc.SelectNodes("/response/result/recorddetail/FL[@val='Supported Formats']/FORMAT");
 
-                                    Outlook.Attachments attachedurl = omsg.Attachments;
-                                    for (int r = 1; r <= attachedurl.Count; r++)
+                                    Outlook.Attachments attach = omsg.Attachments;
+                                    for (int r = 1; r <= attach.Count; r++)
                                     {
-                                        Outlook.Attachment attchobj = attachedurl.Item(r);
+                                        Outlook.Attachment attchobj = attach.Item(r);
                                         fn.logthemessage("\nBefore checking file format:" + attchobj.FileName);
                                         fn.logthemessage("\nBefore checking file format-support:");
-                                        if (checkattachsize = fn.checkfileparseformat(attchobj.FileName, formatsupport))
+                                        if (parsersuccess = fn.checkfileparseformat(attchobj.FileName, formatsupport))
                                         {
-                                            if (checkattachsize)
+                                            if (parsersuccess)
                                             {
                                                 break;
                                             }
@@ -259,14 +259,14 @@ namespace Melvatix
                 // the label text as the designer set it.
                 if (commonmodule.staffingtype == "2")
                 {
-                    staffingtype = "Clients";
-                    jobid = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
+                    module = "Clients";
+                    extrafunction = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
                     labelchoosecompanyname.Text = commonresource.associatetojobopening_labelchooseclientname;
                 }
                 else if (commonmodule.staffingtype == "1")
                 {
-                    staffingtype = "Departments";
-                    jobid = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
+                    module = "Departments";
+                    extrafunction = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
                     labelchoosecompanyname.Text = commonresource.associatetojobopening_labelchoosedepartmentname;
                 }
             }
@@ -458,12 +458,12 @@ namespace Melvatix
                                 doc.LoadXml(domailstr);
                                 XmlNodeList domailmessage = doc.SelectNodes("/response/result/Candidates/message");
 
-                                XmlNodeList nodelist = doc.SelectNodes("/response/result/Candidates/recorddetail/FL[@val='Id']");
+                                XmlNodeList idlist = doc.SelectNodes("/response/result/Candidates/recorddetail/FL[@val='Id']");
                                 string newdomvalue = "";
                                 // Only the last Id node is kept as the new candidate id.
-                                for (int j = 0; j <= nodelist.Count - 1; j++)
+                                for (int j = 0; j <= idlist.Count - 1; j++)
                                 {
-                                    newdomvalue = nodelist.Item(j).InnerText;
+                                    newdomvalue = idlist.Item(j).InnerText;
 
                                 }
                                 // flag is set once the upload returns parsable XML, even when the
@@ -694,7 +694,7 @@ namespace Melvatix
 
                     else if (item is Outlook.ContactItem)
                     {
-                        Outlook.ContactItem omsg = item as Outlook.ContactItem;
+                        Outlook.ContactItem ocont = item as Outlook.ContactItem;
 
                         string fname = null, lastname = null, personalmail = null, phoneno = null, address = null, additioninfo = null;
                         commonmodule.frmwotcontact.progressBar1.Value = 10;
@@ -704,40 +704,40 @@ namespace Melvatix
 
                         // Title, first name and middle name are joined with no separator. For
                         // example, "Dr" + "Ann" + "Lee" gives "DrAnnLee".
-                        if (!string.IsNullOrEmpty(omsg.Title))
-                            fname = omsg.Title;
-                        if (!string.IsNullOrEmpty(omsg.FirstName))
-                            fname += omsg.FirstName;
-                        if (!string.IsNullOrEmpty(omsg.MiddleName))
-                            fname += omsg.MiddleName;
-                        if (!string.IsNullOrEmpty(omsg.LastName))
-                            lastname = omsg.LastName;
+                        if (!string.IsNullOrEmpty(ocont.Title))
+                            fname = ocont.Title;
+                        if (!string.IsNullOrEmpty(ocont.FirstName))
+                            fname += ocont.FirstName;
+                        if (!string.IsNullOrEmpty(ocont.MiddleName))
+                            fname += ocont.MiddleName;
+                        if (!string.IsNullOrEmpty(ocont.LastName))
+                            lastname = ocont.LastName;
                         // Email 1 and 2 each get a trailing comma, and email 3 gets none. With
                         // only email 1 set, the value ends in ",".
-                        if (!string.IsNullOrEmpty(omsg.Email1Address))
-                            personalmail = personalmail + omsg.Email1Address + ",";
-                        if (!string.IsNullOrEmpty(omsg.Email2Address))
-                            personalmail = personalmail + omsg.Email2Address + ",";
-                        if (!string.IsNullOrEmpty(omsg.Email3Address))
-                            personalmail += omsg.Email3Address;
+                        if (!string.IsNullOrEmpty(ocont.Email1Address))
+                            personalmail = personalmail + ocont.Email1Address + ",";
+                        if (!string.IsNullOrEmpty(ocont.Email2Address))
+                            personalmail = personalmail + ocont.Email2Address + ",";
+                        if (!string.IsNullOrEmpty(ocont.Email3Address))
+                            personalmail += ocont.Email3Address;
 
                         commonmodule.frmwotcontact.progressBar1.Value = 20;
 
                         // The mobile number is used first, then Home2. Only one of them is ever
                         // sent.
-                        if (!string.IsNullOrEmpty(omsg.MobileTelephoneNumber))
-                            phoneno += omsg.MobileTelephoneNumber;
-                        else if (!string.IsNullOrEmpty(omsg.Home2TelephoneNumber))
-                            phoneno += omsg.Home2TelephoneNumber;
+                        if (!string.IsNullOrEmpty(ocont.MobileTelephoneNumber))
+                            phoneno += ocont.MobileTelephoneNumber;
+                        else if (!string.IsNullOrEmpty(ocont.Home2TelephoneNumber))
+                            phoneno += ocont.Home2TelephoneNumber;
                         commonmodule.frmwotcontact.progressBar1.Value = 50;
                         // The business address is used first, then the home address.
-                        if (!string.IsNullOrEmpty(omsg.BusinessAddress))
-                            address += omsg.BusinessAddress;
-                        else if (!string.IsNullOrEmpty(omsg.HomeAddress))
-                            address += omsg.HomeAddress;
+                        if (!string.IsNullOrEmpty(ocont.BusinessAddress))
+                            address += ocont.BusinessAddress;
+                        else if (!string.IsNullOrEmpty(ocont.HomeAddress))
+                            address += ocont.HomeAddress;
                         
-                        if (!string.IsNullOrEmpty(omsg.Body))
-                            additioninfo = omsg.Body;
+                        if (!string.IsNullOrEmpty(ocont.Body))
+                            additioninfo = ocont.Body;
 
                         contactxmldata = "";
                         contactxmldata += "<Candidates>";
@@ -747,8 +747,8 @@ namespace Melvatix
                             contactxmldata = contactxmldata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                         if (!string.IsNullOrEmpty(lastname))
                             contactxmldata = contactxmldata + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
-                        if (!string.IsNullOrEmpty(omsg.JobTitle))
-                            contactxmldata = contactxmldata + "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(omsg.JobTitle) + "</FL>";
+                        if (!string.IsNullOrEmpty(ocont.JobTitle))
+                            contactxmldata = contactxmldata + "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(ocont.JobTitle) + "</FL>";
                         if (!string.IsNullOrEmpty(personalmail))
                             contactxmldata = contactxmldata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(personalmail) + "</FL>";
                         if (!string.IsNullOrEmpty(phoneno))
@@ -795,20 +795,20 @@ namespace Melvatix
                             fn.logthemessage("\n After uploadvalues six:" + resumestr);
                             doc.LoadXml(resumestr);
                             XmlNodeList contactresponsemessage = doc.SelectNodes("/response/result/message");
-                            XmlNodeList nodelist = doc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
+                            XmlNodeList idlist = doc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errmessage = doc.SelectNodes("/response/error/message");
                             // Every error message the service returns becomes a row in the shared
                             // error form, keyed by the contact's first name.
                             for (int k = 0; k <= errmessage.Count - 1; k++)
                             {
                                 commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                commonmodule.errfrm.dataGridView1.Rows.Add(omsg.FirstName, errmessage.Item(k).InnerText, "Candidate");
+                                commonmodule.errfrm.dataGridView1.Rows.Add(ocont.FirstName, errmessage.Item(k).InnerText, "Candidate");
 
                             }
                             // If several Id nodes come back, only the last one is kept.
-                            for (int j = 0; j <= nodelist.Count - 1; j++)
+                            for (int j = 0; j <= idlist.Count - 1; j++)
                             {
-                                newdomvalue = nodelist.Item(j).InnerText;
+                                newdomvalue = idlist.Item(j).InnerText;
 
                             }
                             if (checkBoxassociatecandidate.Checked == true && !string.IsNullOrEmpty(commonmodule.jobid))
@@ -820,7 +820,7 @@ namespace Melvatix
                         catch (Exception ex)
                         {
                             commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                            commonmodule.errfrm.dataGridView1.Rows.Add(omsg.FirstName, ex.Message, "Candidate");
+                            commonmodule.errfrm.dataGridView1.Rows.Add(ocont.FirstName, ex.Message, "Candidate");
                         }
                     }
 
@@ -930,10 +930,10 @@ namespace Melvatix
                     if (re.Type.Equals("SMTP"))
                     {
                         omails = item as Outlook.MailItem;
-                        Outlook.MailItem omsg = omails.Reply();
-                        if (omsg != null)
+                        Outlook.MailItem reply = omails.Reply();
+                        if (reply != null)
                         {
-                            Outlook.Recipients recips = omsg.Recipients;
+                            Outlook.Recipients recips = reply.Recipients;
                             int iRecipCount = recips.Count;
                             for (int i = 1; i <= iRecipCount; i++)
                             {
@@ -1112,7 +1112,7 @@ namespace Melvatix
                                 doc.LoadXml(resumestr);
                                 fn.logthemessage("\n After UploadValues two:" + resumestr);
                                 XmlNodeList contactresponsemessage = doc.SelectNodes("/response/result/message");
-                                XmlNodeList nodelist = doc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
+                                XmlNodeList idlist = doc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                                 XmlNodeList errmessage = doc.SelectNodes("/response/error/message");
 
                                 for (int k = 0; k <= errmessage.Count - 1; k++)
@@ -1122,9 +1122,9 @@ namespace Melvatix
                                     commonmodule.errfrm.dataGridView1.Rows.Add(omails.Subject, errmessage.Item(k).InnerText, "Candidate");
                                 }
                                 newdomvalue = null;
-                                for (int k = 0; k <= nodelist.Count - 1; k++)
+                                for (int k = 0; k <= idlist.Count - 1; k++)
                                 {
-                                    newdomvalue = nodelist.Item(k).InnerText;
+                                    newdomvalue = idlist.Item(k).InnerText;
                                 }
                                 // The association runs for each recipient with that recipient's
                                 // new Id. If no Id came back, nothing is associated.
@@ -1188,7 +1188,7 @@ namespace Melvatix
                             fn.logthemessage("\n After UploadValues four:" + resumestr);
                             doc.LoadXml(resumestr);
                             XmlNodeList contactresponsemessage = doc.SelectNodes("/response/result/message");
-                            XmlNodeList nodelist = doc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
+                            XmlNodeList idlist = doc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errmessage = doc.SelectNodes("/response/error/message");
 
                             for (int k = 0; k <= errmessage.Count - 1; k++)
@@ -1196,9 +1196,9 @@ namespace Melvatix
                                 commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
                                 commonmodule.errfrm.dataGridView1.Rows.Add(omails.Subject, errmessage.Item(k).InnerText, "Candidate");
                             }
-                            for (int k = 0; k <= nodelist.Count - 1; k++)
+                            for (int k = 0; k <= idlist.Count - 1; k++)
                             {
-                                newdomvalue = nodelist.Item(k).InnerText;
+                                newdomvalue = idlist.Item(k).InnerText;
                             }
                             if (commonmodule.jobid != "")
                             {
@@ -1235,44 +1235,44 @@ namespace Melvatix
                 ok.Visible = true;
                 ok.Text = "Add and associate";
                 progressBar1.Value = 50;
-                bool jobcontinue = false;
+                bool lastpage = false;
                 int start = 1, end = 200;
 
                 listBox1.Items.Clear();
-                string staffingtype = null;
-                string jobid = null;
+                string module = null;
+                string extrafunction = null;
 
                 if (commonmodule.staffingtype == "2")
                 {
-                    staffingtype = "Clients";
-                    jobid = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
+                    module = "Clients";
+                    extrafunction = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
                     labelchoosecompanyname.Text = commonresource.associatetojobopening_labelchooseclientname;
                 }
                 else if (commonmodule.staffingtype == "1")
                 {
-                    staffingtype = "Departments";
+                    module = "Departments";
                     // The column requested here is DEPARTMENTNAME, which matches the XPath used
                     // below. The Load handler builds a similar string but never uses it.
-                    jobid = "&selectColumns=DEPARTMENTNAME&selectColumnType=attributeName";
+                    extrafunction = "&selectColumns=DEPARTMENTNAME&selectColumnType=attributeName";
                     labelchoosecompanyname.Text = commonresource.associatetojobopening_labelchoosedepartmentname;
                 }
                 progressBar1.Value = 70;
 
                 // This loop repeats only while every page comes back full. If a request fails,
                 // the catch below shows the error.
-                while (!(jobcontinue))
+                while (!(lastpage))
                 {
                     string post = "&fromIndex=" + start + "&toIndex=" + end + "&includeAttrName=true";
-                    string result = fn.APICall(commonmodule.recruiturl + "private/xml/" + staffingtype + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + jobid, post, "Post");
+                    string result = fn.APICall(commonmodule.recruiturl + "private/xml/" + module + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + extrafunction, post, "Post");
                     xmldom.LoadXml(result);
                     if (commonmodule.staffingtype == "2")
                     {
-                        staffingtype = "Clients";
+                        module = "Clients";
                         nodelist = xmldom.SelectNodes("/response/result/Clients/row/FL[@attrName='CLIENTNAME']");
                     }
                     else if (commonmodule.staffingtype == "1")
                     {
-                        staffingtype = "Departments";
+                        module = "Departments";
                         nodelist = xmldom.SelectNodes("/response/result/Departments/row/FL[@attrName='DEPARTMENTNAME']");
                     }
                     // Pages are fetched 200 at a time. A page holding fewer than 200 rows is
@@ -1287,7 +1287,7 @@ namespace Melvatix
                                 // into the job search condition.
                                 listBox1.Items.Add(nodelist.Item(d).InnerText.Replace("&amp;", "&"));
                             }
-                        jobcontinue = true;
+                        lastpage = true;
                     }
                     else
                     {
@@ -1364,7 +1364,7 @@ namespace Melvatix
             {
                 progressBar1.Value = 5;
                 progressBar1.Visible = true;
-                bool jobcontinue = false;
+                bool lastpage = false;
                 int start = 1, end = 200;
                 progressBar1.Value = 15;
                 listBox2.Items.Clear();
@@ -1380,7 +1380,7 @@ namespace Melvatix
                 // The loop runs only while something is selected in listBox1. Clearing the
                 // selection, or having no item to pick, skips the fetch and leaves listBox2 empty
                 // apart from the placeholder below.
-                while (!jobcontinue && listBox1.SelectedIndex != -1)
+                while (!lastpage && listBox1.SelectedIndex != -1)
                 {
                         string jobname = null;
                         if (commonmodule.staffingtype == "2")
@@ -1451,7 +1451,7 @@ namespace Melvatix
                                 }
                             }
 
-                            jobcontinue = true;
+                            lastpage = true;
                         }
                         else
                         {
