@@ -65,22 +65,22 @@ namespace Melvatix
                             Outlook.MailItem omsg = item as Outlook.MailItem;
                             if (outlookobj.ActiveExplorer().Selection.Count == 1)
                             {
-                                string gettypemailone = null;
-                                string gettypemailtwo = null;
+                                string useraddress = null;
+                                string senderEmailAddress = null;
                                 string To = null;
-                                Redemption.SafeCurrentUser SafeCurrentUser2;
-                                SafeCurrentUser2 = new Redemption.SafeCurrentUser();
+                                Redemption.SafeCurrentUser user;
+                                user = new Redemption.SafeCurrentUser();
                                 // The current user's address is resolved to SMTP here, but
-                                // gettypemailone is not used afterwards.
-                                SafeCurrentUser2.Address = outlookobj.ActiveExplorer().Session.CurrentUser.Address;
-                                gettypemailone = SafeCurrentUser2.SMTPAddress;
+                                // useraddress is not used afterwards.
+                                user.Address = outlookobj.ActiveExplorer().Session.CurrentUser.Address;
+                                useraddress = user.SMTPAddress;
                                 Redemption.SafeMailItem safe = new SafeMailItem();
                                 safe.Item = omsg;
-                                Redemption.AddressEntry re = safe.Sender;
+                                Redemption.AddressEntry mailsender = safe.Sender;
 
                                 // checkcandidate looks up the sender's address, under which a
                                 // candidate added from a mail is recorded.
-                                gettypemailtwo = re.SMTPAddress;
+                                senderEmailAddress = mailsender.SMTPAddress;
                                 Redemption.SafeRecipients recips = safe.Recipients;
                                 // An empty ReceivedByName together with a non-empty To is treated
                                 // as a sent mail, so the heading shows the recipients. A non-empty
@@ -128,19 +128,19 @@ namespace Melvatix
 
                                 if (!string.IsNullOrEmpty(omsg.ReceivedByName))
                                 {
-                                    if (re.Name.Contains("@"))
+                                    if (mailsender.Name.Contains("@"))
                                     {
-                                        labelheadingaddascandidate.Text = "From:" + re.Name;
+                                        labelheadingaddascandidate.Text = "From:" + mailsender.Name;
                                     }
                                     else
                                     {
-                                        labelheadingaddascandidate.Text = "From:" + re.Name;
+                                        labelheadingaddascandidate.Text = "From:" + mailsender.Name;
                                     }
                                 }
 
                                 if (string.IsNullOrEmpty(omsg.ReceivedByName) && !string.IsNullOrEmpty(omsg.To))
                                 {
-                                    if (re.Name.Contains("@"))
+                                    if (mailsender.Name.Contains("@"))
                                     {
                                         labelheadingaddascandidate.Text = "To:" + To;
                                     }
@@ -180,11 +180,11 @@ namespace Melvatix
                                     comboBoxcountry.Visible = false;
                                 }
                                 commonmodule.errfrm = new Errform();
-                                fn.logthemessage("\nBefore checkcandidate:" + gettypemailtwo + ",mailitem:" + omsg);
+                                fn.logthemessage("\nBefore checkcandidate:" + senderEmailAddress + ",mailitem:" + omsg);
                                 // The result of checkcandidate decides continueloop. Whatever it
                                 // does with the shared error form, the grid is cleared straight
                                 // afterwards.
-                                continueloop = fn.checkcandidate(gettypemailtwo, "mailitem");
+                                continueloop = fn.checkcandidate(senderEmailAddress, "mailitem");
                                 commonmodule.errfrm.dataGridView1.Rows.Clear();
                             }
                             else
@@ -300,26 +300,26 @@ namespace Melvatix
                     comboBoxcountry.Visible = true;
                     labelresumeformat.Visible = true;
                     comboBoxcountry.SelectedIndex = 0;
-                    XmlDocument xmldom0 = new XmlDocument();
-                    XmlElement root0;
+                    XmlDocument xmldomuser = new XmlDocument();
+                    XmlElement docvalue;
                     // A per-user settings file is created empty if it is missing, so the lookup
                     // below always has a root element to work with.
                     if (!File.Exists(commonmodule.gzohouserfolder + "userxml.xml"))
                     {
-                        xmldom0.LoadXml("<userxml></userxml>");
-                        xmldom0.Save(commonmodule.gzohouserfolder + "userxml.xml");
-                        root0 = xmldom0.DocumentElement;
+                        xmldomuser.LoadXml("<userxml></userxml>");
+                        xmldomuser.Save(commonmodule.gzohouserfolder + "userxml.xml");
+                        docvalue = xmldomuser.DocumentElement;
                     }
                     else
                     {
-                        xmldom0.Load(commonmodule.gzohouserfolder + "userxml.xml");
-                        root0 = xmldom0.DocumentElement;
+                        xmldomuser.Load(commonmodule.gzohouserfolder + "userxml.xml");
+                        docvalue = xmldomuser.DocumentElement;
                     }
-                    XmlNode he0 = root0.SelectSingleNode("parsercountry");
+                    XmlNode isstore = docvalue.SelectSingleNode("parsercountry");
                     string parsercountry = null;
-                    if (he0 != null)
+                    if (isstore != null)
                     {
-                        parsercountry = root0.SelectSingleNode("parsercountry").InnerText;
+                        parsercountry = docvalue.SelectSingleNode("parsercountry").InnerText;
                         // FindString matches by prefix and returns -1 when nothing matches.
                         // Setting SelectedIndex to -1 leaves the box with no selection, and the
                         // Click handler would then index countrylist with -1.
@@ -378,7 +378,7 @@ namespace Melvatix
                 commonmodule.frmwotcontact.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + numb + "   /  " + outlookobj.ActiveExplorer().Selection.Count;
                 Application.DoEvents();
                 commonmodule.frmwotcontact.labelheadingaddascandidate.Visible = true;
-                bool flag = false;
+                bool parsersuccess = false;
                 if (item is Outlook.MailItem)
                 {
                     Outlook.MailItem omsg = item as Outlook.MailItem;
@@ -402,8 +402,8 @@ namespace Melvatix
                         {
                             NC.Clear();
                             byte[] bytes = Encoding.UTF8.GetBytes(omsg.HTMLBody);
-                            string domail = Convert.ToBase64String(bytes);
-                            NC.Add("documentData", domail);
+                            string documentdata = Convert.ToBase64String(bytes);
+                            NC.Add("documentData", documentdata);
                                 NC.Add("subject", omsg.Subject);
                                 NC.Add("duplicateCheck", "2");
                                 NC.Add("source", "Outlook");
@@ -459,30 +459,30 @@ namespace Melvatix
                                 XmlNodeList domailmessage = doc.SelectNodes("/response/result/Candidates/message");
 
                                 XmlNodeList idlist = doc.SelectNodes("/response/result/Candidates/recorddetail/FL[@val='Id']");
-                                string newdomvalue = "";
+                                string candidateid = "";
                                 // Only the last Id node is kept as the new candidate id.
                                 for (int j = 0; j <= idlist.Count - 1; j++)
                                 {
-                                    newdomvalue = idlist.Item(j).InnerText;
+                                    candidateid = idlist.Item(j).InnerText;
 
                                 }
-                                // flag is set once the upload returns parsable XML, even when the
+                                // parsersuccess is set once the upload returns parsable XML, even when the
                                 // response holds no Id. So returning true does not mean a
                                 // candidate was created.
-                                flag = true;
+                                parsersuccess = true;
                                 // If jobid is null this condition is true, and associatecandidate
                                 // then returns without doing anything because of its own null
                                 // check.
                                 if (commonmodule.jobid != "")
                                 {
-                                    associatecandidate(commonmodule.jobid, newdomvalue);
+                                    associatecandidate(commonmodule.jobid, candidateid);
                                 }
 
                             }
 
                         }
 
-                    if (flag)
+                    if (parsersuccess)
                         return true;
                     else
                         return false;
@@ -517,7 +517,7 @@ namespace Melvatix
 
                 functionsss fn = new functionsss();
                 string candiurl = null;
-                bool flag = false;
+                bool parsersuccess = false;
 
                 commonmodule.errfrm = new Errform();
                 commonmodule.errfrm.dataGridView1.Rows.Clear();
@@ -542,9 +542,9 @@ namespace Melvatix
 
                             Outlook.Attachment oattach = attach.Item(p);
 
-                            bool t = fn.checkfileparseformat(oattach.FileName, formatlist);
+                            bool parseable = fn.checkfileparseformat(oattach.FileName, formatlist);
                             fn.logthemessage("\naftercalling fileformat:");
-                            if (t)
+                            if (parseable)
                             {
 
                                 if (!Directory.Exists(commonmodule.gzohouserfolder + "\\attachments\\"))
@@ -598,7 +598,7 @@ namespace Melvatix
                             // The upload and the association sit inside the loop over attachments.
                             // A mail with two parseable resumes tries to create two candidates.
                             String resumeid = fn.uploadfile(NC, oattach.FileName,omsg.Subject);
-                            flag = true;
+                            parsersuccess = true;
                             if (commonmodule.jobid != "")
                             {
                                 associatecandidate(commonmodule.jobid, resumeid);
@@ -608,7 +608,7 @@ namespace Melvatix
                     }
                 }
                 }
-                if (flag)
+                if (parsersuccess)
                     return true;
                 else
                     return false;
@@ -698,7 +698,7 @@ namespace Melvatix
 
                         string fname = null, lastname = null, personalmail = null, phoneno = null, address = null, additioninfo = null;
                         commonmodule.frmwotcontact.progressBar1.Value = 10;
-                        string newdomvalue = null;
+                        string candidateid = null;
                         XmlDocument doc = new XmlDocument();
                         string contactxmldata = "";
 
@@ -808,12 +808,12 @@ namespace Melvatix
                             // If several Id nodes come back, only the last one is kept.
                             for (int j = 0; j <= idlist.Count - 1; j++)
                             {
-                                newdomvalue = idlist.Item(j).InnerText;
+                                candidateid = idlist.Item(j).InnerText;
 
                             }
                             if (checkBoxassociatecandidate.Checked == true && !string.IsNullOrEmpty(commonmodule.jobid))
                             {
-                                associatecandidate(commonmodule.jobid, newdomvalue);
+                                associatecandidate(commonmodule.jobid, candidateid);
                             }
                             commonmodule.frmwotcontact.progressBar1.Value = 100;
                         }
@@ -867,9 +867,9 @@ namespace Melvatix
                     // The key and token go in the query string, while jobId and candidateIds go in
                     // the posted form body. Any failure is caught below and only changes the error
                     // form title.
-                    byte[] contcand = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, NC);
+                    byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, NC);
                     // This logs the byte array object itself, not the text of the response.
-                    fn.logthemessage("\n After callapitorecruit one:" + contcand);
+                    fn.logthemessage("\n After callapitorecruit one:" + response);
 
                     NC.Clear();
                 }
@@ -908,26 +908,26 @@ namespace Melvatix
                 object item = outlookobj.ActiveExplorer().Selection.Item(j);
                 string email = null, To = null;
                 XmlDocument doc = new XmlDocument();
-                string newdomvalue = null;
+                string candidateid = null;
                 if (item is Outlook.MailItem)
                 {
                     Outlook.MailItem omails = item as Outlook.MailItem;
                     Outlook.Attachments attachobj = omails.Attachments;
-                    string gettypemailtwo = null;
-                    Redemption.SafeCurrentUser SafeCurrentUser2;
-                    SafeCurrentUser2 = new Redemption.SafeCurrentUser();
-                    SafeCurrentUser2.Address = outlookobj.ActiveExplorer().Session.CurrentUser.Address;
-                    gettypemailtwo = SafeCurrentUser2.SMTPAddress;
+                    string useraddress = null;
+                    Redemption.SafeCurrentUser user;
+                    user = new Redemption.SafeCurrentUser();
+                    user.Address = outlookobj.ActiveExplorer().Session.CurrentUser.Address;
+                    useraddress = user.SMTPAddress;
 
                     Redemption.SafeMailItem safe = new SafeMailItem();
                     safe.Item = omails;
-                    Redemption.AddressEntry re = safe.Sender;
+                    Redemption.AddressEntry mailsender = safe.Sender;
                     Redemption.SafeRecipients recips1 = safe.Recipients;
 
                     // For an SMTP sender, the address is taken from the recipients of a Reply to
                     // the mail, and the last recipient wins. For other sender types (for example
                     // Exchange), Redemption resolves the SMTP address.
-                    if (re.Type.Equals("SMTP"))
+                    if (mailsender.Type.Equals("SMTP"))
                     {
                         omails = item as Outlook.MailItem;
                         Outlook.MailItem reply = omails.Reply();
@@ -945,7 +945,7 @@ namespace Melvatix
                     }
                     else
                     {
-                        email = re.SMTPAddress;
+                        email = mailsender.SMTPAddress;
 
                     }
                     recips1 = safe.Recipients;
@@ -965,7 +965,7 @@ namespace Melvatix
                     string fname = null, lname = null;
                     if (string.IsNullOrEmpty(omails.ReceivedByName) && (!string.IsNullOrEmpty(omails.To)))
                     {
-                        if (!re.Name.Contains("@"))
+                        if (!mailsender.Name.Contains("@"))
                         {
                             string[] drormail = null;
                             int n = 0;
@@ -1010,16 +1010,16 @@ namespace Melvatix
 
                     else if (!(string.IsNullOrEmpty(omails.ReceivedByName)))
                     {
-                        if (!re.Name.Contains("@"))
+                        if (!mailsender.Name.Contains("@"))
                         {
                             string[] drormail = null;
                             int n = 0;
-                            string jnj = re.Name;
+                            string jnj = mailsender.Name;
                             drormail = jnj.Split(' ');
                             n = 0;
                             while (n <= drormail.Length - 1)
                             {
-                                if (re.Name.Contains(","))
+                                if (mailsender.Name.Contains(","))
                                 {
                                     if ((drormail[n].Contains(",")) && (n == 0))
                                     {
@@ -1031,7 +1031,7 @@ namespace Melvatix
                                         fname = (fname + " ") + drormail[n];
                                     }
                                 }
-                                else if (!re.Name.Contains(","))
+                                else if (!mailsender.Name.Contains(","))
                                 {
                                     if (n != drormail.Length - 1)
                                     {
@@ -1080,15 +1080,15 @@ namespace Melvatix
                                 xmldata = "";
                                 xmldata += "<Candidates>";
                                 xmldata += "<row no=\"1\">";
-                                string[] name = ieremail[receiveind].Split('@');
+                                string[] addressparts = ieremail[receiveind].Split('@');
 
                                 // For recipients, both FIRSTNAME and LASTNAME get the local part
                                 // of the address (the text before "@"). They are only sent when a
                                 // name was parsed from the recipient list.
                                 if (!string.IsNullOrEmpty(fname))
-                                    xmldata = xmldata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(name[0]) + "</FL>";
+                                    xmldata = xmldata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
                                 if (!string.IsNullOrEmpty(lname))
-                                    xmldata = xmldata + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(name[0]) + "</FL>";
+                                    xmldata = xmldata + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
                                 xmldata = xmldata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(ieremail[receiveind]) + "</FL>";
                                 xmldata += "<FL val=\"SOURCE\">Outlook</FL>";
                                 xmldata += "</row>";
@@ -1121,16 +1121,16 @@ namespace Melvatix
 
                                     commonmodule.errfrm.dataGridView1.Rows.Add(omails.Subject, errmessage.Item(k).InnerText, "Candidate");
                                 }
-                                newdomvalue = null;
+                                candidateid = null;
                                 for (int k = 0; k <= idlist.Count - 1; k++)
                                 {
-                                    newdomvalue = idlist.Item(k).InnerText;
+                                    candidateid = idlist.Item(k).InnerText;
                                 }
                                 // The association runs for each recipient with that recipient's
                                 // new Id. If no Id came back, nothing is associated.
                                 if (commonmodule.jobid != "")
                                 {
-                                    associatecandidate(commonmodule.jobid, newdomvalue);
+                                    associatecandidate(commonmodule.jobid, candidateid);
                                 }
                             }
                             catch (Exception e)
@@ -1198,11 +1198,11 @@ namespace Melvatix
                             }
                             for (int k = 0; k <= idlist.Count - 1; k++)
                             {
-                                newdomvalue = idlist.Item(k).InnerText;
+                                candidateid = idlist.Item(k).InnerText;
                             }
                             if (commonmodule.jobid != "")
                             {
-                                associatecandidate(commonmodule.jobid, newdomvalue);
+                                associatecandidate(commonmodule.jobid, candidateid);
                             }
                         }
                         catch (Exception e)
@@ -1236,7 +1236,7 @@ namespace Melvatix
                 ok.Text = "Add and associate";
                 progressBar1.Value = 50;
                 bool lastpage = false;
-                int start = 1, end = 200;
+                int fromindex = 1, toindex = 200;
 
                 listBox1.Items.Clear();
                 string module = null;
@@ -1262,7 +1262,7 @@ namespace Melvatix
                 // the catch below shows the error.
                 while (!(lastpage))
                 {
-                    string post = "&fromIndex=" + start + "&toIndex=" + end + "&includeAttrName=true";
+                    string post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
                     string result = fn.APICall(commonmodule.recruiturl + "private/xml/" + module + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + extrafunction, post, "Post");
                     xmldom.LoadXml(result);
                     if (commonmodule.staffingtype == "2")
@@ -1298,8 +1298,8 @@ namespace Melvatix
                         // Both bounds move by the page size together, so each request spans
                         // exactly 200 records, with 1-based inclusive indices: 1-200, 201-400, and
                         // so on.
-                        start = start + 200;
-                        end = end + 200;
+                        fromindex = fromindex + 200;
+                        toindex = toindex + 200;
                     }
                 }
                 progressBar1.Value = 80;
@@ -1365,7 +1365,7 @@ namespace Melvatix
                 progressBar1.Value = 5;
                 progressBar1.Visible = true;
                 bool lastpage = false;
-                int start = 1, end = 200;
+                int fromindex = 1, toindex = 200;
                 progressBar1.Value = 15;
                 listBox2.Items.Clear();
                 // Any earlier job choice is reset first, so a job id from the previous client or
@@ -1388,11 +1388,11 @@ namespace Melvatix
                             // The search condition filters job openings by the selected name. The
                             // name is URL-encoded because it is embedded in a post string that
                             // already uses "&", "|" and "=" as separators.
-                            jobname = "&fromIndex=" + start + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + end + "&includeAttrName=true&searchCondition=(CLIENTNAME_Outlook|=|" + HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
+                            jobname = "&fromIndex=" + fromindex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + toindex + "&includeAttrName=true&searchCondition=(CLIENTNAME_Outlook|=|" + HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
                         }
                         else if (commonmodule.staffingtype == "1")
                         {
-                            jobname = "&fromIndex=" + start + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + end + "&includeAttrName=true&searchCondition=(DEPARTMENTNAME_Outlook|=|" + HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
+                            jobname = "&fromIndex=" + fromindex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + toindex + "&includeAttrName=true&searchCondition=(DEPARTMENTNAME_Outlook|=|" + HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
                         }
                         string post = jobname;
                         string result = fn.APICall(commonmodule.recruiturl + "private/xml/JobOpenings/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi", post, "Post");
@@ -1487,8 +1487,8 @@ namespace Melvatix
                                 }
                             }
 
-                            start = start + 200;
-                            end = end + 200;
+                            fromindex = fromindex + 200;
+                            toindex = toindex + 200;
                         }
 
                 }
