@@ -126,16 +126,16 @@ namespace Melvatix
                             if (outlookApp.ActiveExplorer().Selection.Count == 1)
                             {
 
-                                string toAddress = null, ccaddress = null, res = null;
+                                string useraddress = null, ccaddress = null, senderEmailAddress = null;
                                 Redemption.SafeCurrentUser user = new Redemption.SafeCurrentUser();
                                 user.Address = outlookApp.Session.CurrentUser.Address;
-                                toAddress = user.SMTPAddress;
+                                useraddress = user.SMTPAddress;
                                 Redemption.SafeMailItem item = new Redemption.SafeMailItem();
                                 item.Item = mailitemclient;
                                 Redemption.AddressEntry mailsender = item.Sender;
 
                                 Redemption.SafeRecipients recips = item.Recipients;
-                                res = mailsender.SMTPAddress;
+                                senderEmailAddress = mailsender.SMTPAddress;
                                 if (!String.IsNullOrEmpty(mailitemclient.ReceivedByName) || !String.IsNullOrEmpty(mailitemclient.To))
                                 {
                                     for (int j = 1; j <= recips.Count; j++)
@@ -215,8 +215,8 @@ namespace Melvatix
                                 }
 
                                 commonmodule.errfrm = new Errform();
-                                fn.logthemessage("\nBefore checkcandidate:" + res + ",mailitem:" + mailitemclient);
-                                continueloop = fn.checkcandidate(res, "mailitem");
+                                fn.logthemessage("\nBefore checkcandidate:" + senderEmailAddress + ",mailitem:" + mailitemclient);
+                                continueloop = fn.checkcandidate(senderEmailAddress, "mailitem");
                                 commonmodule.errfrm.dataGridView1.Rows.Clear();
                                
                             }
@@ -250,15 +250,15 @@ namespace Melvatix
                                 continueloop = "true";
                                 commonmodule.itemoverwrite = "true";
                             }
-                            AutoCompleteStringCollection nsc = new AutoCompleteStringCollection();
+                            AutoCompleteStringCollection clientnames = new AutoCompleteStringCollection();
                             try
                             {
 
-                                bool b = false;
+                                bool lastpage = false;
                                 int fromindex = 1;
                                 int toindex = 200;
 
-                                while (!b)
+                                while (!lastpage)
                                 {
                                     if (commonmodule.staffingtype == "2")
                                     {
@@ -273,8 +273,8 @@ namespace Melvatix
 
 
 
-                                    String str = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
-                                    string xmlresponsedc = fn.APICall(commonmodule.recruiturl + "private/xml/" + module + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + extrafunction, str, "Post");
+                                    String post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
+                                    string xmlresponsedc = fn.APICall(commonmodule.recruiturl + "private/xml/" + module + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + extrafunction, post, "Post");
                                     xmldom.LoadXml(xmlresponsedc);
                                     fn.logthemessage("\nThe client contact candidate response:" + xmlresponsedc);
                                     if (commonmodule.staffingtype == "2")
@@ -294,16 +294,16 @@ namespace Melvatix
                                         for (int n = 0; n <= nodelist.Count - 1; n++)
                                         {
 
-                                            nsc.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
+                                            clientnames.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
 
                                         }
-                                        b = true;
+                                        lastpage = true;
                                     }
                                     else
                                     {
                                         for (int n = 0; n <= nodelist.Count - 1; n++)
                                         {
-                                            nsc.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
+                                            clientnames.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
 
 
                                         }
@@ -318,7 +318,7 @@ namespace Melvatix
                                 fn.Showmsgwindow("Error while loading add candidate:" + ex.Message, 1);
                             }
                             textBoxclient.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-                            textBoxclient.AutoCompleteCustomSource = nsc;
+                            textBoxclient.AutoCompleteCustomSource = clientnames;
                             textBoxclient.AutoCompleteSource = AutoCompleteSource.CustomSource;
                         }
                         else if (temp is Outlook.ContactItem)
@@ -482,7 +482,7 @@ namespace Melvatix
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void radiowithparsefirst_CheckedChanged(object sender, EventArgs e)
         {
             comboBoxcountry.Visible = false;
             labelresumeformat.Visible = false;
@@ -573,7 +573,7 @@ namespace Melvatix
                     progressBar1.Value = 50;
 
 
-                    bool b = false;
+                    bool lastpage = false;
                     int fromindex = 1;
                     int toindex = 200;
                     listBox1.Items.Clear();
@@ -591,12 +591,12 @@ namespace Melvatix
                         labelchoosecompanyname.Text=commonresource.associatetojobopening_labelchoosedepartmentname;
                     }
                     progressBar1.Value = 70;
-                    while (!b)
+                    while (!lastpage)
                     {
-                        String str = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
-                        fn.logthemessage("\nBefore calling stafftypevalue:" + str);
+                        String post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
+                        fn.logthemessage("\nBefore calling stafftypevalue:" + post);
                         fn.logthemessage("\n" + commonmodule.recruiturl + "private/xml/" + module + "/getRecords" + extrafunction);
-                        string xmlresponsedc = fn.APICall(commonmodule.recruiturl + "private/xml/" + module + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + extrafunction, str, "Post");
+                        string xmlresponsedc = fn.APICall(commonmodule.recruiturl + "private/xml/" + module + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + extrafunction, post, "Post");
                         fn.logthemessage("\nResponse calling stafftypevalue:" + xmlresponsedc.ToString());
 
 
@@ -621,7 +621,7 @@ namespace Melvatix
                                 listBox1.Items.Add(nodelist.Item(i).InnerText.Replace("&amp;", "&"));
 
                             }
-                            b = true;
+                            lastpage = true;
                         }
                         else
                         {
@@ -710,7 +710,7 @@ namespace Melvatix
             {
                 progressBar1.Value = 5;
                 progressBar1.Visible = true;
-                bool b = false;
+                bool lastpage = false;
                 int fromindex = 1;
                 int toindex = 200;
                 progressBar1.Value = 15;
@@ -723,30 +723,30 @@ namespace Melvatix
                 listBoxnoofjob.Items.Clear();
                 listBoxjobtype.Items.Clear();
                 progressBar1.Value = 45;
-                while (!b)
+                while (!lastpage)
                 {
                     if (listBox1.SelectedIndex == -1)
                         break;
 
-                    String str;
+                    String post;
                     if (commonmodule.staffingtype == "2")
                     {
-                        str = "&fromIndex=" + fromindex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS" +
+                        post = "&fromIndex=" + fromindex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS" +
                             "&selectColumnType=attributeName" +
                             "&toIndex=" + toindex + "&includeAttrName=true&searchCondition=(CLIENTNAME_Outlook|=|" + HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
                     }
                     else if (commonmodule.staffingtype == "1")
                     {
-                        str = "&fromIndex=" + fromindex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS" +
+                        post = "&fromIndex=" + fromindex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS" +
                             "&selectColumnType=attributeName" +
                             "&toIndex=" + toindex + "&includeAttrName=true&searchCondition=(DEPARTMENTNAME_Outlook|=|" + HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
                     }
                     else
-                        str = null;
+                        post = null;
 
-                    fn.logthemessage("\nD value=:" + str);
+                    fn.logthemessage("\nD value=:" + post);
                     fn.logthemessage("\nBefore calling Jobopenings");
-                    string xmlresponse = fn.APICall(commonmodule.recruiturl + "private/xml/JobOpenings/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi", str, "Post");
+                    string xmlresponse = fn.APICall(commonmodule.recruiturl + "private/xml/JobOpenings/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi", post, "Post");
                     fn.logthemessage("\nJobopenings response:" + xmlresponse);
                     xmldom.LoadXml(xmlresponse);
                     if (commonmodule.staffingtype == "2")
@@ -788,7 +788,7 @@ namespace Melvatix
                                 listBoxjobstatus.Items.Add("nojobstatus");
                             }
                         }
-                        b = true;
+                        lastpage = true;
                     }
                     else
                     {
@@ -1168,10 +1168,10 @@ namespace Melvatix
                 {
                     Outlook.MailItem mailitemclient = temp as Outlook.MailItem;
                     Outlook.Attachments AttachmentsDMC = mailitemclient.Attachments;
-                    string Tomailid = null;
+                    string useraddress = null;
                     Redemption.SafeCurrentUser user = new Redemption.SafeCurrentUser();
                     user.Address = outlookApp.Session.CurrentUser.Address;
-                    Tomailid = user.SMTPAddress;
+                    useraddress = user.SMTPAddress;
                     Redemption.SafeMailItem item = new Redemption.SafeMailItem();
                     item.Item = mailitemclient;
                     Redemption.AddressEntry sender = item.Sender;
@@ -1194,11 +1194,11 @@ namespace Melvatix
                     {
                         mailitemclient = temp as Outlook.MailItem;
 
-                        Outlook.MailItem rep = mailitemclient.Reply();
-                        if (rep != null)
+                        Outlook.MailItem reply = mailitemclient.Reply();
+                        if (reply != null)
                         {
 
-                            Outlook.Recipients recip = rep.Recipients;
+                            Outlook.Recipients recip = reply.Recipients;
                             int recipnum = recip.Count;
 
                             for (int g = 1; g <= recipnum; g++)
@@ -1241,8 +1241,8 @@ namespace Melvatix
                             int cctot = 0;
                             ccaddress1 = ccaddress.Substring(0, ccaddress.LastIndexOf(','));
 
-                            char[] charseperator ={ ',' };
-                            ccf = ccaddress1.Split(charseperator);
+                            char[] separators ={ ',' };
+                            ccf = ccaddress1.Split(separators);
                             cctot = 0;
                             for (cctot = 0; cctot <= ccf.Length - 1; cctot++)
                             {
@@ -1274,7 +1274,7 @@ namespace Melvatix
                                     }
                                 }
                             }
-                            ccf = ccaddress1.Split(charseperator);
+                            ccf = ccaddress1.Split(separators);
                             cctot = 0;
                             for (cctot = 0; cctot <= ccf.Length - 1; cctot++)
                             {
@@ -1295,15 +1295,15 @@ namespace Melvatix
 
                                     js += "<Candidates>";
                                     js += "<row no=\"1\">";
-                                    string[] s2 = ccf[cctot].Split('@');
+                                    string[] addressparts = ccf[cctot].Split('@');
                                     if (!String.IsNullOrEmpty(first))
                                     {
 
-                                        js += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(s2[0]) + "</FL>";
+                                        js += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
                                     }
                                     if (!String.IsNullOrEmpty(last))
                                     {
-                                        js += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(s2[0]) + "</FL>";
+                                        js += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
 
                                     }
                                     js += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(ccf[cctot]) + "</FL>";
@@ -1793,8 +1793,8 @@ namespace Melvatix
                                 oAttachment.SaveAsFile(attachmentfile);
                                 string base64 = fn.convertattachmentobase64(attachmentfile);
 
-                                System.IO.FileInfo f = new System.IO.FileInfo(attachmentfile);
-                                if (f.Length <= 10485760)
+                                System.IO.FileInfo fileInfo = new System.IO.FileInfo(attachmentfile);
+                                if (fileInfo.Length <= 10485760)
                                 {
                                     NC.Clear();
                                     NC.Add("documentData", base64);
@@ -1896,10 +1896,10 @@ namespace Melvatix
                     if (strHTML != "")
                     {
                         NC.Clear();
-                        byte[] b = System.Text.Encoding.UTF8.GetBytes(mailitemclient.HTMLBody);
+                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(mailitemclient.HTMLBody);
 
-                        string imageString = Convert.ToBase64String(b);
-                        NC.Add("documentData", imageString);
+                        string documentdata = Convert.ToBase64String(bytes);
+                        NC.Add("documentData", documentdata);
                         NC.Add("subject", mailitemclient.Subject);
                         NC.Add("source", "Outlook");
 
@@ -1990,10 +1990,10 @@ namespace Melvatix
                             if (outlookApp.ActiveExplorer().Selection.Count == 1)
                             {
                                 Outlook.MailItem mailitemclient = temp as Outlook.MailItem;
-                                string toAddress = null, ccaddress = null;
+                                string useraddress = null, ccaddress = null;
                                 Redemption.SafeCurrentUser user = new Redemption.SafeCurrentUser();
                                 user.Address = outlookApp.Session.CurrentUser.Address;
-                                toAddress = user.SMTPAddress;
+                                useraddress = user.SMTPAddress;
                                 Redemption.SafeMailItem item = new Redemption.SafeMailItem();
                                 item.Item = mailitemclient;
                                 Redemption.AddressEntry mailsender = item.Sender;
@@ -2010,11 +2010,11 @@ namespace Melvatix
                                 commonmodule.itemoverwrite = "true";
                             }
 
-                            AutoCompleteStringCollection nsc = new AutoCompleteStringCollection();
+                            AutoCompleteStringCollection clientnames = new AutoCompleteStringCollection();
                             try
                             {
 
-                                bool b = false;
+                                bool lastpage = false;
                                 int fromindex = 1;
                                 int toindex = 200;
 
@@ -2033,12 +2033,12 @@ namespace Melvatix
                                 }
 
 
-                                while (!b)
+                                while (!lastpage)
                                 {
 
 
-                                    String str = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
-                                    string xmlresponsedc = fn.APICall(commonmodule.recruiturl + "private/xml/" + module + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + extrafunction, str, "Post");
+                                    String post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
+                                    string xmlresponsedc = fn.APICall(commonmodule.recruiturl + "private/xml/" + module + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + extrafunction, post, "Post");
                                     xmldom.LoadXml(xmlresponsedc);
                                     fn.logthemessage("\nThe client contact candidate response:" + xmlresponsedc);
                                     if (commonmodule.staffingtype == "2")
@@ -2056,16 +2056,16 @@ namespace Melvatix
                                     {
                                         for (int n = 0; n <= nodelist.Count - 1; n++)
                                         {
-                                            nsc.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
+                                            clientnames.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
 
                                         }
-                                        b = true;
+                                        lastpage = true;
                                     }
                                     else
                                     {
                                         for (int n = 0; n <= nodelist.Count - 1; n++)
                                         {
-                                            nsc.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
+                                            clientnames.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
 
                                         }
                                         fromindex = fromindex + 200;
@@ -2081,7 +2081,7 @@ namespace Melvatix
                                 fn.Showmsgwindow("Err:" + ex.Message, 1);
                             }
                             textBoxclient.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-                            textBoxclient.AutoCompleteCustomSource = nsc;
+                            textBoxclient.AutoCompleteCustomSource = clientnames;
                             textBoxclient.AutoCompleteSource = AutoCompleteSource.CustomSource;
 
 
@@ -2089,11 +2089,11 @@ namespace Melvatix
                         else if (temp is Outlook.ContactItem)
                         {
 
-                            AutoCompleteStringCollection nsc = new AutoCompleteStringCollection();
+                            AutoCompleteStringCollection clientnames = new AutoCompleteStringCollection();
                             try
                             {
 
-                                bool b = false;
+                                bool lastpage = false;
                                 int fromindex = 1;
                                 int toindex = 200;
 
@@ -2110,10 +2110,10 @@ namespace Melvatix
                                     extrafunction = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
                                 }
 
-                                while (!b)
+                                while (!lastpage)
                                 {
-                                    String str = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
-                                    string xmlresponsedc = fn.APICall(commonmodule.recruiturl + "private/xml/" + module + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + extrafunction, str, "Post");
+                                    String post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
+                                    string xmlresponsedc = fn.APICall(commonmodule.recruiturl + "private/xml/" + module + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + extrafunction, post, "Post");
                                     xmldom.LoadXml(xmlresponsedc);
                                     fn.logthemessage("\nThe client contact candidate response:" + xmlresponsedc);
                                     if (commonmodule.staffingtype == "2")
@@ -2131,16 +2131,16 @@ namespace Melvatix
                                     {
                                         for (int n = 0; n <= nodelist.Count - 1; n++)
                                         {
-                                            nsc.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
+                                            clientnames.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
 
                                         }
-                                        b = true;
+                                        lastpage = true;
                                     }
                                     else
                                     {
                                         for (int n = 0; n <= nodelist.Count - 1; n++)
                                         {
-                                            nsc.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
+                                            clientnames.Add(nodelist.Item(n).InnerText.Replace("&amp;", "&"));
 
                                         }
                                         fromindex = fromindex + 200;
@@ -2156,7 +2156,7 @@ namespace Melvatix
                                 fn.Showmsgwindow("Err:" + ex.Message, 1);
                             }
                             textBoxclient.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-                            textBoxclient.AutoCompleteCustomSource = nsc;
+                            textBoxclient.AutoCompleteCustomSource = clientnames;
                             textBoxclient.AutoCompleteSource = AutoCompleteSource.CustomSource;
                            
                             
@@ -2220,10 +2220,10 @@ namespace Melvatix
             {
                 Outlook.MailItem mailitemclient = temp as Outlook.MailItem;
                 Outlook.Attachments AttachmentsDMC = mailitemclient.Attachments;
-                string Tomailid = null;
+                string useraddress = null;
                 Redemption.SafeCurrentUser user = new Redemption.SafeCurrentUser();
                 user.Address = outlookApp.Session.CurrentUser.Address;
-                Tomailid = user.SMTPAddress;
+                useraddress = user.SMTPAddress;
                 Redemption.SafeMailItem item = new Redemption.SafeMailItem();
                 item.Item = mailitemclient;
                 Redemption.AddressEntry sender = item.Sender;
@@ -2242,11 +2242,11 @@ namespace Melvatix
                 {
                     mailitemclient = temp as Outlook.MailItem;
 
-                    Outlook.MailItem rep = mailitemclient.Reply();
-                    if (rep != null)
+                    Outlook.MailItem reply = mailitemclient.Reply();
+                    if (reply != null)
                     {
 
-                        Outlook.Recipients recip = rep.Recipients;
+                        Outlook.Recipients recip = reply.Recipients;
                         int recipnum = recip.Count;
 
                         for (int g = 1; g <= recipnum; g++)
@@ -2289,8 +2289,8 @@ namespace Melvatix
                         int cctot = 0;
                         ccaddress1 = ccaddress.Substring(0, ccaddress.LastIndexOf(','));
 
-                        char[] charseperator ={ ',' };
-                        ccf = ccaddress1.Split(charseperator);
+                        char[] separators ={ ',' };
+                        ccf = ccaddress1.Split(separators);
                         cctot = 0;
                         for (cctot = 0; cctot <= ccf.Length - 1; cctot++)
                         {
@@ -2322,7 +2322,7 @@ namespace Melvatix
                                 }
                             }
                         }
-                        ccf = ccaddress1.Split(charseperator);
+                        ccf = ccaddress1.Split(separators);
                         cctot = 0;
                         for (cctot = 0; cctot <= ccf.Length - 1; cctot++)
                         {
@@ -2343,15 +2343,15 @@ namespace Melvatix
 
                                 js += "<ClientContacts>";
                                 js += "<row no=\"1\">";
-                                string[] s2 = ccf[cctot].Split('@');
+                                string[] addressparts = ccf[cctot].Split('@');
                                 if (!String.IsNullOrEmpty(first))
                                 {
 
-                                    js += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(s2[0]) + "</FL>";
+                                    js += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
                                 }
                                 if (!String.IsNullOrEmpty(last))
                                 {
-                                    js += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(s2[0]) + "</FL>";
+                                    js += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
 
                                 }
                                 if (!String.IsNullOrEmpty(client)) 
@@ -3037,7 +3037,7 @@ namespace Melvatix
             this.radiowithparsefirst.TabStop = true;
             this.radiowithparsefirst.Text = "Parse mail attachment.";
             this.radiowithparsefirst.UseVisualStyleBackColor = false;
-            this.radiowithparsefirst.CheckedChanged += new EventHandler(this.radioButton1_CheckedChanged);
+            this.radiowithparsefirst.CheckedChanged += new EventHandler(this.radiowithparsefirst_CheckedChanged);
             // 
             // radiowithmailcontentfirst
             // 
