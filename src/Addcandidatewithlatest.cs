@@ -597,7 +597,7 @@ namespace Melvatix
                         fn.logthemessage("\nBefore calling stafftypevalue:" + post);
                         fn.logthemessage("\n" + commonmodule.recruiturl + "private/xml/" + module + "/getRecords" + extrafunction);
                         string xmlresponsedc = fn.APICall(commonmodule.recruiturl + "private/xml/" + module + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + extrafunction, post, "Post");
-                        fn.logthemessage("\nResponse calling stafftypevalue:" + xmlresponsedc.ToString());
+                        fn.logthemessage("\nResponse calling stafftypevalue:" + xmlresponsedc);
 
 
 

@@ -969,14 +969,13 @@ namespace Melvatix
                         {
                             string[] drormail = null;
                             int n = 0;
-                            string jnj = To;
                             // The display name is split on spaces. If it contains a comma, it is
                             // treated as "Last, First...": the first token with its comma removed
                             // is the last name, and the other tokens are joined into the first
                             // name with a leading space. Without a comma, the last token is the
                             // last name and the rest are joined with no space. For example, "Ann
                             // Marie Lee" gives fname "AnnMarie" and lname "Lee".
-                            drormail = jnj.Split(' ');
+                            drormail = To.Split(' ');
                             n = 0;
                             while (n <= drormail.Length - 1)
                             {
@@ -1014,8 +1013,7 @@ namespace Melvatix
                         {
                             string[] drormail = null;
                             int n = 0;
-                            string jnj = mailsender.Name;
-                            drormail = jnj.Split(' ');
+                            drormail = mailsender.Name.Split(' ');
                             n = 0;
                             while (n <= drormail.Length - 1)
                             {
@@ -1382,19 +1380,18 @@ namespace Melvatix
                 // apart from the placeholder below.
                 while (!lastpage && listBox1.SelectedIndex != -1)
                 {
-                        string jobname = null;
+                        string post = null;
                         if (commonmodule.staffingtype == "2")
                         {
                             // The search condition filters job openings by the selected name. The
                             // name is URL-encoded because it is embedded in a post string that
                             // already uses "&", "|" and "=" as separators.
-                            jobname = "&fromIndex=" + fromindex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + toindex + "&includeAttrName=true&searchCondition=(CLIENTNAME_Outlook|=|" + HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
+                            post = "&fromIndex=" + fromindex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + toindex + "&includeAttrName=true&searchCondition=(CLIENTNAME_Outlook|=|" + HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
                         }
                         else if (commonmodule.staffingtype == "1")
                         {
-                            jobname = "&fromIndex=" + fromindex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + toindex + "&includeAttrName=true&searchCondition=(DEPARTMENTNAME_Outlook|=|" + HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
+                            post = "&fromIndex=" + fromindex + "&selectColumns=POSTINGTITLE,ERECNOMANAGER,JOBOPENINGSTATUS&selectColumnType=attributeName&toIndex=" + toindex + "&includeAttrName=true&searchCondition=(DEPARTMENTNAME_Outlook|=|" + HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
                         }
-                        string post = jobname;
                         string result = fn.APICall(commonmodule.recruiturl + "private/xml/JobOpenings/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi", post, "Post");
                         xmldom.LoadXml(result);
                         if (commonmodule.staffingtype == "2")
