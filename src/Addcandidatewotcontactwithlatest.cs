@@ -452,10 +452,10 @@ namespace Melvatix
                                 if (commonmodule.proxypresent)
                                     wc.Proxy = commonmodule.cproxy;
                                 byte[] domailresponse = wc.UploadValues(string.Concat(ap),NC);
-                                string domailstr = Encoding.ASCII.GetString(domailresponse);
+                                string responsetext = Encoding.ASCII.GetString(domailresponse);
 
                                 XmlDocument doc = new XmlDocument();
-                                doc.LoadXml(domailstr);
+                                doc.LoadXml(responsetext);
                                 XmlNodeList domailmessage = doc.SelectNodes("/response/result/Candidates/message");
 
                                 XmlNodeList idlist = doc.SelectNodes("/response/result/Candidates/recorddetail/FL[@val='Id']");
@@ -791,9 +791,9 @@ namespace Melvatix
                             byte[] contactresponse = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
                             // The response is decoded as ASCII, so any non-ASCII characters in it
                             // turn into "?" before the XML is parsed.
-                            string resumestr = Encoding.ASCII.GetString(contactresponse);
-                            fn.logthemessage("\n After uploadvalues six:" + resumestr);
-                            doc.LoadXml(resumestr);
+                            string responsetext = Encoding.ASCII.GetString(contactresponse);
+                            fn.logthemessage("\n After uploadvalues six:" + responsetext);
+                            doc.LoadXml(responsetext);
                             XmlNodeList contactresponsemessage = doc.SelectNodes("/response/result/message");
                             XmlNodeList idlist = doc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errmessage = doc.SelectNodes("/response/error/message");
@@ -903,7 +903,7 @@ namespace Melvatix
             {
                 Outlook.Application outlookobj = new Outlook.Application();
                 Outlook.MAPIFolder olFolder = outlookobj.ActiveExplorer().CurrentFolder;
-                string resumestr = null;
+                string responsetext = null;
                 string xmldata = null;
                 object item = outlookobj.ActiveExplorer().Selection.Item(j);
                 string email = null, To = null;
@@ -967,7 +967,7 @@ namespace Melvatix
                     {
                         if (!mailsender.Name.Contains("@"))
                         {
-                            string[] drormail = null;
+                            string[] nameparts = null;
                             int n = 0;
                             // The display name is split on spaces. If it contains a comma, it is
                             // treated as "Last, First...": the first token with its comma removed
@@ -975,31 +975,31 @@ namespace Melvatix
                             // name with a leading space. Without a comma, the last token is the
                             // last name and the rest are joined with no space. For example, "Ann
                             // Marie Lee" gives fname "AnnMarie" and lname "Lee".
-                            drormail = To.Split(' ');
+                            nameparts = To.Split(' ');
                             n = 0;
-                            while (n <= drormail.Length - 1)
+                            while (n <= nameparts.Length - 1)
                             {
                                 if (To.Contains(","))
                                 {
-                                    if ((drormail[n].Contains(",")) && (n == 0))
+                                    if ((nameparts[n].Contains(",")) && (n == 0))
                                     {
-                                        lname = drormail[n];
+                                        lname = nameparts[n];
                                         lname = lname.Replace(",", "");
                                     }
-                                    else if ((!drormail[n].Contains(",")) || (n == 0))
+                                    else if ((!nameparts[n].Contains(",")) || (n == 0))
                                     {
-                                        fname = (fname + " ") + drormail[n];
+                                        fname = (fname + " ") + nameparts[n];
                                     }
                                 }
                                 else if (!To.Contains(","))
                                 {
-                                    if (n != drormail.Length - 1)
+                                    if (n != nameparts.Length - 1)
                                     {
-                                        fname = fname + drormail[n];
+                                        fname = fname + nameparts[n];
                                     }
-                                    else if (n == drormail.Length - 1)
+                                    else if (n == nameparts.Length - 1)
                                     {
-                                        lname = lname + drormail[n];
+                                        lname = lname + nameparts[n];
                                     }
                                 }
                                 n = n + 1;
@@ -1011,33 +1011,33 @@ namespace Melvatix
                     {
                         if (!mailsender.Name.Contains("@"))
                         {
-                            string[] drormail = null;
+                            string[] nameparts = null;
                             int n = 0;
-                            drormail = mailsender.Name.Split(' ');
+                            nameparts = mailsender.Name.Split(' ');
                             n = 0;
-                            while (n <= drormail.Length - 1)
+                            while (n <= nameparts.Length - 1)
                             {
                                 if (mailsender.Name.Contains(","))
                                 {
-                                    if ((drormail[n].Contains(",")) && (n == 0))
+                                    if ((nameparts[n].Contains(",")) && (n == 0))
                                     {
-                                        lname = drormail[n];
+                                        lname = nameparts[n];
                                         lname = lname.Replace(",", "");
                                     }
-                                    else if ((!drormail[n].Contains(",")) || (n == 0))
+                                    else if ((!nameparts[n].Contains(",")) || (n == 0))
                                     {
-                                        fname = (fname + " ") + drormail[n];
+                                        fname = (fname + " ") + nameparts[n];
                                     }
                                 }
                                 else if (!mailsender.Name.Contains(","))
                                 {
-                                    if (n != drormail.Length - 1)
+                                    if (n != nameparts.Length - 1)
                                     {
-                                        fname = fname + drormail[n];
+                                        fname = fname + nameparts[n];
                                     }
-                                    else if (n == drormail.Length - 1)
+                                    else if (n == nameparts.Length - 1)
                                     {
-                                        lname = lname + drormail[n];
+                                        lname = lname + nameparts[n];
                                     }
                                 }
                                 n = n + 1;
@@ -1057,14 +1057,14 @@ namespace Melvatix
                     NC.Add("apikey", commonmodule.gzohoapikey);
                     if (string.IsNullOrEmpty(omails.ReceivedByName) && (!string.IsNullOrEmpty(omails.To)))
                     {
-                        string[] ieremail = null;
+                        string[] recipientaddresses = null;
                         // A sent mail creates one candidate for each recipient. The xmlData entry
                         // is removed before each new one is added, so NameValueCollection does not
                         // append a second value to the same key.
-                        ieremail = To.Split(',');
-                        for (int receiveind = 0; receiveind <= ieremail.Length - 1; receiveind++)
+                        recipientaddresses = To.Split(',');
+                        for (int receiveind = 0; receiveind <= recipientaddresses.Length - 1; receiveind++)
                         {
-                            ieremail[receiveind] = ieremail[receiveind].Replace(",", "");
+                            recipientaddresses[receiveind] = recipientaddresses[receiveind].Replace(",", "");
                             if (0 < receiveind)
                             {
                                 NC.Remove("xmlData");
@@ -1078,7 +1078,7 @@ namespace Melvatix
                                 xmldata = "";
                                 xmldata += "<Candidates>";
                                 xmldata += "<row no=\"1\">";
-                                string[] addressparts = ieremail[receiveind].Split('@');
+                                string[] addressparts = recipientaddresses[receiveind].Split('@');
 
                                 // For recipients, both FIRSTNAME and LASTNAME get the local part
                                 // of the address (the text before "@"). They are only sent when a
@@ -1087,7 +1087,7 @@ namespace Melvatix
                                     xmldata = xmldata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
                                 if (!string.IsNullOrEmpty(lname))
                                     xmldata = xmldata + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
-                                xmldata = xmldata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(ieremail[receiveind]) + "</FL>";
+                                xmldata = xmldata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(recipientaddresses[receiveind]) + "</FL>";
                                 xmldata += "<FL val=\"SOURCE\">Outlook</FL>";
                                 xmldata += "</row>";
                                 xmldata += "</Candidates>";
@@ -1105,10 +1105,10 @@ namespace Melvatix
                                     }
                                 }
                                 byte[] contactresponse = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
-                                resumestr = Encoding.ASCII.GetString(contactresponse);
+                                responsetext = Encoding.ASCII.GetString(contactresponse);
 
-                                doc.LoadXml(resumestr);
-                                fn.logthemessage("\n After UploadValues two:" + resumestr);
+                                doc.LoadXml(responsetext);
+                                fn.logthemessage("\n After UploadValues two:" + responsetext);
                                 XmlNodeList contactresponsemessage = doc.SelectNodes("/response/result/message");
                                 XmlNodeList idlist = doc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                                 XmlNodeList errmessage = doc.SelectNodes("/response/error/message");
@@ -1182,9 +1182,9 @@ namespace Melvatix
                                 }
                             }
                             byte[] contactresponse = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
-                            resumestr = Encoding.ASCII.GetString(contactresponse);
-                            fn.logthemessage("\n After UploadValues four:" + resumestr);
-                            doc.LoadXml(resumestr);
+                            responsetext = Encoding.ASCII.GetString(contactresponse);
+                            fn.logthemessage("\n After UploadValues four:" + responsetext);
+                            doc.LoadXml(responsetext);
                             XmlNodeList contactresponsemessage = doc.SelectNodes("/response/result/message");
                             XmlNodeList idlist = doc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errmessage = doc.SelectNodes("/response/error/message");
