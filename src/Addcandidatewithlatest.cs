@@ -40,8 +40,8 @@ namespace Melvatix
         XmlNodeList formatsupport;
         XmlDocument xmldom = new XmlDocument();
         NameValueCollection NC = new NameValueCollection();
-        bool ml = false;
-        bool cts = false;
+        bool mailselected = false;
+        bool contactselected = false;
         string parseval = "false";
         string associateval = "false";
         string contactval = "false";
@@ -119,7 +119,7 @@ namespace Melvatix
                         
                         if (temp is Outlook.MailItem)
                         {
-                            ml = true;
+                            mailselected = true;
                             Outlook.MailItem mailitemclient = temp as Outlook.MailItem;
 
                            
@@ -323,7 +323,7 @@ namespace Melvatix
                         }
                         else if (temp is Outlook.ContactItem)
                         {
-                            cts = true;
+                            contactselected = true;
                             if (outlookApp.ActiveExplorer().Selection.Count == 1)
                             {
                                 Outlook.ContactItem contactitemclient = temp as Outlook.ContactItem;

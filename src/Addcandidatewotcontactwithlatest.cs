@@ -29,7 +29,7 @@ namespace Melvatix
 
         NameValueCollection NC = new NameValueCollection();
         string parseval = "false", associateval = "false", contactval = "false", addcandidate = "false";
-        Boolean ml, cts;
+        Boolean mailselected, contactselected;
         string continueloop = null;
         string ClientID = null;
         public Addcandidatewotcontactwithlatest()
@@ -61,7 +61,7 @@ namespace Melvatix
 
                         if (item is Outlook.MailItem)
                         {
-                            ml = true;
+                            mailselected = true;
                             Outlook.MailItem omsg = item as Outlook.MailItem;
                             if (outlookobj.ActiveExplorer().Selection.Count == 1)
                             {
@@ -226,7 +226,7 @@ namespace Melvatix
                         }
                         else if (item is Outlook.ContactItem)
                         {
-                            cts = true;
+                            contactselected = true;
                             if (outlookobj.ActiveExplorer().Selection.Count == 1)
                             {
                                 Outlook.ContactItem ocont = item as Outlook.ContactItem;
