@@ -33,7 +33,7 @@ namespace Melvatix
         public double ConvertToTimestamp(DateTime value)
         {
             TimeSpan span = value - new DateTime(1970, 1, 1, 0, 0, 0, 0).ToLocalTime();
-            return (double)span.TotalMilliseconds;
+            return span.TotalMilliseconds;
         }
 
         public void logout()
@@ -141,7 +141,7 @@ namespace Melvatix
         public string uploadfile(NameValueCollection NC, string filename,string mailitemsubject)
         {
             //uploading attachments to recruit
-            ExtendedWebClient client = new ExtendedWebClient(Convert.ToInt32(3000000));
+            ExtendedWebClient client = new ExtendedWebClient(3000000);
             if (commonmodule.proxypresent)
             {
                 client.Proxy = commonmodule.cproxy;
@@ -190,9 +190,9 @@ namespace Melvatix
             }
             for (int j = 0; j <= IDnodelist.Count - 1; j++)
             {
-                candidateID = (IDnodelist.Item(j).InnerText).ToString();
+                candidateID = IDnodelist.Item(j).InnerText;
                 NC.Clear();
-                if ((!string.IsNullOrEmpty(IDnodelist.Item(j).InnerText.ToString())) && (!string.IsNullOrEmpty(commonmodule.jobid)))
+                if ((!string.IsNullOrEmpty(IDnodelist.Item(j).InnerText)) && (!string.IsNullOrEmpty(commonmodule.jobid)))
                 {
                     mailnvc.Add("jobId", commonmodule.jobid);
                     mailnvc.Add("candidateIds", IDnodelist.Item(j).InnerText);
@@ -668,7 +668,7 @@ namespace Melvatix
                                 File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
                             }
 
-                            ExtendedWebClient client = new ExtendedWebClient(Convert.ToInt32(3000000));
+                            ExtendedWebClient client = new ExtendedWebClient(3000000);
                             commonmodule.Formaddingcandidate.progressBar1.Value = 40;
                             //client contact first and candidate second
                             if ((addascontactval == "true") && (commonmodule.duplicatecheck == "2" || (checkclient(email, "mailitem") == "true")))
@@ -1183,7 +1183,7 @@ namespace Melvatix
                             contactnvc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
                             contactnvc.Add("source", "Outlook");
 
-                            ExtendedWebClient client = new ExtendedWebClient(Convert.ToInt32(3000000));
+                            ExtendedWebClient client = new ExtendedWebClient(3000000);
                             if ((addascontactval == "true") && (commonmodule.duplicatecheck == "2" || (checkclient(ci.Email1Address, "contactitem") == "true")))
                             {
                                 addascandidate = true;
@@ -1356,7 +1356,7 @@ namespace Melvatix
             {
                 byte[] returnthebyte;
                 string returnthebytestring;
-                ExtendedWebClient client = new ExtendedWebClient(Convert.ToInt32(3000000));
+                ExtendedWebClient client = new ExtendedWebClient(3000000);
                 if (commonmodule.proxypresent)
                 {
                     client.Proxy = commonmodule.cproxy;
@@ -1988,7 +1988,7 @@ namespace Melvatix
                                 }
 
                                 WebClient wc = new WebClient();
-                                ExtendedWebClient client = new ExtendedWebClient(Convert.ToInt32(3000000));
+                                ExtendedWebClient client = new ExtendedWebClient(3000000);
                                 commonmodule.frmwotcontact.progressBar1.Value = 80;
                                 nvc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
                                 nvc.Add("source", "Outlook");
@@ -2313,7 +2313,7 @@ namespace Melvatix
                                 nvc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
                                 nvc.Add("source", "Outlook");
 
-                                ExtendedWebClient client = new ExtendedWebClient(Convert.ToInt32(3000000));
+                                ExtendedWebClient client = new ExtendedWebClient(3000000);
                                 try
                                 {
                                     addascandidate = "true";
@@ -2479,7 +2479,7 @@ namespace Melvatix
                 string fnamemanual=null;
                 string mmanualnumber=null;
                 WebClient wc = new WebClient();
-                ExtendedWebClient client = new ExtendedWebClient(Convert.ToInt32(3000000));
+                ExtendedWebClient client = new ExtendedWebClient(3000000);
                 commonmodule.Formaddingcandidate.progressBar1.Visible = true;
                 commonmodule.Formaddingcandidate.labelprogressdisplay.Visible = true;
                 if (ol.ActiveExplorer().Selection.Count > 0)
