@@ -38,7 +38,6 @@ namespace Melvatix
 
         public void logout()
         {
-            functionsss f = new functionsss();
             frmlogin frm = new frmlogin();
             WebClient client = null;
             string sResponse = null;
@@ -61,8 +60,8 @@ namespace Melvatix
             }
             catch (Exception ex)
             {
-                f.logthemessage("\n Error occurred while doing logout:" + ex.Message);
-                f.logthemessage("\n Error occurred while doing logout:" + ex.StackTrace);
+                logthemessage("\n Error occurred while doing logout:" + ex.Message);
+                logthemessage("\n Error occurred while doing logout:" + ex.StackTrace);
             }
 
             registryclass rc = new registryclass();
@@ -1463,15 +1462,13 @@ namespace Melvatix
         {
             if (img == 0)
             {
-                showmsgwithtextonly frm2 = new showmsgwithtextonly();
-                commonmodule.frmmtextessage = frm2;
+                commonmodule.frmmtextessage = new showmsgwithtextonly();
                 commonmodule.frmmtextessage.labelmessagebox.Text = SMsg;
                 commonmodule.frmmtextessage.ShowDialog();
             }
             else if (img == 1)
             {
-                showmsg f = new showmsg();
-                commonmodule.frmmessage = f;
+                commonmodule.frmmessage = new showmsg();
                 commonmodule.frmmessage.labelmessagebox.Text = SMsg;
                 commonmodule.frmmessage.ShowDialog();
             }
@@ -1535,11 +1532,10 @@ namespace Melvatix
         {
             //add new node and values
 
-            XmlNode xmlNode = null;
             XmlElement xmlNewElement = null;
 
             xmlNewElement = xmlDoc.CreateElement(sNodeName);
-            xmlNode = xmlParentNode.AppendChild(xmlNewElement);
+            xmlParentNode.AppendChild(xmlNewElement);
             xmlNewElement.InnerText = sValue;
         }
 
@@ -1577,12 +1573,11 @@ namespace Melvatix
             }
             
                 XmlElement staffElem1;
-                XmlNode copyNode;
                 XmlNodeList records = xmlRoot.SelectNodes("clientitem[clientid=" + xpathliteral(clientID) + "]");
                 if (records.Count < 1)
                 {
                     staffElem1 = clientrecorddom.CreateElement("clientitem");
-                    copyNode = xmlRoot.AppendChild(staffElem1);
+                    xmlRoot.AppendChild(staffElem1);
                     AddChild(ref clientrecorddom, ref staffElem1, "clientid", clientID);
                     AddChild(ref clientrecorddom, ref staffElem1, "emailid", emailID);
                     AddChild(ref clientrecorddom, ref staffElem1, "module", module);
@@ -1611,12 +1606,11 @@ namespace Melvatix
             }
 
             XmlElement staffElem1;
-            XmlNode copyNode;
             XmlNodeList records = xmlRoot.SelectNodes("candidateitem[candidateid=" + xpathliteral(candidateID) + "]");
             if (records.Count < 1)
             {
                 staffElem1 = candidaterecorddom.CreateElement("candidateitem");
-                copyNode = xmlRoot.AppendChild(staffElem1);
+                xmlRoot.AppendChild(staffElem1);
                 AddChild(ref candidaterecorddom, ref staffElem1, "candidateid", candidateID);
                 AddChild(ref candidaterecorddom, ref staffElem1, "emailid", emailID);
                 AddChild(ref candidaterecorddom, ref staffElem1, "module", module);
@@ -1987,7 +1981,6 @@ namespace Melvatix
                                     File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                 }
 
-                                WebClient wc = new WebClient();
                                 ExtendedWebClient client = new ExtendedWebClient(3000000);
                                 commonmodule.frmwotcontact.progressBar1.Value = 80;
                                 nvc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
@@ -2466,7 +2459,6 @@ namespace Melvatix
         }
         public void parseclientcontact(string contactID)
         {
-            functionsss f = new functionsss();
             try
             {
                 Outlook.Application ol = new Outlook.Application();
@@ -2478,7 +2470,6 @@ namespace Melvatix
                 ClientID = null;
                 string fnamemanual=null;
                 string mmanualnumber=null;
-                WebClient wc = new WebClient();
                 ExtendedWebClient client = new ExtendedWebClient(3000000);
                 commonmodule.Formaddingcandidate.progressBar1.Visible = true;
                 commonmodule.Formaddingcandidate.labelprogressdisplay.Visible = true;
@@ -2856,9 +2847,9 @@ namespace Melvatix
             }
             catch (Exception ex)
             {
-                f.Showmsgwindow("Res:" + ex.StackTrace, 1);
-                f.logthemessage("\nError occured while adding client contact:" + ex.Message);
-                f.logthemessage("\nError occured while adding client contact:" + ex.StackTrace);
+                Showmsgwindow("Res:" + ex.StackTrace, 1);
+                logthemessage("\nError occured while adding client contact:" + ex.Message);
+                logthemessage("\nError occured while adding client contact:" + ex.StackTrace);
             }
         }
     }
