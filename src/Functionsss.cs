@@ -145,8 +145,8 @@ namespace Melvatix
             {
                 client.Proxy = commonmodule.cproxy;
             }
-            byte[] returnthebyte;
-            string returnthebytestring;
+            byte[] responsebytes;
+            string responsetext;
             string candidateID = null;
             NameValueCollection mailnvc = new NameValueCollection();
 
@@ -166,10 +166,10 @@ namespace Melvatix
             }
             logthemessage("\n Before Uploading parsing subject:" + mailitemsubject);
 
-            returnthebyte = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadDocument?apikey=" + commonmodule.gzohoapikey + "&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi&dynamicValue=YOUR_DYNAMIC_VALUE&country=" + commonmodule.countryresume + "&fileName=" + filename, NC);
-            returnthebytestring = System.Text.Encoding.ASCII.GetString(returnthebyte);
-            logthemessage("\n After Uploading parsing:" + returnthebytestring);
-            xmldom.LoadXml(returnthebytestring);
+            responsebytes = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadDocument?apikey=" + commonmodule.gzohoapikey + "&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi&dynamicValue=YOUR_DYNAMIC_VALUE&country=" + commonmodule.countryresume + "&fileName=" + filename, NC);
+            responsetext = System.Text.Encoding.ASCII.GetString(responsebytes);
+            logthemessage("\n After Uploading parsing:" + responsetext);
+            xmldom.LoadXml(responsetext);
             Messagenodelist = xmldom.SelectNodes("/response/result/Candidates/message");
             IDnodelist = xmldom.SelectNodes("/response/result/Candidates/recorddetail/FL[@val='Id']");
 
@@ -197,8 +197,8 @@ namespace Melvatix
                     mailnvc.Add("candidateIds", IDnodelist.Item(j).InnerText);
                     logthemessage("\n Before callapitorecruit:" + commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid);
                     logthemessage("\n Before callapitorecruit:" + mailnvc);
-                    returnthebytestring = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, mailnvc);
-                    logthemessage("\n After callapitorecruit:" + returnthebytestring);
+                    responsetext = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, mailnvc);
+                    logthemessage("\n After callapitorecruit:" + responsetext);
                     mailnvc.Clear();
                 }
             }
@@ -290,7 +290,7 @@ namespace Melvatix
             return fileasbase64;
         }
 
-        public void parseselecteditem(string parseval, string associateval, string addascontactval, XmlNodeList formatlist, bool addascandidate, string contactID, int numb)
+        public void parseselecteditem(string parseval, string associateval, string addascontactval, XmlNodeList formatlist, bool addascandidate, string contactID, int selectionpos)
         {
             try
             {
@@ -310,10 +310,10 @@ namespace Melvatix
                 commonmodule.Formaddingcandidate.labelprogressdisplay.Visible = true;
                 if (ol.ActiveExplorer().Selection.Count > 0)
                 {
-                    object selectionobj = ol.ActiveExplorer().Selection.Item(numb);
+                    object selectionobj = ol.ActiveExplorer().Selection.Item(selectionpos);
                     //progress bar-start
                     commonmodule.Formaddingcandidate.progressBar1.Value = 20;
-                    commonmodule.Formaddingcandidate.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + numb + "   /  " + ol.ActiveExplorer().Selection.Count;
+                    commonmodule.Formaddingcandidate.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + selectionpos + "   /  " + ol.ActiveExplorer().Selection.Count;
 
                     commonmodule.Formaddingcandidate.labelheadingaddascandidate.Visible = true;
                     String email = null;
@@ -415,13 +415,13 @@ namespace Melvatix
                                             }
                                             for (int j = 1; j <= attachments.Count; j++)
                                             {
-                                                Outlook.Attachment AA = attachments.Item(j);
+                                                Outlook.Attachment mailAttachment = attachments.Item(j);
                                                 Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\");
-                                                AA.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(AA.FileName));
-                                                String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(AA.FileName));
-                                                nvc.Add("mailAttachments", attachmentbase6);
-                                                nvc.Add("attachmentNames", AA.FileName);
-                                                File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(AA.FileName));
+                                                mailAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(mailAttachment.FileName));
+                                                String mailAttachmentBase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(mailAttachment.FileName));
+                                                nvc.Add("mailAttachments", mailAttachmentBase64);
+                                                nvc.Add("attachmentNames", mailAttachment.FileName);
+                                                File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(mailAttachment.FileName));
                                             }
 
                                             string candidateid = null;
@@ -651,13 +651,13 @@ namespace Melvatix
                                 Outlook.Attachment attachment = attachments.Item(j);
                                 Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
                                 attachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
-                                String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
+                                String mailAttachmentBase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
                                 System.IO.FileInfo fi = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
                                 if (fi.Length <= 10485760)
                                 {
-                                    nvc.Add("mailAttachments", attachmentbase6);
+                                    nvc.Add("mailAttachments", mailAttachmentBase64);
                                     nvc.Add("attachmentNames", attachment.FileName);
-                                    contactnvc.Add("mailAttachments", attachmentbase6);
+                                    contactnvc.Add("mailAttachments", mailAttachmentBase64);
                                     contactnvc.Add("attachmentNames", attachment.FileName);
                                 }
                                 else
@@ -859,14 +859,14 @@ namespace Melvatix
                                         output = "";
                                         output += "<Candidates>";
                                         output += "<row no=\"1\">";
-                                        string[] words1 = words[j].Split(new Char[] { '@' });
+                                        string[] addressParts = words[j].Split(new Char[] { '@' });
                                         if (!string.IsNullOrEmpty(fname))
                                         {
-                                            output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(words1[0]) + "</FL>";
+                                            output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(addressParts[0]) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(lastname))
                                         {
-                                            output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(words1[0]) + "</FL>";
+                                            output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(addressParts[0]) + "</FL>";
                                         }
                                         output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(words[j]) + "</FL>";
                                         output += "<FL val=\"SOURCE\">Outlook</FL>";
@@ -1071,7 +1071,7 @@ namespace Melvatix
                     else if (selectionobj is Outlook.ContactItem)
                     {
                         Outlook.ContactItem ci = selectionobj as Outlook.ContactItem;
-                        string tt = null; string email1 = null; string mobilenumber = null; string resadd = null;
+                        string firstname = null; string email1 = null; string mobilenumber = null; string resadd = null;
                         addascandidate = true;
                         output = "";
                         output2 = "";
@@ -1083,20 +1083,20 @@ namespace Melvatix
 
                         if (!string.IsNullOrEmpty(ci.Title))
                         {
-                            tt = ci.Title;
+                            firstname = ci.Title;
                         }
                         if (!string.IsNullOrEmpty(ci.FirstName))
                         {
-                            tt = tt + ci.FirstName;
+                            firstname = firstname + ci.FirstName;
                         }
                         if (!string.IsNullOrEmpty(ci.MiddleName))
                         {
-                            tt = tt + ci.MiddleName;
+                            firstname = firstname + ci.MiddleName;
                         }
-                        if (!string.IsNullOrEmpty(tt))
+                        if (!string.IsNullOrEmpty(firstname))
                         {
-                            output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(tt) + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(tt) + "</FL>";
+                            output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
+                            output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(ci.LastName))
                         {
@@ -1353,16 +1353,16 @@ namespace Melvatix
         {
             try
             {
-                byte[] returnthebyte;
-                string returnthebytestring;
+                byte[] responsebytes;
+                string responsetext;
                 ExtendedWebClient client = new ExtendedWebClient(3000000);
                 if (commonmodule.proxypresent)
                 {
                     client.Proxy = commonmodule.cproxy;
                 }
-                returnthebyte = client.UploadValues(URL, NC);
-                returnthebytestring = System.Text.Encoding.ASCII.GetString(returnthebyte);
-                return returnthebytestring;
+                responsebytes = client.UploadValues(URL, NC);
+                responsetext = System.Text.Encoding.ASCII.GetString(responsebytes);
+                return responsetext;
             }
             catch (Exception e)
             {
@@ -1381,14 +1381,14 @@ namespace Melvatix
             try
             {
                 commonmodule.gzohouserfolder = sGetEvdezaUserFldr(zohoemailid, "melvatix");
-                Outlook.Application o1 = new Outlook.Application();
+                Outlook.Application outlookApp = new Outlook.Application();
 
                 if(!string.IsNullOrEmpty(commonmodule.gzohouserfolder))
                 {
                 System.IO.File.WriteAllText(commonmodule.gzohouserfolder + "\\melvatix.log", "------------------------------------------------------------");
                 System.IO.File.AppendAllText(commonmodule.gzohouserfolder + "\\melvatix.log", "\r\nEvdeza Recruit Outlook Addin Log - " + zohoemailid + "---\nTime:" + DateTime.Now.TimeOfDay);
 
-                System.IO.File.AppendAllText(commonmodule.gzohouserfolder + "\\melvatix.log", "\r\nVersion:" + o1.Version);
+                System.IO.File.AppendAllText(commonmodule.gzohouserfolder + "\\melvatix.log", "\r\nVersion:" + outlookApp.Version);
                 System.IO.File.AppendAllText(commonmodule.gzohouserfolder + "\\melvatix.log", "\r\nPlug-In Version:3.0");
                 System.IO.File.AppendAllText(commonmodule.gzohouserfolder + "\\melvatix.log", "\r\nPlug-In Version:From SSL3 to TLS");
                 System.IO.File.AppendAllText(commonmodule.gzohouserfolder + "\\melvatix.log", "\r\n------------------------------------------------------------");
@@ -1408,21 +1408,21 @@ namespace Melvatix
         {
             try
             {
-                string sDBFilePath = null;
+                string documentsFolder = null;
 
                 //returning my documents folder path
-                sDBFilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                documentsFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
                 //creating the file path that will created by this app
-                if (!Directory.Exists(sDBFilePath.Trim() + "\\melvatix\\".Trim()))
+                if (!Directory.Exists(documentsFolder.Trim() + "\\melvatix\\".Trim()))
                 {
-                    Directory.CreateDirectory(sDBFilePath.Trim() + "\\melvatix\\".Trim());
+                    Directory.CreateDirectory(documentsFolder.Trim() + "\\melvatix\\".Trim());
                 }
-                if (!Directory.Exists(sDBFilePath.Trim() + "\\melvatix\\".Trim() + zohoemailid.Trim()))
+                if (!Directory.Exists(documentsFolder.Trim() + "\\melvatix\\".Trim() + zohoemailid.Trim()))
                 {
-                    Directory.CreateDirectory(sDBFilePath.Trim() + "\\melvatix\\" + zohoemailid.Trim() + "\\".Trim());
+                    Directory.CreateDirectory(documentsFolder.Trim() + "\\melvatix\\" + zohoemailid.Trim() + "\\".Trim());
                 }
-                return sDBFilePath.Trim() + "\\melvatix\\".Trim() + zohoemailid.Trim() + "\\".Trim();
+                return documentsFolder.Trim() + "\\melvatix\\".Trim() + zohoemailid.Trim() + "\\".Trim();
             }
             catch(Exception e)
             {
@@ -1435,21 +1435,21 @@ namespace Melvatix
         {
             try
             {
-                string sDBFilePath = null;
+                string appDataFolder = null;
 
                 //returning application data folder path
-                sDBFilePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
                 //creating the file path that will created by this app
-                if (!Directory.Exists(sDBFilePath.Trim() + "\\melvatix\\".Trim()))
+                if (!Directory.Exists(appDataFolder.Trim() + "\\melvatix\\".Trim()))
                 {
-                    Directory.CreateDirectory(sDBFilePath.Trim() + "\\melvatix\\".Trim());
+                    Directory.CreateDirectory(appDataFolder.Trim() + "\\melvatix\\".Trim());
                 }
-                if (!Directory.Exists(sDBFilePath.Trim() + "\\melvatix\\".Trim() + zohoemailid.Trim()))
+                if (!Directory.Exists(appDataFolder.Trim() + "\\melvatix\\".Trim() + zohoemailid.Trim()))
                 {
-                    Directory.CreateDirectory(sDBFilePath.Trim() + "\\melvatix\\".Trim() + zohoemailid.Trim() + "\\".Trim());
+                    Directory.CreateDirectory(appDataFolder.Trim() + "\\melvatix\\".Trim() + zohoemailid.Trim() + "\\".Trim());
                 }
-                return sDBFilePath.Trim() + "\\melvatix\\".Trim() + zohoemailid.Trim() + "\\".Trim()+ "melvatix.log";
+                return appDataFolder.Trim() + "\\melvatix\\".Trim() + zohoemailid.Trim() + "\\".Trim()+ "melvatix.log";
             }
             catch(Exception e)
             {
@@ -1572,15 +1572,15 @@ namespace Melvatix
                 xmlRoot = clientrecorddom.DocumentElement;
             }
             
-                XmlElement staffElem1;
+                XmlElement itemElement;
                 XmlNodeList records = xmlRoot.SelectNodes("clientitem[clientid=" + xpathliteral(clientID) + "]");
                 if (records.Count < 1)
                 {
-                    staffElem1 = clientrecorddom.CreateElement("clientitem");
-                    xmlRoot.AppendChild(staffElem1);
-                    AddChild(ref clientrecorddom, ref staffElem1, "clientid", clientID);
-                    AddChild(ref clientrecorddom, ref staffElem1, "emailid", emailID);
-                    AddChild(ref clientrecorddom, ref staffElem1, "module", module);
+                    itemElement = clientrecorddom.CreateElement("clientitem");
+                    xmlRoot.AppendChild(itemElement);
+                    AddChild(ref clientrecorddom, ref itemElement, "clientid", clientID);
+                    AddChild(ref clientrecorddom, ref itemElement, "emailid", emailID);
+                    AddChild(ref clientrecorddom, ref itemElement, "module", module);
                     clientrecorddom.Save(commonmodule.gzohouserfolder + "clientxml.xml");
                 }
                 else
@@ -1605,15 +1605,15 @@ namespace Melvatix
                 xmlRoot = candidaterecorddom.DocumentElement;
             }
 
-            XmlElement staffElem1;
+            XmlElement itemElement;
             XmlNodeList records = xmlRoot.SelectNodes("candidateitem[candidateid=" + xpathliteral(candidateID) + "]");
             if (records.Count < 1)
             {
-                staffElem1 = candidaterecorddom.CreateElement("candidateitem");
-                xmlRoot.AppendChild(staffElem1);
-                AddChild(ref candidaterecorddom, ref staffElem1, "candidateid", candidateID);
-                AddChild(ref candidaterecorddom, ref staffElem1, "emailid", emailID);
-                AddChild(ref candidaterecorddom, ref staffElem1, "module", module);
+                itemElement = candidaterecorddom.CreateElement("candidateitem");
+                xmlRoot.AppendChild(itemElement);
+                AddChild(ref candidaterecorddom, ref itemElement, "candidateid", candidateID);
+                AddChild(ref candidaterecorddom, ref itemElement, "emailid", emailID);
+                AddChild(ref candidaterecorddom, ref itemElement, "module", module);
                 candidaterecorddom.Save(commonmodule.gzohouserfolder + "candidatexml.xml");
             }
             else
@@ -1798,8 +1798,8 @@ namespace Melvatix
                                                     Outlook.Attachment oAttachment1 = olAttachments.Item(j);
                                                     Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\");
                                                     oAttachment1.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
-                                                    String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
-                                                    nvc.Add("mailAttachments", attachmentbase6);
+                                                    String mailAttachmentBase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
+                                                    nvc.Add("mailAttachments", mailAttachmentBase64);
                                                     nvc.Add("attachmentNames", oAttachment1.FileName);
                                                     File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
                                                 }
@@ -1966,12 +1966,12 @@ namespace Melvatix
                                     Outlook.Attachment oAttachment = olAttachments.Item(j);
                                     Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
                                     oAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
-                                    String attachmentbase6 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
+                                    String mailAttachmentBase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                     System.IO.FileInfo fi1 = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                     commonmodule.frmwotcontact.progressBar1.Value = 60;
                                     if (fi1.Length <= 10485760)
                                     {
-                                        nvc.Add("mailAttachments", attachmentbase6);
+                                        nvc.Add("mailAttachments", mailAttachmentBase64);
                                         nvc.Add("attachmentNames", oAttachment.FileName);
                                     }
                                     else
@@ -2005,14 +2005,14 @@ namespace Melvatix
                                             output = "";
                                             output += "<Candidates>";
                                             output += "<row no=\"1\">";
-                                            string[] words1 = words[j].Split(new Char[] { '@' });
+                                            string[] addressParts = words[j].Split(new Char[] { '@' });
                                             if (!string.IsNullOrEmpty(fname))
                                             {
-                                                output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(words1[0]) + "</FL>";
+                                                output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(addressParts[0]) + "</FL>";
                                             }
                                             if (!string.IsNullOrEmpty(lastname))
                                             {
-                                                output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(words1[0]) + "</FL>";
+                                                output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(addressParts[0]) + "</FL>";
                                             }
                                             output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(words[j]) + "</FL>";
                                             output += "<FL val=\"SOURCE\">Outlook</FL>";
@@ -2706,25 +2706,25 @@ namespace Melvatix
                         else if (selectionobj is Outlook.ContactItem)
                         {
                             Outlook.ContactItem ci = selectionobj as Outlook.ContactItem;
-                            string tt = null; string email1 = null; string mobilenumber = null; string resadd = null;
+                            string firstname = null; string email1 = null; string mobilenumber = null; string resadd = null;
                             output2 = "";
                             output2 += "<ClientContacts>";
                             output2 += "<row no=\"1\">";
                             if (!string.IsNullOrEmpty(ci.Title))
                             {
-                                tt = ci.Title;
+                                firstname = ci.Title;
                             }
                             if (!string.IsNullOrEmpty(ci.FirstName))
                             {
-                                tt = tt + ci.FirstName;
+                                firstname = firstname + ci.FirstName;
                             }
                             if (!string.IsNullOrEmpty(ci.MiddleName))
                             {
-                                tt = tt + ci.MiddleName;
+                                firstname = firstname + ci.MiddleName;
                             }
-                            if (!string.IsNullOrEmpty(tt))
+                            if (!string.IsNullOrEmpty(firstname))
                             {
-                                output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(tt) + "</FL>";
+                                output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.LastName))
                             {
