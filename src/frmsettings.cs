@@ -85,8 +85,7 @@ namespace Melvatix
                 // none. A stored "Portuguese" finds index 7 before "Portuguese (Brazil)" at 8.
                 // Setting SelectedIndex raises SelectedIndexChanged, which updates
                 // commonmodule.cultureinfo.
-                int ype = combolanguage.FindString(userlanguage);
-                combolanguage.SelectedIndex = ype;
+                combolanguage.SelectedIndex = combolanguage.FindString(userlanguage);
             }
             else
             {
@@ -127,11 +126,11 @@ namespace Melvatix
            
         }
          /// <summary>
-        /// Handles the Click event of the button1 control.
+        /// Handles the Click event of the buttonselect control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonselect_Click(object sender, EventArgs e)
         {
             functionsss functi = new functionsss();
             try {
@@ -223,14 +222,13 @@ namespace Melvatix
                 root = doc.DocumentElement;
             }
              // code for setting the duplicate record option
-            XmlNode serachperson = root.SelectSingleNode("duplicaterecord");
+            XmlNode existingnode = root.SelectSingleNode("duplicaterecord");
             string dupoption = null;
-            if (serachperson != null)
+            if (existingnode != null)
             {
-                XmlNode childperson = root.SelectSingleNode("duplicaterecord");
                 // The old node is removed before AddChild writes the new value, so
                 // SelectSingleNode cannot find a stale duplicaterecord first.
-                root.RemoveChild(childperson);
+                root.RemoveChild(existingnode);
                 if (radiooverwrite.Checked == true)
                 {
                     dupoption = "Overwrite";
@@ -250,11 +248,10 @@ namespace Melvatix
 
             }
             // code for setting the language
-            serachperson = root.SelectSingleNode("language");
-            if ((serachperson != null))
+            existingnode = root.SelectSingleNode("language");
+            if ((existingnode != null))
             {
-                XmlNode childperson = root.SelectSingleNode("language");
-                root.RemoveChild(childperson);
+                root.RemoveChild(existingnode);
                 functi.AddChild(ref doc, ref root, "language", combolanguage.Text);
                 // The language is stored as display text such as "French", because Load finds it
                 // again with FindString.

@@ -261,7 +261,7 @@ namespace Melvatix
             this.buttonselect.TabIndex = 40;
             this.buttonselect.Text = "Select";
             this.buttonselect.UseVisualStyleBackColor = true;
-            this.buttonselect.Click += new System.EventHandler(this.button1_Click);
+            this.buttonselect.Click += new System.EventHandler(this.buttonselect_Click);
             // 
             // textBoxcalendar
             // 
