@@ -268,10 +268,10 @@ namespace Melvatix
                 fn.logthemessage("\n Before login :" + url);
                 fn.logthemessage("\n Before login :" + url + "apiauthtoken/nb/create?SCOPE=zohopeople/recruitapi&EMAIL_ID=" + HttpUtility.UrlEncode(txtusername.Text));
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls;
-                string output1 = fn.APICall(url + "apiauthtoken/nb/create?", "SCOPE=zohopeople/recruitapi&EMAIL_ID=" + HttpUtility.UrlEncode(txtusername.Text) + "&PASSWORD=" + HttpUtility.UrlEncode(txtpass.Text), "POST");
-                fn.logthemessage("\n After login :" + output1);
+                string tokenresponse = fn.APICall(url + "apiauthtoken/nb/create?", "SCOPE=zohopeople/recruitapi&EMAIL_ID=" + HttpUtility.UrlEncode(txtusername.Text) + "&PASSWORD=" + HttpUtility.UrlEncode(txtpass.Text), "POST");
+                fn.logthemessage("\n After login :" + tokenresponse);
                 progressBar1.Value = 20;
-                System.Collections.Specialized.NameValueCollection resultarray = addmod.parseOutput(output1);
+                System.Collections.Specialized.NameValueCollection resultarray = addmod.parseOutput(tokenresponse);
                 progressBar1.Value = 40;
                 if (resultarray != null)
                 {
@@ -358,26 +358,25 @@ namespace Melvatix
                     }
                     else
                     {
-                        functionsss msgshow = new functionsss();
                         string cause = resultarray.Get("CAUSE");
                         if (cause.Contains("EXCEEDED_MAXIMUM_ALLOWED_AUTHTOKENS"))
                         {
-                            msgshow.Showmsgwindow("EXCEEDED_MAXIMUM_ALLOWED_AUTHTOKENS", 1);
+                            fn.Showmsgwindow("EXCEEDED_MAXIMUM_ALLOWED_AUTHTOKENS", 1);
                             progressBar1.Visible = false;
                         }
                         else if (cause.Contains("WEB_LOGIN_REQUIRED"))
                         {
-                            msgshow.Showmsgwindow("PLEASE ENTER YOUR TWO FACTOR AUTHENTICATION PASSWORD", 1);
+                            fn.Showmsgwindow("PLEASE ENTER YOUR TWO FACTOR AUTHENTICATION PASSWORD", 1);
                             progressBar1.Visible = false;
                         }
                         else if (cause.Contains("NO_SUCH_USER"))
                         {
-                            msgshow.Showmsgwindow("INVALID EMAIL ADDRESS OR PASSWORD", 1);
+                            fn.Showmsgwindow("INVALID EMAIL ADDRESS OR PASSWORD", 1);
                             progressBar1.Visible = false;
                         }
                         else
                         {
-                            msgshow.Showmsgwindow(cause, 1);
+                            fn.Showmsgwindow(cause, 1);
                             progressBar1.Visible = false;
                         }
                     }
@@ -410,7 +409,6 @@ namespace Melvatix
                 linksettings.Text = commonresource.commandar_settings;
                 linkhelp.Text = commonresource.commandbar_help;
                 linkLabelnewuser.Text = commonresource.signin_newusersignup;
-                encryptionclass encryp = new encryptionclass();
                 registryclass registrymodule = new registryclass();
 
 
@@ -431,7 +429,7 @@ namespace Melvatix
                         {
                             client.Proxy = commonmodule.cproxy;
                         }
-                        string output = client.DownloadString(Url);
+                        client.DownloadString(Url);
                         commonmodule.gzohoticketid = "";
                         commonmodule.gloginsuccess = false;
                     }
