@@ -34,7 +34,7 @@ namespace Melvatix
       private ADXCommandBarPopup Popupmelvatix;
       private ADXCommandBarButton CommandBarButtonsignin;
       private ADXCommandBarButton CommandBarButtonsignout;
-      private ADXCommandBarButton CommandBarButtonlogilfe;
+      private ADXCommandBarButton CommandBarButtonlogfile;
       private ADXCommandBarButton adxaddemail;
       private ADXRibbonTab Melvatixribbon;
       private ADXRibbonGroup Melvatixgroup;
@@ -71,7 +71,7 @@ namespace Melvatix
         this.CommandBarButtonsignin = new AddinExpress.MSO.ADXCommandBarButton(this.components);
         this.imageList7 = new System.Windows.Forms.ImageList(this.components);
         this.CommandBarButtonsignout = new AddinExpress.MSO.ADXCommandBarButton(this.components);
-        this.CommandBarButtonlogilfe = new AddinExpress.MSO.ADXCommandBarButton(this.components);
+        this.CommandBarButtonlogfile = new AddinExpress.MSO.ADXCommandBarButton(this.components);
         this.adxbaraboutus = new AddinExpress.MSO.ADXCommandBarButton(this.components);
         this.signinBarButton = new AddinExpress.MSO.ADXCommandBarButton(this.components);
         this.signoutBarButton = new AddinExpress.MSO.ADXCommandBarButton(this.components);
@@ -123,7 +123,7 @@ namespace Melvatix
         this.Popupmelvatix.Caption = commonresource.plugin_title;
         this.Popupmelvatix.Controls.Add(this.CommandBarButtonsignin);
         this.Popupmelvatix.Controls.Add(this.CommandBarButtonsignout);
-        this.Popupmelvatix.Controls.Add(this.CommandBarButtonlogilfe);
+        this.Popupmelvatix.Controls.Add(this.CommandBarButtonlogfile);
         this.Popupmelvatix.Controls.Add(this.adxbaraboutus);
         this.Popupmelvatix.ControlTag = "a5fef864-e613-40d8-ac91-a60f4aeee801";
         this.Popupmelvatix.Temporary = true;
@@ -167,17 +167,17 @@ namespace Melvatix
         this.CommandBarButtonsignout.UpdateCounter = 11;
         this.CommandBarButtonsignout.Click += new AddinExpress.MSO.ADXClick_EventHandler(this.CommandBarButtonsignout_Click);
         // 
-        // CommandBarButtonlogilfe
+        // CommandBarButtonlogfile
         // 
-        this.CommandBarButtonlogilfe.Caption = commonresource.send_logfile;
-        this.CommandBarButtonlogilfe.ControlTag = "e2e74953-9164-483f-bbd6-9a182d9de9b9";
-        this.CommandBarButtonlogilfe.Enabled = false;
-        this.CommandBarButtonlogilfe.Image = 8;
-        this.CommandBarButtonlogilfe.ImageList = this.imageList7;
-        this.CommandBarButtonlogilfe.ImageTransparentColor = System.Drawing.Color.Transparent;
-        this.CommandBarButtonlogilfe.Temporary = true;
-        this.CommandBarButtonlogilfe.UpdateCounter = 11;
-        this.CommandBarButtonlogilfe.Click += new AddinExpress.MSO.ADXClick_EventHandler(this.CommandBarButtonlogilfe_Click);
+        this.CommandBarButtonlogfile.Caption = commonresource.send_logfile;
+        this.CommandBarButtonlogfile.ControlTag = "e2e74953-9164-483f-bbd6-9a182d9de9b9";
+        this.CommandBarButtonlogfile.Enabled = false;
+        this.CommandBarButtonlogfile.Image = 8;
+        this.CommandBarButtonlogfile.ImageList = this.imageList7;
+        this.CommandBarButtonlogfile.ImageTransparentColor = System.Drawing.Color.Transparent;
+        this.CommandBarButtonlogfile.Temporary = true;
+        this.CommandBarButtonlogfile.UpdateCounter = 11;
+        this.CommandBarButtonlogfile.Click += new AddinExpress.MSO.ADXClick_EventHandler(this.CommandBarButtonlogfile_Click);
         // 
         // adxbaraboutus
         // 
@@ -575,7 +575,7 @@ namespace Melvatix
                 this.CommandBarButtonsignin.Visible = false;
                 this.CommandBarButtonsignout.Visible = true;
                 this.CommandBarButtonsignout.Enabled = true;
-                this.CommandBarButtonlogilfe.Enabled = true;
+                this.CommandBarButtonlogfile.Enabled = true;
                 this.signoutribbon.Enabled = true;
                 this.Signinribbon.Enabled = false;
                 this.Signinribbon.Visible = false;
@@ -615,7 +615,7 @@ namespace Melvatix
                 this.CommandBarButtonsignin.Visible = true;
                 this.CommandBarButtonsignout.Visible = false;
                 this.CommandBarButtonsignout.Enabled = false;
-                this.CommandBarButtonlogilfe.Enabled = false;
+                this.CommandBarButtonlogfile.Enabled = false;
                 this.signoutribbon.Enabled = false;
                 this.signoutribbon.Visible = false;
                 this.Signinribbon.Enabled = true;
@@ -769,7 +769,7 @@ namespace Melvatix
             fsett.Dispose();
         }
 
-        private void CommandBarButtonlogilfe_Click(object sender)
+        private void CommandBarButtonlogfile_Click(object sender)
         {
             functionsss commonfunctionss = new functionsss();
             try

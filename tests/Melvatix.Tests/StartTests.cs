@@ -143,7 +143,7 @@ namespace Melvatix.Tests
                 Env.Fresh();
                 File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/melvatix.log");
                 ui.On<sendlogfile>(f => Ui.Click(f, "buttonsend"));
-                Assert.True(Mailbox.Click(m, "CommandBarButtonlogilfe"));
+                Assert.True(Mailbox.Click(m, "CommandBarButtonlogfile"));
                 Assert.Equal(0, Mailbox.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderSentMail).Items.Count);
                 Assert.Equal(commonresource.commandbar_sendlogfileerror, ui.Messages.Last());
             }
