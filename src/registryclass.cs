@@ -5,15 +5,15 @@ namespace Melvatix
 {
     class registryclass
     {
-        public string get_regkey(string subkey, string keypath)
+        public string get_regkey(string keypath, string valuename)
         {
             functionsss fns = new functionsss();
             string value = null;
             try
             {
                 Microsoft.Win32.RegistryKey subregkey = null;
-                subregkey = Registry.CurrentUser.OpenSubKey(subkey, true);
-                value = Convert.ToString(subregkey.GetValue(keypath));
+                subregkey = Registry.CurrentUser.OpenSubKey(keypath, true);
+                value = Convert.ToString(subregkey.GetValue(valuename));
                 subregkey.Close();
             }
             catch (Exception ex)
@@ -49,12 +49,12 @@ namespace Melvatix
             return true;
         }
 
-        public bool create_regkey(RegistryKey rkey, string subkey, string keyval)
+        public bool create_regkey(RegistryKey rkey, string valuename, string value)
         {
             functionsss func = new functionsss();
             try
             {
-                rkey.SetValue(subkey, keyval);
+                rkey.SetValue(valuename, value);
                 return true;
             }
             catch (Exception ex)
