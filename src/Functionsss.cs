@@ -297,7 +297,7 @@ namespace Melvatix
                 Outlook.Application ol = new Outlook.Application();
                 Outlook.MAPIFolder oInbox = ol.ActiveExplorer().CurrentFolder;
                 string output = null;
-                string output1=null;
+                string associateresponse=null;
                 string output2=null;
                 candidateID = null;
                 ClientID = null;
@@ -460,8 +460,8 @@ namespace Melvatix
                                                     }
 
                                                     //call api to recruit
-                                                    output1 = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
-                                                    logthemessage("\n After callapitorecruit one:" + output1);
+                                                    associateresponse = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
+                                                    logthemessage("\n After callapitorecruit one:" + associateresponse);
                                                     candidatenvc.Clear();
                                                 }
                                                 catch (Exception e)
@@ -1056,8 +1056,8 @@ namespace Melvatix
                                     }
 
                                     //call api to recruit
-                                    output1 = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
-                                    logthemessage("\n After callapitorecruit one:" + output1);
+                                    associateresponse = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
+                                    logthemessage("\n After callapitorecruit one:" + associateresponse);
                                     candidatenvc.Clear();
                                 }
                                 catch (Exception e)
@@ -1315,8 +1315,8 @@ namespace Melvatix
                                         logthemessage(candidatenvc.Get(nvccount));
                                     }
                                 }
-                                output1 = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
-                                logthemessage("\n After callapitorecruit six:" + output1);
+                                associateresponse = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
+                                logthemessage("\n After callapitorecruit six:" + associateresponse);
                                 candidatenvc.Clear();
                             }
                         }
@@ -1696,7 +1696,7 @@ namespace Melvatix
                 Outlook.Application ol = new Outlook.Application();
                 Outlook.MAPIFolder oInbox = ol.ActiveExplorer().CurrentFolder;
                 string output = null;
-                string output1 = null;
+                string associateresponse = null;
                 string output2 = null;
                 candidateID = null;
                 ClientID = null;
@@ -1835,8 +1835,8 @@ namespace Melvatix
                                                             }
                                                         }
                                                         commonmodule.frmwotcontact.progressBar1.Value = 90;
-                                                        output1 = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
-                                                        logthemessage("\n After call api associateJobOpening to recruit:-1" + output1);
+                                                        associateresponse = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
+                                                        logthemessage("\n After call api associateJobOpening to recruit:-1" + associateresponse);
                                                         candidatenvc.Clear();
                                                         commonmodule.frmwotcontact.progressBar1.Value = 100;
                                                     }
@@ -2195,9 +2195,9 @@ namespace Melvatix
                                             }
                                         }
                                         commonmodule.frmwotcontact.progressBar1.Value = 70;
-                                        output1 = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
+                                        associateresponse = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
                                         commonmodule.frmwotcontact.progressBar1.Value = 90;
-                                        logthemessage("\n After call api to recruit -3:" + output1);
+                                        logthemessage("\n After call api to recruit -3:" + associateresponse);
                                         candidatenvc.Clear();
                                     }
                                     catch (Exception e)
@@ -2384,8 +2384,8 @@ namespace Melvatix
                                         }
                                     }
                                     commonmodule.frmwotcontact.progressBar1.Value = 80;
-                                    output1 = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
-                                    logthemessage("\n After callapitorecruit seven:" + output1);
+                                    associateresponse = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, candidatenvc);
+                                    logthemessage("\n After callapitorecruit seven:" + associateresponse);
                                     commonmodule.frmwotcontact.progressBar1.Value = 100;
                                     candidatenvc.Clear();
                                 }
