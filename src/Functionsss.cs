@@ -40,7 +40,6 @@ namespace Melvatix
         {
             frmlogin frm = new frmlogin();
             WebClient client = null;
-            string sResponse = null;
             string url=null;
             try
             {
@@ -54,7 +53,7 @@ namespace Melvatix
                         client.Proxy = commonmodule.cproxy;
                     }
 
-                    sResponse = client.DownloadString(url);
+                    client.DownloadString(url);
                     commonmodule.gloginsuccess = false;
                 }
             }
@@ -1354,15 +1353,13 @@ namespace Melvatix
             try
             {
                 byte[] responsebytes;
-                string responsetext;
                 ExtendedWebClient client = new ExtendedWebClient(3000000);
                 if (commonmodule.proxypresent)
                 {
                     client.Proxy = commonmodule.cproxy;
                 }
                 responsebytes = client.UploadValues(URL, NC);
-                responsetext = System.Text.Encoding.ASCII.GetString(responsebytes);
-                return responsetext;
+                return System.Text.Encoding.ASCII.GetString(responsebytes);
             }
             catch (Exception e)
             {
