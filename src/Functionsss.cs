@@ -147,7 +147,7 @@ namespace Melvatix
             byte[] responsebytes;
             string responsetext;
             string candidateID = null;
-            NameValueCollection mailnvc = new NameValueCollection();
+            NameValueCollection associatenvc = new NameValueCollection();
 
             logthemessage("\n Before Uploading parsing:" + commonmodule.recruiturl + "private/xml/Candidates/uploadDocument?apikey=" + commonmodule.gzohoapikey + "&AUTHTOKEN=" + commonmodule.gzohoticketid + "&dynamicValue=YOUR_DYNAMIC_VALUE&country=" + commonmodule.countryresume + "&fileName=" + filename);
             
@@ -192,13 +192,13 @@ namespace Melvatix
                 NC.Clear();
                 if ((!string.IsNullOrEmpty(IDnodelist.Item(j).InnerText)) && (!string.IsNullOrEmpty(commonmodule.jobid)))
                 {
-                    mailnvc.Add("jobId", commonmodule.jobid);
-                    mailnvc.Add("candidateIds", IDnodelist.Item(j).InnerText);
+                    associatenvc.Add("jobId", commonmodule.jobid);
+                    associatenvc.Add("candidateIds", IDnodelist.Item(j).InnerText);
                     logthemessage("\n Before callapitorecruit:" + commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid);
-                    logthemessage("\n Before callapitorecruit:" + mailnvc);
-                    responsetext = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, mailnvc);
+                    logthemessage("\n Before callapitorecruit:" + associatenvc);
+                    responsetext = callapitorecruit(commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid, associatenvc);
                     logthemessage("\n After callapitorecruit:" + responsetext);
-                    mailnvc.Clear();
+                    associatenvc.Clear();
                 }
             }
 
