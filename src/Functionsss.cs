@@ -1459,9 +1459,9 @@ namespace Melvatix
         {
             if (img == 0)
             {
-                commonmodule.frmmtextessage = new showmsgwithtextonly();
-                commonmodule.frmmtextessage.labelmessagebox.Text = SMsg;
-                commonmodule.frmmtextessage.ShowDialog();
+                commonmodule.frmtextmessage = new showmsgwithtextonly();
+                commonmodule.frmtextmessage.labelmessagebox.Text = SMsg;
+                commonmodule.frmtextmessage.ShowDialog();
             }
             else if (img == 1)
             {

@@ -42,7 +42,7 @@ namespace Melvatix
 
         public static Errform errfrm;
         public static showmsg frmmessage;
-        public static showmsgwithtextonly frmmtextessage;
+        public static showmsgwithtextonly frmtextmessage;
         public static frmlogin frmlog;
         public static Addcandidatewithlatest Formaddingcandidate;
         public static Addcandidatewotcontactwithlatest frmwotcontact;
