@@ -1791,7 +1791,7 @@ namespace Melvatix
 
                                 string attachmentfile = commonmodule.gzohouserfolder + "\\attachments\\" + Path.GetFileName(oAttachment.FileName);
                                 oAttachment.SaveAsFile(attachmentfile);
-                                string base64 = fn.convertattachmentobase64(attachmentfile);
+                                string base64 = fn.convertattachmenttobase64(attachmentfile);
 
                                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(attachmentfile);
                                 if (fileInfo.Length <= 10485760)
@@ -1814,7 +1814,7 @@ namespace Melvatix
                                         }
                                         string attachmentfile1 = commonmodule.gzohouserfolder + "\\attachments\\" + "\\attachments\\" + Path.GetFileName(oAttachment1.FileName);
                                         oAttachment1.SaveAsFile(attachmentfile1);
-                                        string base641 = fn.convertattachmentobase64(attachmentfile1);
+                                        string base641 = fn.convertattachmenttobase64(attachmentfile1);
                                         NC.Add("mailAttachments", base641);
                                         NC.Add("attachmentNames", oAttachment1.FileName);
 
@@ -1913,7 +1913,7 @@ namespace Melvatix
                             }
                             string attachmentfile = commonmodule.gzohouserfolder + "\\attachments\\" + Path.GetFileName(oAttachment.FileName);
                             oAttachment.SaveAsFile(attachmentfile);
-                            string base64 = fn.convertattachmentobase64(attachmentfile);
+                            string base64 = fn.convertattachmenttobase64(attachmentfile);
                             NC.Add("mailAttachments", base64);
                             NC.Add("attachmentNames", oAttachment.FileName);
 

@@ -426,7 +426,7 @@ namespace Melvatix
 
                                 string attachfilename = Path.GetFileName(oattach.FileName);
                                 oattach.SaveAsFile(commonmodule.gzohouserfolder + "\\attachments\\" + attachfilename);
-                                String attachmentData = fn.convertattachmentobase64(commonmodule.gzohouserfolder + "\\attachments\\" + attachfilename);
+                                String attachmentData = fn.convertattachmenttobase64(commonmodule.gzohouserfolder + "\\attachments\\" + attachfilename);
 
                                 // NameValueCollection allows repeated keys, so each attachment
                                 // adds one more mailAttachments/attachmentNames pair, kept in the
@@ -553,7 +553,7 @@ namespace Melvatix
                                 string attachfilename = Path.GetFileName(oattach.FileName);
                                 oattach.SaveAsFile(commonmodule.gzohouserfolder + "\\attachments\\" + attachfilename);
 
-                                String attachmentData = fn.convertattachmentobase64(commonmodule.gzohouserfolder + "\\attachments\\" + attachfilename);
+                                String attachmentData = fn.convertattachmenttobase64(commonmodule.gzohouserfolder + "\\attachments\\" + attachfilename);
 
                                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\attachments\\" + attachfilename);
                                 // Files over 10 MB (1024 * 1024 * 10 = 10,485,760 bytes) are
@@ -588,7 +588,7 @@ namespace Melvatix
 
                                     string attchfilename = Path.GetFileName(attchobj.FileName);
                                     attchobj.SaveAsFile(commonmodule.gzohouserfolder + "\\attachments\\\\attachments\\" + attchfilename);
-                                    String att = fn.convertattachmentobase64(commonmodule.gzohouserfolder + "\\attachments\\\\attachments\\" + attchfilename);
+                                    String att = fn.convertattachmenttobase64(commonmodule.gzohouserfolder + "\\attachments\\\\attachments\\" + attchfilename);
                                     NC.Add("mailAttachments", att);
                                     NC.Add("attachmentNames", attchobj.FileName);
                                     File.Delete(commonmodule.gzohouserfolder + "\\attachments\\\\attachments\\" + attchfilename);

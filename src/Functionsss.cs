@@ -276,7 +276,7 @@ namespace Melvatix
             }
         }
 
-        public string convertattachmentobase64(string fileurl)
+        public string convertattachmenttobase64(string fileurl)
         {
             FileStream fileStream = null;
             BinaryReader binaryReader = null;
@@ -379,7 +379,7 @@ namespace Melvatix
                                     {
                                         Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
                                         attachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
-                                        String attachmentbase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
+                                        String attachmentbase64 = convertattachmenttobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
                                         System.IO.FileInfo fi = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
                                         if (fi.Length <= 10485760)
                                         {
@@ -417,7 +417,7 @@ namespace Melvatix
                                                 Outlook.Attachment mailAttachment = attachments.Item(j);
                                                 Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\");
                                                 mailAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(mailAttachment.FileName));
-                                                String mailAttachmentBase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(mailAttachment.FileName));
+                                                String mailAttachmentBase64 = convertattachmenttobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(mailAttachment.FileName));
                                                 nvc.Add("mailAttachments", mailAttachmentBase64);
                                                 nvc.Add("attachmentNames", mailAttachment.FileName);
                                                 File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(mailAttachment.FileName));
@@ -650,7 +650,7 @@ namespace Melvatix
                                 Outlook.Attachment attachment = attachments.Item(j);
                                 Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
                                 attachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
-                                String mailAttachmentBase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
+                                String mailAttachmentBase64 = convertattachmenttobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
                                 System.IO.FileInfo fi = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(attachment.FileName));
                                 if (fi.Length <= 10485760)
                                 {
@@ -1754,7 +1754,7 @@ namespace Melvatix
                                         {
                                             Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
                                             oAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
-                                            String attachmentbase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
+                                            String attachmentbase64 = convertattachmenttobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                             System.IO.FileInfo fi1 = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
 
                                             if (fi1.Length <= 10485760)
@@ -1795,7 +1795,7 @@ namespace Melvatix
                                                     Outlook.Attachment oAttachment1 = olAttachments.Item(j);
                                                     Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\");
                                                     oAttachment1.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
-                                                    String mailAttachmentBase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
+                                                    String mailAttachmentBase64 = convertattachmenttobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
                                                     nvc.Add("mailAttachments", mailAttachmentBase64);
                                                     nvc.Add("attachmentNames", oAttachment1.FileName);
                                                     File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
@@ -1963,7 +1963,7 @@ namespace Melvatix
                                     Outlook.Attachment oAttachment = olAttachments.Item(j);
                                     Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
                                     oAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
-                                    String mailAttachmentBase64 = convertattachmentobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
+                                    String mailAttachmentBase64 = convertattachmenttobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                     System.IO.FileInfo fi1 = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                     commonmodule.frmwotcontact.progressBar1.Value = 60;
                                     if (fi1.Length <= 10485760)

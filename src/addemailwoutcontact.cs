@@ -156,7 +156,7 @@ namespace Melvatix
                             if ((attachmentisadded) && (DocumentFile.Length <= 10 * 1024 * 1024))
                             {
 
-                                String base64String = fn.convertattachmentobase64(attachmentfile);
+                                String base64String = fn.convertattachmenttobase64(attachmentfile);
                                 nvc.Add("mailAttachments", base64String);
                                 nvc.Add("attachmentNames", oAttachment.FileName);
 

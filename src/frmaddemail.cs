@@ -201,7 +201,7 @@ namespace Melvatix
                         }
                         if (attachmentisadded && (info.Length <= 0xa00000L))
                         {
-                            string base64String = _functions.convertattachmentobase64(attachmentPath);
+                            string base64String = _functions.convertattachmenttobase64(attachmentPath);
                             outputcandidate.Add("mailAttachments", base64String);
                             outputcandidate.Add("attachmentNames", attachment.FileName);
                             data.Add("mailAttachments", base64String);

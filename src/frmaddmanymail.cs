@@ -176,7 +176,7 @@ namespace Melvatix
                                 FileInfo _fl_atch = new FileInfo(_attch_path);
                                 if (!(_fl_atch.Length > 10485760))
                                 {
-                                    string attachment_nodetext = funcobj.convertattachmentobase64(_attch_path);
+                                    string attachment_nodetext = funcobj.convertattachmenttobase64(_attch_path);
                                     outputcandidate.Add("mailAttachments", attachment_nodetext);
                                     outputcandidate.Add("attachmentNames", _attch.FileName);
                                     outputclient.Add("mailAttachments", attachment_nodetext);

@@ -396,7 +396,7 @@ namespace Melvatix
 
                             string localattachmentfile = commonmodule.gzohouserfolder + "\\attachments\\" + System.IO.Path.GetFileName(attachment.FileName);
                             attachment.SaveAsFile(localattachmentfile);
-                            attachmentpath = fn.convertattachmentobase64(localattachmentfile);
+                            attachmentpath = fn.convertattachmenttobase64(localattachmentfile);
                             nc.Add("attachmentNames", attachment.FileName);
                             nc.Add("mailAttachments", attachmentpath);
                             System.IO.File.Delete(localattachmentfile);

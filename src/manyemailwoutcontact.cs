@@ -236,7 +236,7 @@ namespace Melvatix
                                     // and the mail goes on without it.
                                     if (f.Length <= 10485760)
                                     {
-                                        string encodedData = func.convertattachmentobase64(attachmentpath);
+                                        string encodedData = func.convertattachmenttobase64(attachmentpath);
                                         // Names and encoded files are added as pairs under
                                         // repeated keys, so the n-th name belongs to the n-th
                                         // file.
