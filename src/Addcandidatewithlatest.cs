@@ -114,13 +114,13 @@ namespace Melvatix
                 {
                     for (int i = 1; i <= outlookApp.ActiveExplorer().Selection.Count; i++)
                     {
-                        object temp;
-                        temp = outlookApp.ActiveExplorer().Selection.Item(i);
+                        object selectionobj;
+                        selectionobj = outlookApp.ActiveExplorer().Selection.Item(i);
                         
-                        if (temp is Outlook.MailItem)
+                        if (selectionobj is Outlook.MailItem)
                         {
                             mailselected = true;
-                            Outlook.MailItem mailitemclient = temp as Outlook.MailItem;
+                            Outlook.MailItem mailitemclient = selectionobj as Outlook.MailItem;
 
                            
                             if (outlookApp.ActiveExplorer().Selection.Count == 1)
@@ -321,12 +321,12 @@ namespace Melvatix
                             textBoxclient.AutoCompleteCustomSource = clientnames;
                             textBoxclient.AutoCompleteSource = AutoCompleteSource.CustomSource;
                         }
-                        else if (temp is Outlook.ContactItem)
+                        else if (selectionobj is Outlook.ContactItem)
                         {
                             contactselected = true;
                             if (outlookApp.ActiveExplorer().Selection.Count == 1)
                             {
-                                Outlook.ContactItem contactitemclient = temp as Outlook.ContactItem;
+                                Outlook.ContactItem contactitemclient = selectionobj as Outlook.ContactItem;
 
                                 labelheadingaddascandidate.Text = contactitemclient.FirstName + ", " + contactitemclient.Email1Address;
                                 commonmodule.errfrm = new Errform();
@@ -910,9 +910,9 @@ namespace Melvatix
                 commonmodule.Formaddingcandidate.labelprogressdisplay.Visible = true;
                 for (int i = 1; i <= outlookApp.ActiveExplorer().Selection.Count; i++)
                 {
-                    object temp;
-                    temp = outlookApp.ActiveExplorer().Selection.Item(i);
-                    if (temp is Outlook.MailItem)
+                    object selectionobj;
+                    selectionobj = outlookApp.ActiveExplorer().Selection.Item(i);
+                    if (selectionobj is Outlook.MailItem)
                     {
                         commonmodule.Formaddingcandidate.progressBar1.Value = 20;
                         System.Windows.Forms.Application.DoEvents();
@@ -953,14 +953,14 @@ namespace Melvatix
                             addclntcontact(i, textBoxclient.Text);
                         }
                     }
-                    else if (temp is Outlook.ContactItem)
+                    else if (selectionobj is Outlook.ContactItem)
                     {
-                        string js = null;
-                        string js1 = null;
+                        string xmldata = null;
+                        string responsetext = null;
                         XmlDocument xmldomnewcontact = new XmlDocument();
                         string id = null;
                         ExtendedWebClient wc = new ExtendedWebClient(3000000);
-                        Outlook.ContactItem contactitemclient = temp as Outlook.ContactItem;
+                        Outlook.ContactItem contactitemclient = selectionobj as Outlook.ContactItem;
 
 
                         string fullname = null;
@@ -970,8 +970,8 @@ namespace Melvatix
 
                         commonmodule.Formaddingcandidate.progressBar1.Value = 10;
 
-                        js += "<Candidates>";
-                        js += "<row no=\"1\">";
+                        xmldata += "<Candidates>";
+                        xmldata += "<row no=\"1\">";
                         if (!String.IsNullOrEmpty(contactitemclient.Title))
                         {
                             fullname = contactitemclient.Title;
@@ -989,16 +989,16 @@ namespace Melvatix
                         }
                         if (!String.IsNullOrEmpty(fullname))
                         {
-                            js += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fullname) + "</FL>";
+                            xmldata += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fullname) + "</FL>";
                         }
 
                         if (!String.IsNullOrEmpty(contactitemclient.LastName))
                         {
-                            js += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(contactitemclient.LastName) + "</FL>";
+                            xmldata += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(contactitemclient.LastName) + "</FL>";
                         }
                         if (!String.IsNullOrEmpty(contactitemclient.JobTitle))
                         {
-                            js += "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(contactitemclient.JobTitle) + "</FL>";
+                            xmldata += "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(contactitemclient.JobTitle) + "</FL>";
                         }
                         if (!String.IsNullOrEmpty(contactitemclient.Email1Address))
                         {
@@ -1018,7 +1018,7 @@ namespace Melvatix
                         commonmodule.Formaddingcandidate.progressBar1.Value = 20;
                         if (!String.IsNullOrEmpty(emailaddress))
                         {
-                            js += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emailaddress) + "</FL>";
+                            xmldata += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emailaddress) + "</FL>";
                         }
                         if (!String.IsNullOrEmpty(contactitemclient.MobileTelephoneNumber))
                         {
@@ -1033,7 +1033,7 @@ namespace Melvatix
                         commonmodule.Formaddingcandidate.progressBar1.Value = 50;
                         if (!String.IsNullOrEmpty(mobilenum))
                         {
-                            js += "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(mobilenum) + "</FL>";
+                            xmldata += "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(mobilenum) + "</FL>";
                         }
 
                         if (!String.IsNullOrEmpty(contactitemclient.BusinessAddress))
@@ -1049,21 +1049,21 @@ namespace Melvatix
 
                         if (!String.IsNullOrEmpty(address))
                         {
-                            js += "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(address) + "</FL>";
+                            xmldata += "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(address) + "</FL>";
                         }
                         if (!String.IsNullOrEmpty(contactitemclient.Body))
                         {
-                            js += "<FL val=\"ADDITIONALINFO\"><![CDATA[" + contactitemclient.Body + "]]></FL>";
+                            xmldata += "<FL val=\"ADDITIONALINFO\"><![CDATA[" + contactitemclient.Body + "]]></FL>";
                         }
                         commonmodule.Formaddingcandidate.progressBar1.Value = 80;
-                        js += "<FL val=\"SOURCE\">Outlook</FL>";
-                        js += "</row>";
-                        js += "</Candidates>";
+                        xmldata += "<FL val=\"SOURCE\">Outlook</FL>";
+                        xmldata += "</row>";
+                        xmldata += "</Candidates>";
                         NC.Add("duplicateCheck", "2");
                         NC.Add("ignoreMandatory", "true");
                         NC.Add("AUTHTOKEN", commonmodule.gzohoticketid);
                         NC.Add("apikey", commonmodule.gzohoapikey);
-                        NC.Add("xmlData", js);
+                        NC.Add("xmlData", xmldata);
                         NC.Add("dynamicValue", "DYNAMIC_VALUE_PLACEHOLDER");
                         NC.Add("source", "Outlook");
                         try
@@ -1092,9 +1092,9 @@ namespace Melvatix
                                 }
                             }
                             byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
-                            js1 = System.Text.Encoding.ASCII.GetString(response);
-                            fn.logthemessage("\n After uploadvalues six:" + js1);
-                            xmldomnewcontact.LoadXml(js1);
+                            responsetext = System.Text.Encoding.ASCII.GetString(response);
+                            fn.logthemessage("\n After uploadvalues six:" + responsetext);
+                            xmldomnewcontact.LoadXml(responsetext);
                             XmlNodeList messlist = xmldomnewcontact.SelectNodes("/response/result/message");
                             XmlNodeList idlist = xmldomnewcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errmesslist = xmldomnewcontact.SelectNodes("/response/error/message");
@@ -1153,10 +1153,10 @@ namespace Melvatix
             {
                 outlookApp = new Outlook.Application();
                 myInbox = outlookApp.ActiveExplorer().CurrentFolder;
-                string js = null;
-                string js1 = null;
-                object temp;
-                temp = outlookApp.ActiveExplorer().Selection.Item(j);
+                string xmldata = null;
+                string responsetext = null;
+                object selectionobj;
+                selectionobj = outlookApp.ActiveExplorer().Selection.Item(j);
                 string toAddress = null, ccaddress = null;
                 string id = null;
                 XmlDocument xmldomnewcontact = new XmlDocument();
@@ -1164,9 +1164,9 @@ namespace Melvatix
                 XmlNodeList idlist;
                 XmlNodeList errmesslist;
 
-                if (temp is Outlook.MailItem)
+                if (selectionobj is Outlook.MailItem)
                 {
-                    Outlook.MailItem mailitemclient = temp as Outlook.MailItem;
+                    Outlook.MailItem mailitemclient = selectionobj as Outlook.MailItem;
                     Outlook.Attachments AttachmentsDMC = mailitemclient.Attachments;
                     string useraddress = null;
                     Redemption.SafeCurrentUser user = new Redemption.SafeCurrentUser();
@@ -1192,7 +1192,7 @@ namespace Melvatix
 
                     if (sender.Type.Equals("SMTP"))
                     {
-                        mailitemclient = temp as Outlook.MailItem;
+                        mailitemclient = selectionobj as Outlook.MailItem;
 
                         Outlook.MailItem reply = mailitemclient.Reply();
                         if (reply != null)
@@ -1290,27 +1290,27 @@ namespace Melvatix
 
                                 try
                                 {
-                                    js = "";
+                                    xmldata = "";
 
 
-                                    js += "<Candidates>";
-                                    js += "<row no=\"1\">";
+                                    xmldata += "<Candidates>";
+                                    xmldata += "<row no=\"1\">";
                                     string[] addressparts = ccf[cctot].Split('@');
                                     if (!String.IsNullOrEmpty(first))
                                     {
 
-                                        js += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
+                                        xmldata += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
                                     }
                                     if (!String.IsNullOrEmpty(last))
                                     {
-                                        js += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
+                                        xmldata += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
 
                                     }
-                                    js += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(ccf[cctot]) + "</FL>";
-                                    js += "<FL val=\"SOURCE\">Outlook</FL>";
-                                    js += "</row>";
-                                    js += "</Candidates>";
-                                    NC.Add("xmlData", js);
+                                    xmldata += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(ccf[cctot]) + "</FL>";
+                                    xmldata += "<FL val=\"SOURCE\">Outlook</FL>";
+                                    xmldata += "</row>";
+                                    xmldata += "</Candidates>";
+                                    NC.Add("xmlData", xmldata);
                                     NC.Add("source", "Outlook");
 
                                     if (commonmodule.proxypresent)
@@ -1333,9 +1333,9 @@ namespace Melvatix
                                         }
                                     }
                                     byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
-                                    js1 = System.Text.Encoding.ASCII.GetString(response);
-                                    xmldomnewcontact.LoadXml(js1);
-                                    fn.logthemessage("\n After UploadValues two:" + js1);
+                                    responsetext = System.Text.Encoding.ASCII.GetString(response);
+                                    xmldomnewcontact.LoadXml(responsetext);
+                                    fn.logthemessage("\n After UploadValues two:" + responsetext);
                                     messlist = xmldomnewcontact.SelectNodes("/response/result/message");
                                     idlist = xmldomnewcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                                     errmesslist = xmldomnewcontact.SelectNodes("/response/error/message");
@@ -1421,24 +1421,24 @@ namespace Melvatix
 
                             try
                             {
-                                js = "";
-                                js += "<Candidates>";
-                                js += "<row no=\"1\">";
+                                xmldata = "";
+                                xmldata += "<Candidates>";
+                                xmldata += "<row no=\"1\">";
                                 if (!String.IsNullOrEmpty(first))
                                 {
 
-                                    js += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(first) + "</FL>";
+                                    xmldata += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(first) + "</FL>";
                                 }
                                 if (!String.IsNullOrEmpty(last))
                                 {
-                                    js += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(last) + "</FL>";
+                                    xmldata += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(last) + "</FL>";
 
                                 }
-                                js += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(toAddress) + "</FL>";
-                                js += "<FL val=\"SOURCE\">Outlook</FL>";
-                                js += "</row>";
-                                js += "</Candidates>";
-                                NC.Add("xmlData", js);
+                                xmldata += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(toAddress) + "</FL>";
+                                xmldata += "<FL val=\"SOURCE\">Outlook</FL>";
+                                xmldata += "</row>";
+                                xmldata += "</Candidates>";
+                                NC.Add("xmlData", xmldata);
                                 NC.Add("source", "Outlook");
 
                                 if (commonmodule.proxypresent)
@@ -1447,7 +1447,7 @@ namespace Melvatix
                                 }
 
                                 fn.logthemessage("\n ################URL##########################" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
-                                fn.logthemessage("\n $$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$" + js + "$$$$$$$$$$$$$$$$$$$$$$$$$$");
+                                fn.logthemessage("\n $$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$" + xmldata + "$$$$$$$$$$$$$$$$$$$$$$$$$$");
 
                                 for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
                                 {
@@ -1481,10 +1481,10 @@ namespace Melvatix
                                     }
                                 }
                                 byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
-                                js1 = System.Text.Encoding.ASCII.GetString(response);
+                                responsetext = System.Text.Encoding.ASCII.GetString(response);
 
-                                fn.logthemessage("\n After UploadValues four:" + js1);
-                                xmldomnewcontact.LoadXml(js1);
+                                fn.logthemessage("\n After UploadValues four:" + responsetext);
+                                xmldomnewcontact.LoadXml(responsetext);
                                 messlist = xmldomnewcontact.SelectNodes("/response/result/message");
                                 idlist = xmldomnewcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                                 errmesslist = xmldomnewcontact.SelectNodes("/response/error/message");
@@ -1505,19 +1505,19 @@ namespace Melvatix
                     }
                     commonmodule.Formaddingcandidate.progressBar1.Value = 80;
                 }
-                else if (temp is Outlook.ContactItem)
+                else if (selectionobj is Outlook.ContactItem)
                 {
                     ExtendedWebClient wc = new ExtendedWebClient(3000000);
                     NameValueCollection NC = new NameValueCollection();
 
-                    Outlook.ContactItem contactitemclient = temp as Outlook.ContactItem;
+                    Outlook.ContactItem contactitemclient = selectionobj as Outlook.ContactItem;
                     string fullname = null;
                     string emailaddress = null;
                     string mobilenum = null;
                     string address = null;
                     commonmodule.Formaddingcandidate.progressBar1.Value = 10;
-                    js += "<Candidates>";
-                    js += "<row no=\"1\">";
+                    xmldata += "<Candidates>";
+                    xmldata += "<row no=\"1\">";
                     if (!String.IsNullOrEmpty(contactitemclient.Title))
                     {
                         fullname = contactitemclient.Title;
@@ -1535,16 +1535,16 @@ namespace Melvatix
                     }
                     if (!String.IsNullOrEmpty(fullname))
                     {
-                        js += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fullname) + "</FL>";
+                        xmldata += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fullname) + "</FL>";
                     }
 
                     if (!String.IsNullOrEmpty(contactitemclient.LastName))
                     {
-                        js += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(contactitemclient.LastName) + "</FL>";
+                        xmldata += "<FL val=\"LASTNAME\">" + SecurityElement.Escape(contactitemclient.LastName) + "</FL>";
                     }
                     if (!String.IsNullOrEmpty(contactitemclient.JobTitle))
                     {
-                        js += "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(contactitemclient.JobTitle) + "</FL>";
+                        xmldata += "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(contactitemclient.JobTitle) + "</FL>";
                     }
                     if (!String.IsNullOrEmpty(contactitemclient.Email1Address))
                     {
@@ -1564,7 +1564,7 @@ namespace Melvatix
                     commonmodule.Formaddingcandidate.progressBar1.Value = 20;
                     if (!String.IsNullOrEmpty(emailaddress))
                     {
-                        js += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emailaddress) + "</FL>";
+                        xmldata += "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(emailaddress) + "</FL>";
                     }
                     if (!String.IsNullOrEmpty(contactitemclient.MobileTelephoneNumber))
                     {
@@ -1579,7 +1579,7 @@ namespace Melvatix
                     commonmodule.Formaddingcandidate.progressBar1.Value = 50;
                     if (!String.IsNullOrEmpty(mobilenum))
                     {
-                        js += "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(mobilenum) + "</FL>";
+                        xmldata += "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(mobilenum) + "</FL>";
                     }
 
                     if (!String.IsNullOrEmpty(contactitemclient.BusinessAddress))
@@ -1595,22 +1595,22 @@ namespace Melvatix
 
                     if (!String.IsNullOrEmpty(address))
                     {
-                        js += "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(address) + "</FL>";
+                        xmldata += "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(address) + "</FL>";
                     }
                     if (!String.IsNullOrEmpty(contactitemclient.Body))
                     {
-                        js += "<FL val=\"ADDITIONALINFO\"><![CDATA[" + contactitemclient.Body + "]]></FL>";
+                        xmldata += "<FL val=\"ADDITIONALINFO\"><![CDATA[" + contactitemclient.Body + "]]></FL>";
                     }
                     commonmodule.Formaddingcandidate.progressBar1.Value =80;
-                    js += "<FL val=\"SOURCE\">Outlook</FL>";
-                    js += "</row>";
-                    js += "</Candidates>";
+                    xmldata += "<FL val=\"SOURCE\">Outlook</FL>";
+                    xmldata += "</row>";
+                    xmldata += "</Candidates>";
                     NC.Clear();
                     NC.Add("duplicateCheck", "2");
                     NC.Add("ignoreMandatory", "true");
                     NC.Add("AUTHTOKEN", commonmodule.gzohoticketid);
                     NC.Add("apikey", commonmodule.gzohoapikey);
-                    NC.Add("xmlData", js);
+                    NC.Add("xmlData", xmldata);
                     NC.Add("dynamicValue", "DYNAMIC_VALUE_PLACEHOLDER");
 
                     NC.Add("source", "Outlook");
@@ -1639,9 +1639,9 @@ namespace Melvatix
                             }
                         }
                         byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
-                        js1 = System.Text.Encoding.ASCII.GetString(response);
-                        fn.logthemessage("\n After uploadvalues six:" + js1);
-                        xmldomnewcontact.LoadXml(js1);
+                        responsetext = System.Text.Encoding.ASCII.GetString(response);
+                        fn.logthemessage("\n After uploadvalues six:" + responsetext);
+                        xmldomnewcontact.LoadXml(responsetext);
                         messlist = xmldomnewcontact.SelectNodes("/response/result/message");
                         idlist = xmldomnewcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                         errmesslist = xmldomnewcontact.SelectNodes("/response/error/message");
@@ -1763,16 +1763,16 @@ namespace Melvatix
                 NameValueCollection NC = new NameValueCollection();
                 commonmodule.Formaddingcandidate.progressBar1.Visible = true;
                 commonmodule.Formaddingcandidate.labelprogressdisplay.Visible = true;
-                object temp = outlookApp.ActiveExplorer().Selection.Item(numb);
+                object selectionobj = outlookApp.ActiveExplorer().Selection.Item(numb);
 
                 commonmodule.Formaddingcandidate.progressBar1.Value = 20;
                 System.Windows.Forms.Application.DoEvents();
                 commonmodule.Formaddingcandidate.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + numb + "   /  " + outlookApp.ActiveExplorer().Selection.Count;
                 System.Windows.Forms.Application.DoEvents();
                 commonmodule.Formaddingcandidate.labelheadingaddascandidate.Visible = true;
-                if (temp is Outlook.MailItem)
+                if (selectionobj is Outlook.MailItem)
                 {
-                    Outlook.MailItem mailitemclient = temp as Outlook.MailItem;
+                    Outlook.MailItem mailitemclient = selectionobj as Outlook.MailItem;
                     Outlook.Attachments AttachmentsDMC = mailitemclient.Attachments;
                     
                     if (mailitemclient.Attachments.Count > 0)
@@ -1862,7 +1862,7 @@ namespace Melvatix
             Outlook.Application outlookApp;
             Outlook.MAPIFolder myInbox;
             NameValueCollection NC;
-            object temp;
+            object selectionobj;
             try
             {
                 wc = new ExtendedWebClient(3000000);
@@ -1870,7 +1870,7 @@ namespace Melvatix
                 myInbox = outlookApp.ActiveExplorer().CurrentFolder;
                 NC = new NameValueCollection();
 
-                temp = outlookApp.ActiveExplorer().Selection.Item(numb);
+                selectionobj = outlookApp.ActiveExplorer().Selection.Item(numb);
 
                 System.Text.RegularExpressions.Regex rex;
 
@@ -1882,9 +1882,9 @@ namespace Melvatix
 
 
                 bool parsersuccess = false;
-                Outlook.MailItem mailitemclient = temp as Outlook.MailItem;
+                Outlook.MailItem mailitemclient = selectionobj as Outlook.MailItem;
                 Outlook.Attachments AttachmentsDMC = mailitemclient.Attachments;
-                if (temp is Outlook.MailItem)
+                if (selectionobj is Outlook.MailItem)
                 {
                     string strHTML = mailitemclient.HTMLBody;
                     string regexPattern = "<.*?>";
@@ -1928,10 +1928,10 @@ namespace Melvatix
                         byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadDocument?apikey=" + commonmodule.gzohoapikey + "&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&country=" + commonmodule.countryresume + "&fileName=resume.doc", NC);
 
 
-                        string js1 = System.Text.Encoding.ASCII.GetString(response);
+                        string responsetext = System.Text.Encoding.ASCII.GetString(response);
 
                         XmlDocument xmldomdupmail = new XmlDocument();
-                        xmldomdupmail.LoadXml(js1);
+                        xmldomdupmail.LoadXml(responsetext);
                         XmlNodeList messlistclient = xmldomdupmail.SelectNodes("/response/result/Candidates/message");
                         XmlNodeList idlist = xmldomdupmail.SelectNodes("/response/result/Candidates/recorddetail/FL[@val='Id']");
                         string candidateids = "";
@@ -1980,16 +1980,16 @@ namespace Melvatix
                 {
                     for (i = 1; i <= outlookApp.ActiveExplorer().Selection.Count; i++)
                     {
-                        object temp;
-                        temp = outlookApp.ActiveExplorer().Selection.Item(i);
+                        object selectionobj;
+                        selectionobj = outlookApp.ActiveExplorer().Selection.Item(i);
 
-                        if (temp is Outlook.MailItem)
+                        if (selectionobj is Outlook.MailItem)
                         {
 
 
                             if (outlookApp.ActiveExplorer().Selection.Count == 1)
                             {
-                                Outlook.MailItem mailitemclient = temp as Outlook.MailItem;
+                                Outlook.MailItem mailitemclient = selectionobj as Outlook.MailItem;
                                 string useraddress = null, ccaddress = null;
                                 Redemption.SafeCurrentUser user = new Redemption.SafeCurrentUser();
                                 user.Address = outlookApp.Session.CurrentUser.Address;
@@ -2086,7 +2086,7 @@ namespace Melvatix
 
 
                         }
-                        else if (temp is Outlook.ContactItem)
+                        else if (selectionobj is Outlook.ContactItem)
                         {
 
                             AutoCompleteStringCollection clientnames = new AutoCompleteStringCollection();
@@ -2162,7 +2162,7 @@ namespace Melvatix
                             
                             if (outlookApp.ActiveExplorer().Selection.Count == 1)
                             {
-                                Outlook.ContactItem contactitemclient = temp as Outlook.ContactItem;
+                                Outlook.ContactItem contactitemclient = selectionobj as Outlook.ContactItem;
                                 commonmodule.errfrm = new Errform();
                                 continueloop = fn.checkclient(contactitemclient.Email1Address, "contactitem");
                                 commonmodule.errfrm.dataGridView1.Rows.Clear();
@@ -2203,11 +2203,11 @@ namespace Melvatix
 
             outlookApp = new Outlook.Application();
             myInbox = outlookApp.ActiveExplorer().CurrentFolder;
-            string js = null;
-            string js1 = null;
+            string xmldata = null;
+            string responsetext = null;
 
-            object temp;
-            temp = outlookApp.ActiveExplorer().Selection.Item(j);
+            object selectionobj;
+            selectionobj = outlookApp.ActiveExplorer().Selection.Item(j);
             string toAddress = null, ccaddress = null;
             string id = null;
             XmlDocument xmlcontact = new XmlDocument();
@@ -2216,9 +2216,9 @@ namespace Melvatix
             XmlNodeList errmesslist;
             ExtendedWebClient wc = new ExtendedWebClient(3000000);
             NameValueCollection NC = new NameValueCollection();
-            if (temp is Outlook.MailItem)
+            if (selectionobj is Outlook.MailItem)
             {
-                Outlook.MailItem mailitemclient = temp as Outlook.MailItem;
+                Outlook.MailItem mailitemclient = selectionobj as Outlook.MailItem;
                 Outlook.Attachments AttachmentsDMC = mailitemclient.Attachments;
                 string useraddress = null;
                 Redemption.SafeCurrentUser user = new Redemption.SafeCurrentUser();
@@ -2240,7 +2240,7 @@ namespace Melvatix
 
                 if (sender.Type.Equals("SMTP"))
                 {
-                    mailitemclient = temp as Outlook.MailItem;
+                    mailitemclient = selectionobj as Outlook.MailItem;
 
                     Outlook.MailItem reply = mailitemclient.Reply();
                     if (reply != null)
@@ -2338,32 +2338,32 @@ namespace Melvatix
 
                             try
                             {
-                                js = "";
+                                xmldata = "";
 
 
-                                js += "<ClientContacts>";
-                                js += "<row no=\"1\">";
+                                xmldata += "<ClientContacts>";
+                                xmldata += "<row no=\"1\">";
                                 string[] addressparts = ccf[cctot].Split('@');
                                 if (!String.IsNullOrEmpty(first))
                                 {
 
-                                    js += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
+                                    xmldata += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
                                 }
                                 if (!String.IsNullOrEmpty(last))
                                 {
-                                    js += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
+                                    xmldata += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
 
                                 }
                                 if (!String.IsNullOrEmpty(client)) 
                                 {
                                     if (string.Compare("Select Clients", client, false) != 0)
-                                        js += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(client) + "</FL>";
+                                        xmldata += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(client) + "</FL>";
 
                                 }
-                                js += "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(ccf[cctot]) + "</FL>";
-                                js += "</row>";
-                                js += "</ClientContacts>";
-                                NC.Add("xmlData", js);
+                                xmldata += "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(ccf[cctot]) + "</FL>";
+                                xmldata += "</row>";
+                                xmldata += "</ClientContacts>";
+                                NC.Add("xmlData", xmldata);
                                 NC.Add("source", "Outlook");
 
                                 if (commonmodule.proxypresent)
@@ -2386,9 +2386,9 @@ namespace Melvatix
                                     }
                                 }
                                 byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", NC);
-                                js1 = System.Text.Encoding.ASCII.GetString(response);
-                                xmlcontact.LoadXml(js1);
-                                fn.logthemessage("\n After UploadValues two:" + js1);
+                                responsetext = System.Text.Encoding.ASCII.GetString(response);
+                                xmlcontact.LoadXml(responsetext);
+                                fn.logthemessage("\n After UploadValues two:" + responsetext);
                                 messlist = xmlcontact.SelectNodes("/response/result/message");
                                 idlist = xmlcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                                 errmesslist = xmlcontact.SelectNodes("/response/error/message");
@@ -2468,31 +2468,31 @@ namespace Melvatix
 
                         try
                         {
-                            js = "";
-                            js += "<ClientContacts>";
-                            js += "<row no=\"1\">";
+                            xmldata = "";
+                            xmldata += "<ClientContacts>";
+                            xmldata += "<row no=\"1\">";
                             if (!String.IsNullOrEmpty(first))
                             {
 
-                                js += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(first) + "</FL>";
+                                xmldata += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(first) + "</FL>";
                             }
                             if (!String.IsNullOrEmpty(last))
                             {
-                                js += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(last) + "</FL>";
+                                xmldata += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(last) + "</FL>";
 
                             }
                             if (!String.IsNullOrEmpty(textBoxclient.Text) )
                             {
                                 if(string.Compare("Select Clients",client,false) != 0)
-                                js += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(client) + "</FL>";
+                                xmldata += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(client) + "</FL>";
 
                             }
-                            js += "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(toAddress) + "</FL>";
-                            js += "</row>";
-                            js += "</ClientContacts>";
+                            xmldata += "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(toAddress) + "</FL>";
+                            xmldata += "</row>";
+                            xmldata += "</ClientContacts>";
 
 
-                            NC.Add("xmlData", js);
+                            NC.Add("xmlData", xmldata);
                             NC.Add("source", "Outlook");
 
                             if (commonmodule.proxypresent)
@@ -2501,7 +2501,7 @@ namespace Melvatix
                             }
 
                             fn.logthemessage("\n ################URL##########################" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
-                            fn.logthemessage("\n $$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$" + js + "$$$$$$$$$$$$$$$$$$$$$$$$$$");
+                            fn.logthemessage("\n $$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$" + xmldata + "$$$$$$$$$$$$$$$$$$$$$$$$$$");
 
                             for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
                             {
@@ -2535,10 +2535,10 @@ namespace Melvatix
                                 }
                             }
                             byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", NC);
-                            js1 = System.Text.Encoding.ASCII.GetString(response);
+                            responsetext = System.Text.Encoding.ASCII.GetString(response);
 
-                            fn.logthemessage("\n After UploadValues four:" + js1);
-                            xmlcontact.LoadXml(js1);
+                            fn.logthemessage("\n After UploadValues four:" + responsetext);
+                            xmlcontact.LoadXml(responsetext);
                             messlist = xmlcontact.SelectNodes("/response/result/message");
                             idlist = xmlcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             errmesslist = xmlcontact.SelectNodes("/response/error/message");
@@ -2556,16 +2556,16 @@ namespace Melvatix
 
 
 
-            if (temp is Outlook.ContactItem)
+            if (selectionobj is Outlook.ContactItem)
             {
-                Outlook.ContactItem contactitemclient = temp as Outlook.ContactItem;
+                Outlook.ContactItem contactitemclient = selectionobj as Outlook.ContactItem;
                 string fullname = null;
                 string emailaddress = null;
                 string mobilenum = null;
                 string address = null;
                 NameValueCollection NC1 = new NameValueCollection();
-                js += "<ClientContacts>";
-                js += "<row no=\"1\">";
+                xmldata += "<ClientContacts>";
+                xmldata += "<row no=\"1\">";
                 NC1.Clear();
                 NC.Clear();
                 if (!String.IsNullOrEmpty(contactitemclient.Title))
@@ -2585,23 +2585,23 @@ namespace Melvatix
                 }
                 if (!String.IsNullOrEmpty(fullname))
                 {
-                    js += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fullname) + "</FL>";
+                    xmldata += "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fullname) + "</FL>";
                 }
 
                 if (!String.IsNullOrEmpty(contactitemclient.LastName))
                 {
-                    js += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(contactitemclient.LastName) + "</FL>";
+                    xmldata += "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(contactitemclient.LastName) + "</FL>";
                 }
                 if (!String.IsNullOrEmpty(contactitemclient.JobTitle))
                 {
-                    js += "<FL val=\"CONTACTDESG\">" + SecurityElement.Escape(contactitemclient.JobTitle) + "</FL>";
+                    xmldata += "<FL val=\"CONTACTDESG\">" + SecurityElement.Escape(contactitemclient.JobTitle) + "</FL>";
                 }
                 if (!String.IsNullOrEmpty(contactitemclient.CompanyName))
                 {
-                    js += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactitemclient.CompanyName) + "</FL>";
+                    xmldata += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactitemclient.CompanyName) + "</FL>";
                 }
                 else if (textBoxclient.Text != "" && textBoxclient.Text != "Select Clients")
-                    js += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(textBoxclient.Text) + "</FL>";
+                    xmldata += "<FL val=\"CLIENTID\">" + SecurityElement.Escape(textBoxclient.Text) + "</FL>";
 
                 if (!String.IsNullOrEmpty(contactitemclient.Email1Address))
                 {
@@ -2620,7 +2620,7 @@ namespace Melvatix
                 }
                 if (!String.IsNullOrEmpty(emailaddress))
                 {
-                    js += "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(emailaddress) + "</FL>";
+                    xmldata += "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(emailaddress) + "</FL>";
                 }
                 if (!String.IsNullOrEmpty(contactitemclient.MobileTelephoneNumber))
                 {
@@ -2636,7 +2636,7 @@ namespace Melvatix
 
                 if (!String.IsNullOrEmpty(mobilenum))
                 {
-                    js += "<FL val=\"CONTACTCELLPHONE\">" + SecurityElement.Escape(mobilenum) + "</FL>";
+                    xmldata += "<FL val=\"CONTACTCELLPHONE\">" + SecurityElement.Escape(mobilenum) + "</FL>";
                 }
 
 
@@ -2651,8 +2651,8 @@ namespace Melvatix
                       contactitemclient.HomeAddress;
                 }
 
-                js += "</row>";
-                js += "</ClientContacts>";
+                xmldata += "</row>";
+                xmldata += "</ClientContacts>";
 
                 progressBar1.Value = 40;
 
@@ -2660,7 +2660,7 @@ namespace Melvatix
                 NC.Add("ignoreMandatory", "true");
                 NC.Add("AUTHTOKEN", commonmodule.gzohoticketid);
                 NC.Add("apikey", commonmodule.gzohoapikey);
-                NC.Add("xmlData", js);
+                NC.Add("xmlData", xmldata);
                 NC.Add("dynamicValue", "DYNAMIC_VALUE_PLACEHOLDER");
                 NC.Add("source", "Outlook");
 
@@ -2692,9 +2692,9 @@ namespace Melvatix
                         }
                     }
                     byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", NC);
-                    js1 = System.Text.Encoding.ASCII.GetString(response);
-                    fn.logthemessage("\n After API clientDC Response 3 :" + js1);
-                    xmlcontact.LoadXml(js1);
+                    responsetext = System.Text.Encoding.ASCII.GetString(response);
+                    fn.logthemessage("\n After API clientDC Response 3 :" + responsetext);
+                    xmlcontact.LoadXml(responsetext);
                     messlist = xmlcontact.SelectNodes("/response/result/message");
                     idlist = xmlcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                     errmesslist = xmlcontact.SelectNodes("/response/error/message");
