@@ -1143,8 +1143,8 @@ namespace Melvatix
         /// <summary>
         /// To do addassender function.
         /// </summary>
-        /// <param name="j">specifies fingure</param>
-        public void addassendercandidate(int j)
+        /// <param name="selectionpos">the position of the item in the Outlook selection</param>
+        public void addassendercandidate(int selectionpos)
         {
             Outlook.Application outlookApp;
             Outlook.MAPIFolder myInbox;
@@ -1156,7 +1156,7 @@ namespace Melvatix
                 string xmldata = null;
                 string responsetext = null;
                 object selectionobj;
-                selectionobj = outlookApp.ActiveExplorer().Selection.Item(j);
+                selectionobj = outlookApp.ActiveExplorer().Selection.Item(selectionpos);
                 string toAddress = null, ccaddress = null;
                 string id = null;
                 XmlDocument xmldomnewcontact = new XmlDocument();
@@ -1743,9 +1743,9 @@ namespace Melvatix
         /// <summary>
         /// To do parser function.
         /// </summary>
-        /// <param name="numb">specifies fingure</param>
+        /// <param name="selectionpos">the position of the item in the Outlook selection</param>
         /// <returns></returns>
-        private bool doparser(int numb)
+        private bool doparser(int selectionpos)
         {
             Outlook.Application outlookApp;
             Outlook.MAPIFolder myInbox;
@@ -1763,11 +1763,11 @@ namespace Melvatix
                 NameValueCollection NC = new NameValueCollection();
                 commonmodule.Formaddingcandidate.progressBar1.Visible = true;
                 commonmodule.Formaddingcandidate.labelprogressdisplay.Visible = true;
-                object selectionobj = outlookApp.ActiveExplorer().Selection.Item(numb);
+                object selectionobj = outlookApp.ActiveExplorer().Selection.Item(selectionpos);
 
                 commonmodule.Formaddingcandidate.progressBar1.Value = 20;
                 System.Windows.Forms.Application.DoEvents();
-                commonmodule.Formaddingcandidate.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + numb + "   /  " + outlookApp.ActiveExplorer().Selection.Count;
+                commonmodule.Formaddingcandidate.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + selectionpos + "   /  " + outlookApp.ActiveExplorer().Selection.Count;
                 System.Windows.Forms.Application.DoEvents();
                 commonmodule.Formaddingcandidate.labelheadingaddascandidate.Visible = true;
                 if (selectionobj is Outlook.MailItem)
@@ -1854,9 +1854,9 @@ namespace Melvatix
         /// <summary>
         /// To do domailenable function.
         /// </summary>
-        /// <param name="numb">specifies fingure.</param>
+        /// <param name="selectionpos">the position of the item in the Outlook selection</param>
         /// <returns></returns>
-        private bool domailenable(int numb)
+        private bool domailenable(int selectionpos)
         {
             ExtendedWebClient wc;
             Outlook.Application outlookApp;
@@ -1870,13 +1870,13 @@ namespace Melvatix
                 myInbox = outlookApp.ActiveExplorer().CurrentFolder;
                 NC = new NameValueCollection();
 
-                selectionobj = outlookApp.ActiveExplorer().Selection.Item(numb);
+                selectionobj = outlookApp.ActiveExplorer().Selection.Item(selectionpos);
 
                 System.Text.RegularExpressions.Regex rex;
 
                 commonmodule.Formaddingcandidate.progressBar1.Value = 20;
                 System.Windows.Forms.Application.DoEvents();
-                commonmodule.Formaddingcandidate.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + numb + "   /  " + outlookApp.ActiveExplorer().Selection.Count;
+                commonmodule.Formaddingcandidate.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + selectionpos + "   /  " + outlookApp.ActiveExplorer().Selection.Count;
                 System.Windows.Forms.Application.DoEvents();
                 commonmodule.Formaddingcandidate.labelheadingaddascandidate.Visible = true;
 
@@ -2195,7 +2195,7 @@ namespace Melvatix
         }
 
 
-        public void addclntcontact(int j, string client)
+        public void addclntcontact(int selectionpos, string client)
         {
 
             Outlook.Application outlookApp;
@@ -2207,7 +2207,7 @@ namespace Melvatix
             string responsetext = null;
 
             object selectionobj;
-            selectionobj = outlookApp.ActiveExplorer().Selection.Item(j);
+            selectionobj = outlookApp.ActiveExplorer().Selection.Item(selectionpos);
             string toAddress = null, ccaddress = null;
             string id = null;
             XmlDocument xmlcontact = new XmlDocument();

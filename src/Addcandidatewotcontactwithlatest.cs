@@ -359,7 +359,7 @@ namespace Melvatix
         /// uploadDocument. It returns true only if the body still has text once tags, script/style
         /// blocks, blank lines and "&amp;nbsp;" are stripped out.
         /// </summary>
-        private bool domailenable(int numb)
+        private bool domailenable(int selectionpos)
         {
 
             try
@@ -372,10 +372,10 @@ namespace Melvatix
 
 
                 NameValueCollection NC = new NameValueCollection();
-                object item = outlookobj.ActiveExplorer().Selection.Item(numb);
+                object item = outlookobj.ActiveExplorer().Selection.Item(selectionpos);
                 commonmodule.frmwotcontact.progressBar1.Value = 20;
                 Application.DoEvents();
-                commonmodule.frmwotcontact.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + numb + "   /  " + outlookobj.ActiveExplorer().Selection.Count;
+                commonmodule.frmwotcontact.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + selectionpos + "   /  " + outlookobj.ActiveExplorer().Selection.Count;
                 Application.DoEvents();
                 commonmodule.frmwotcontact.labelheadingaddascandidate.Visible = true;
                 bool parsersuccess = false;
@@ -508,7 +508,7 @@ namespace Melvatix
         /// upload was tried. formatlist is set only in Load when the parse option was checked at
         /// start-up.
         /// </summary>
-        private bool doparser(int numb)
+        private bool doparser(int selectionpos)
         {
             try
             {
@@ -525,10 +525,10 @@ namespace Melvatix
                 NC.Clear();
                 commonmodule.frmwotcontact.progressBar1.Visible = true;
                 commonmodule.frmwotcontact.labelprogressdisplay.Visible = true;
-                object item = outlookobj.ActiveExplorer().Selection.Item(numb);
+                object item = outlookobj.ActiveExplorer().Selection.Item(selectionpos);
                 commonmodule.frmwotcontact.progressBar1.Value = 20;
                 Application.DoEvents();
-                commonmodule.frmwotcontact.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + numb + "   /  " + outlookobj.ActiveExplorer().Selection.Count;
+                commonmodule.frmwotcontact.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + selectionpos + "   /  " + outlookobj.ActiveExplorer().Selection.Count;
                 Application.DoEvents();
                 commonmodule.frmwotcontact.labelheadingaddascandidate.Visible = true;
                 if (item is Outlook.MailItem)
@@ -897,7 +897,7 @@ namespace Melvatix
         /// candidate. It uses the same rule as Load: an empty ReceivedByName with a non-empty To
         /// counts as a sent mail.
         /// </summary>
-        public void addassendercandidate(int j)
+        public void addassendercandidate(int selectionpos)
         {
             try
             {
@@ -905,7 +905,7 @@ namespace Melvatix
                 Outlook.MAPIFolder olFolder = outlookobj.ActiveExplorer().CurrentFolder;
                 string responsetext = null;
                 string xmldata = null;
-                object item = outlookobj.ActiveExplorer().Selection.Item(j);
+                object item = outlookobj.ActiveExplorer().Selection.Item(selectionpos);
                 string email = null, To = null;
                 XmlDocument doc = new XmlDocument();
                 string candidateid = null;
