@@ -1076,19 +1076,19 @@ namespace Melvatix
                             }
 
                             fn.logthemessage("\n Before uploadvalues six:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
-                            for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
+                            for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                             {
-                                if (NC.GetKey(ncarrcnt).Contains("mailAttachments") || NC.GetKey(ncarrcnt).Contains("content") || NC.GetKey(ncarrcnt) == "AUTHTOKEN" || NC.GetKey(ncarrcnt) == "apikey")
+                                if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                                 {
                                 }
                                 else
                                 {
 
 
-                                    fn.logthemessage("\n" + NC.GetKey(ncarrcnt) + "=");
+                                    fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
 
 
-                                    fn.logthemessage(NC.Get(ncarrcnt));
+                                    fn.logthemessage(NC.Get(ncindex));
                                 }
                             }
                             byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
@@ -1098,15 +1098,15 @@ namespace Melvatix
                             XmlNodeList messlist = xmldomnewcontact.SelectNodes("/response/result/message");
                             XmlNodeList idlist = xmldomnewcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errmesslist = xmldomnewcontact.SelectNodes("/response/error/message");
-                            for (int hj = 0; hj <= errmesslist.Count - 1; hj++)
+                            for (int j = 0; j <= errmesslist.Count - 1; j++)
                             {
 
                                 commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                commonmodule.errfrm.dataGridView1.Rows.Add(contactitemclient.FirstName, errmesslist.Item(hj).InnerText, "Candidate");
+                                commonmodule.errfrm.dataGridView1.Rows.Add(contactitemclient.FirstName, errmesslist.Item(j).InnerText, "Candidate");
                             }
-                            for (int hj = 0; hj <= idlist.Count - 1; hj++)
+                            for (int j = 0; j <= idlist.Count - 1; j++)
                             {
-                                id = idlist.Item(hj).InnerText;
+                                id = idlist.Item(j).InnerText;
                             }
                             if (checkBoxassociatecandidate.Checked)
                                 if (!String.IsNullOrEmpty(commonmodule.jobid))
@@ -1318,18 +1318,18 @@ namespace Melvatix
                                         wc.Proxy = commonmodule.cproxy;
                                     }
 
-                                    for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
+                                    for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                                     {
 
-                                        if (NC.GetKey(ncarrcnt).Contains("mailAttachments") || NC.GetKey(ncarrcnt).Contains("content") || NC.GetKey(ncarrcnt) == "AUTHTOKEN" || NC.GetKey(ncarrcnt) == "apikey")
+                                        if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                                         {
                                         }
                                         else
                                         {
 
-                                            fn.logthemessage("\n" + NC.GetKey(ncarrcnt) + "=");
+                                            fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
 
-                                            fn.logthemessage(NC.Get(ncarrcnt));
+                                            fn.logthemessage(NC.Get(ncindex));
                                         }
                                     }
                                     byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
@@ -1340,9 +1340,9 @@ namespace Melvatix
                                     idlist = xmldomnewcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                                     errmesslist = xmldomnewcontact.SelectNodes("/response/error/message");
                                     id = null;
-                                    for (int hj = 0; hj <= idlist.Count - 1; hj++)
+                                    for (int j = 0; j <= idlist.Count - 1; j++)
                                     {
-                                        id = idlist.Item(hj).InnerText;
+                                        id = idlist.Item(j).InnerText;
                                     }
                                     if (commonmodule.jobid != "")
                                     {
@@ -1449,35 +1449,35 @@ namespace Melvatix
                                 fn.logthemessage("\n ################URL##########################" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                                 fn.logthemessage("\n $$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$" + xmldata + "$$$$$$$$$$$$$$$$$$$$$$$$$$");
 
-                                for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
+                                for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                                 {
 
-                                    if (NC.GetKey(ncarrcnt).Contains("mailAttachments") || NC.GetKey(ncarrcnt).Contains("content") || NC.GetKey(ncarrcnt) == "AUTHTOKEN" || NC.GetKey(ncarrcnt) == "apikey")
+                                    if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                                     {
                                     }
                                     else
                                     {
 
-                                        fn.logthemessage("\n" + NC.GetKey(ncarrcnt) + "=");
+                                        fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
 
 
-                                        fn.logthemessage(NC.Get(ncarrcnt));
+                                        fn.logthemessage(NC.Get(ncindex));
                                     }
                                 }
                                 fn.logthemessage("\n Before UploadValues four:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
-                                for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
+                                for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                                 {
 
-                                    if (NC.GetKey(ncarrcnt).Contains("mailAttachments") || NC.GetKey(ncarrcnt).Contains("content") || NC.GetKey(ncarrcnt) == "AUTHTOKEN" || NC.GetKey(ncarrcnt) == "apikey")
+                                    if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                                     {
                                     }
                                     else
                                     {
 
-                                        fn.logthemessage("\n" + NC.GetKey(ncarrcnt) + "=");
+                                        fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
 
 
-                                        fn.logthemessage(NC.Get(ncarrcnt));
+                                        fn.logthemessage(NC.Get(ncindex));
                                     }
                                 }
                                 byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
@@ -1488,9 +1488,9 @@ namespace Melvatix
                                 messlist = xmldomnewcontact.SelectNodes("/response/result/message");
                                 idlist = xmldomnewcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                                 errmesslist = xmldomnewcontact.SelectNodes("/response/error/message");
-                                for (int hj = 0; hj <= idlist.Count - 1; hj++)
+                                for (int j = 0; j <= idlist.Count - 1; j++)
                                 {
-                                    id = idlist.Item(hj).InnerText;
+                                    id = idlist.Item(j).InnerText;
                                 }
                                 if (commonmodule.jobid != "")
                                 {
@@ -1623,19 +1623,19 @@ namespace Melvatix
                             wc.Proxy = commonmodule.cproxy;
                         }
                         fn.logthemessage("\n Before uploadvalues six:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
-                        for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
+                        for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                         {
-                            if (NC.GetKey(ncarrcnt).Contains("mailAttachments") || NC.GetKey(ncarrcnt).Contains("content") || NC.GetKey(ncarrcnt) == "AUTHTOKEN" || NC.GetKey(ncarrcnt) == "apikey")
+                            if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                             {
                             }
                             else
                             {
 
 
-                                fn.logthemessage("\n" + NC.GetKey(ncarrcnt) + "=");
+                                fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
 
 
-                                fn.logthemessage(NC.Get(ncarrcnt));
+                                fn.logthemessage(NC.Get(ncindex));
                             }
                         }
                         byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
@@ -1645,15 +1645,15 @@ namespace Melvatix
                         messlist = xmldomnewcontact.SelectNodes("/response/result/message");
                         idlist = xmldomnewcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                         errmesslist = xmldomnewcontact.SelectNodes("/response/error/message");
-                        for (int hj = 0; hj <= errmesslist.Count - 1; hj++)
+                        for (int j = 0; j <= errmesslist.Count - 1; j++)
                         {
 
                             commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                            commonmodule.errfrm.dataGridView1.Rows.Add(contactitemclient.FirstName, errmesslist.Item(hj).InnerText, "Candidate");
+                            commonmodule.errfrm.dataGridView1.Rows.Add(contactitemclient.FirstName, errmesslist.Item(j).InnerText, "Candidate");
                         }
-                        for (int hj = 0; hj <= idlist.Count - 1; hj++)
+                        for (int j = 0; j <= idlist.Count - 1; j++)
                         {
-                            id = idlist.Item(hj).InnerText;
+                            id = idlist.Item(j).InnerText;
                         }
                         if (checkBoxassociatecandidate.Checked)
                             if (!String.IsNullOrEmpty(commonmodule.jobid))
@@ -1696,19 +1696,19 @@ namespace Melvatix
                     NC.Add("jobId", commonmodule.jobid);
                     NC.Add("candidateIds", contact);
                     fn.logthemessage("\n Before callapitorecruit one:" + commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening");
-                    for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
+                    for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                     {
-                        if (NC.GetKey(ncarrcnt).Contains("mailAttachments") || NC.GetKey(ncarrcnt).Contains("content"))
+                        if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content"))
                         {
                         }
                         else
                         {
 
 
-                            fn.logthemessage("\n" + NC.GetKey(ncarrcnt) + "=");
+                            fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
 
 
-                            fn.logthemessage(NC.Get(ncarrcnt));
+                            fn.logthemessage(NC.Get(ncindex));
                         }
                     }
                     ExtendedWebClient wc = new ExtendedWebClient(3000000);
@@ -2370,19 +2370,19 @@ namespace Melvatix
                                 {
                                     wc.Proxy = commonmodule.cproxy;
                                 }
-                                for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
+                                for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                                 {
 
-                                    if (NC.GetKey(ncarrcnt).Contains("mailAttachments") || NC.GetKey(ncarrcnt).Contains("content") || NC.GetKey(ncarrcnt) == "AUTHTOKEN" || NC.GetKey(ncarrcnt) == "apikey")
+                                    if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                                     {
                                     }
                                     else
                                     {
 
-                                        fn.logthemessage("\n" + NC.GetKey(ncarrcnt) + "=");
+                                        fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
 
 
-                                        fn.logthemessage(NC.Get(ncarrcnt));
+                                        fn.logthemessage(NC.Get(ncindex));
                                     }
                                 }
                                 byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", NC);
@@ -2392,9 +2392,9 @@ namespace Melvatix
                                 messlist = xmlcontact.SelectNodes("/response/result/message");
                                 idlist = xmlcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                                 errmesslist = xmlcontact.SelectNodes("/response/error/message");
-                                for (int hj = 0; hj <= idlist.Count - 1; hj++)
+                                for (int j = 0; j <= idlist.Count - 1; j++)
                                 {
-                                    id = idlist.Item(hj).InnerText;
+                                    id = idlist.Item(j).InnerText;
 
                                 }
                             }
@@ -2503,35 +2503,35 @@ namespace Melvatix
                             fn.logthemessage("\n ################URL##########################" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                             fn.logthemessage("\n $$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$" + xmldata + "$$$$$$$$$$$$$$$$$$$$$$$$$$");
 
-                            for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
+                            for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                             {
 
-                                if (NC.GetKey(ncarrcnt).Contains("mailAttachments") || NC.GetKey(ncarrcnt).Contains("content") || NC.GetKey(ncarrcnt) == "AUTHTOKEN" || NC.GetKey(ncarrcnt) == "apikey")
+                                if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                                 {
                                 }
                                 else
                                 {
 
-                                    fn.logthemessage("\n" + NC.GetKey(ncarrcnt) + "=");
+                                    fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
 
 
-                                    fn.logthemessage(NC.Get(ncarrcnt));
+                                    fn.logthemessage(NC.Get(ncindex));
                                 }
                             }
                             fn.logthemessage("\n Before UploadValues four:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
-                            for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
+                            for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                             {
 
-                                if (NC.GetKey(ncarrcnt).Contains("mailAttachments") || NC.GetKey(ncarrcnt).Contains("content") || NC.GetKey(ncarrcnt) == "AUTHTOKEN" || NC.GetKey(ncarrcnt) == "apikey")
+                                if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                                 {
                                 }
                                 else
                                 {
 
-                                    fn.logthemessage("\n" + NC.GetKey(ncarrcnt) + "=");
+                                    fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
 
 
-                                    fn.logthemessage(NC.Get(ncarrcnt));
+                                    fn.logthemessage(NC.Get(ncindex));
                                 }
                             }
                             byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", NC);
@@ -2542,9 +2542,9 @@ namespace Melvatix
                             messlist = xmlcontact.SelectNodes("/response/result/message");
                             idlist = xmlcontact.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             errmesslist = xmlcontact.SelectNodes("/response/error/message");
-                            for (int hj = 0; hj <= idlist.Count - 1; hj++)
+                            for (int j = 0; j <= idlist.Count - 1; j++)
                             {
-                                id = idlist.Item(hj).InnerText;
+                                id = idlist.Item(j).InnerText;
 
                             }
                         }
@@ -2676,19 +2676,19 @@ namespace Melvatix
                     fn.logthemessage("\n After proxy connection 3");
                     fn.logthemessage("\n Before API clientDC 2 :" + commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook");
                     fn.logthemessage("\n Before API clientDC 2 value:");
-                    for (int ncarrcnt = 0; ncarrcnt <= NC.Count - 1; ncarrcnt++)
+                    for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                     {
 
-                        if (NC.GetKey(ncarrcnt).Contains("mailAttachments") || NC.GetKey(ncarrcnt).Contains("content") || NC.GetKey(ncarrcnt) == "AUTHTOKEN" || NC.GetKey(ncarrcnt) == "apikey")
+                        if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                         {
                         }
                         else
                         {
 
-                            fn.logthemessage("\n" + NC.GetKey(ncarrcnt) + "=");
+                            fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
 
 
-                            fn.logthemessage(NC.Get(ncarrcnt));
+                            fn.logthemessage(NC.Get(ncindex));
                         }
                     }
                     byte[] response = wc.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", NC);
@@ -2700,15 +2700,15 @@ namespace Melvatix
                     errmesslist = xmlcontact.SelectNodes("/response/error/message");
                     progressBar1.Value = 80;
 
-                    for (int hj = 0; hj <= errmesslist.Count - 1; hj++)
+                    for (int j = 0; j <= errmesslist.Count - 1; j++)
                     {
 
                         commonmodule.errfrm.Text = commonresource.addasclient_erroraddclient;
-                        commonmodule.errfrm.dataGridView1.Rows.Add(contactitemclient.FirstName, errmesslist.Item(hj).InnerText, "Client contact");
+                        commonmodule.errfrm.dataGridView1.Rows.Add(contactitemclient.FirstName, errmesslist.Item(j).InnerText, "Client contact");
                     }
-                    for (int hj = 0; hj <= idlist.Count - 1; hj++)
+                    for (int j = 0; j <= idlist.Count - 1; j++)
                     {
-                        ClientID = idlist.Item(hj).InnerText;
+                        ClientID = idlist.Item(j).InnerText;
                         if (fn.addclient(ClientID, contactitemclient.Email1Address, "contactitem"))
                         {
                         }

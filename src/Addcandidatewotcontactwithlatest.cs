@@ -778,14 +778,14 @@ namespace Melvatix
                             fn.logthemessage("\n Before uploadvalues six:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                             // Keys that hold secrets or large payloads (the token, the API key,
                             // attachments, content) are skipped when logging the request fields.
-                            for (int sd = 0; sd <= NC.Count - 1; sd++)
+                            for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                             {
-                                if (NC.GetKey(sd).Contains("mailAttachments") || NC.GetKey(sd).Contains("content") || NC.GetKey(sd) == "AUTHTOKEN" || NC.GetKey(sd) == "apikey")
+                                if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                                 { }
                                 else
                                 {
-                                    fn.logthemessage("\n" + NC.GetKey(sd) + "=");
-                                    fn.logthemessage(NC.Get(sd));
+                                    fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
+                                    fn.logthemessage(NC.Get(ncindex));
                                 }
                             }
                             byte[] contactresponse = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
@@ -851,14 +851,14 @@ namespace Melvatix
                     NC.Add("jobId", commonmodule.jobid);
                     NC.Add("candidateIds", contact);
                     fn.logthemessage("\n Before callapitorecruit one:" + commonmodule.recruiturl + "private/xml/Candidates/associateJobOpening");
-                    for (int sd = 0; sd <= NC.Count - 1; sd++)
+                    for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                     {
-                        if (NC.GetKey(sd).Contains("mailAttachments") || NC.GetKey(sd).Contains("content"))
+                        if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content"))
                         { }
                         else
                         {
-                            fn.logthemessage("\n" + NC.GetKey(sd) + "=");
-                            fn.logthemessage(NC.Get(sd));
+                            fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
+                            fn.logthemessage(NC.Get(ncindex));
                         }
                     }
                     ExtendedWebClient wc = new ExtendedWebClient(3000000);
@@ -1094,14 +1094,14 @@ namespace Melvatix
                                 NC.Add("xmlData", xmldata);
                                 if (commonmodule.proxypresent)
                                     wc.Proxy = commonmodule.cproxy;
-                                for (int sd = 0; sd <= NC.Count - 1; sd++)
+                                for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                                 {
-                                    if (NC.GetKey(sd).Contains("mailAttachments") || NC.GetKey(sd).Contains("content") || NC.GetKey(sd) == "AUTHTOKEN" || NC.GetKey(sd) == "apikey")
+                                    if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                                     { }
                                     else
                                     {
-                                        fn.logthemessage("\n" + NC.GetKey(sd) + "=");
-                                        fn.logthemessage(NC.Get(sd));
+                                        fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
+                                        fn.logthemessage(NC.Get(ncindex));
                                     }
                                 }
                                 byte[] contactresponse = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
@@ -1160,25 +1160,25 @@ namespace Melvatix
                                 wc.Proxy = commonmodule.cproxy;
                             fn.logthemessage("\n ################URL##########################" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                             fn.logthemessage("\n $$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$" + xmldata + "$$$$$$$$$$$$$$$$$$$$$$$$$$");
-                            for (int sd = 0; sd <= NC.Count - 1; sd++)
+                            for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                             {
-                                if (NC.GetKey(sd).Contains("mailAttachments") || NC.GetKey(sd).Contains("content") || NC.GetKey(sd) == "AUTHTOKEN" || NC.GetKey(sd) == "apikey")
+                                if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                                 { }
                                 else
                                 {
-                                    fn.logthemessage("\n" + NC.GetKey(sd) + "=");
-                                    fn.logthemessage(NC.Get(sd));
+                                    fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
+                                    fn.logthemessage(NC.Get(ncindex));
                                 }
                             }
                             fn.logthemessage("\n Before UploadValues four:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
-                            for (int sd = 0; sd <= NC.Count - 1; sd++)
+                            for (int ncindex = 0; ncindex <= NC.Count - 1; ncindex++)
                             {
-                                if (NC.GetKey(sd).Contains("mailAttachments") || NC.GetKey(sd).Contains("content") || NC.GetKey(sd) == "AUTHTOKEN" || NC.GetKey(sd) == "apikey")
+                                if (NC.GetKey(ncindex).Contains("mailAttachments") || NC.GetKey(ncindex).Contains("content") || NC.GetKey(ncindex) == "AUTHTOKEN" || NC.GetKey(ncindex) == "apikey")
                                 { }
                                 else
                                 {
-                                    fn.logthemessage("\n" + NC.GetKey(sd) + "=");
-                                    fn.logthemessage(NC.Get(sd));
+                                    fn.logthemessage("\n" + NC.GetKey(ncindex) + "=");
+                                    fn.logthemessage(NC.Get(ncindex));
                                 }
                             }
                             byte[] contactresponse = wc.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", NC);
