@@ -437,21 +437,21 @@ namespace Melvatix
 
                             }
 
-                                string[] ap = new string[8];
-                                ap[0] = commonmodule.recruiturl;
-                                ap[1] = "private/xml/Candidates/uploadDocument?apikey=";
-                                ap[2] = commonmodule.gzohoapikey;
-                                ap[3] = "&AUTHTOKEN=";
-                                ap[4] = commonmodule.gzohoticketid;
+                                string[] urlparts = new string[8];
+                                urlparts[0] = commonmodule.recruiturl;
+                                urlparts[1] = "private/xml/Candidates/uploadDocument?apikey=";
+                                urlparts[2] = commonmodule.gzohoapikey;
+                                urlparts[3] = "&AUTHTOKEN=";
+                                urlparts[4] = commonmodule.gzohoticketid;
                                 // The country key picked in the Click handler is sent as a query
                                 // parameter. It must be set before this call, or the previous
                                 // value is reused.
-                                ap[5] = "&SCOPE=zohopeople/recruitapi&dynamicValue=YOUR_DYNAMIC_VALUE&country=";
-                                ap[6] = commonmodule.countryresume;
-                                ap[7] = "&fileName=resume.doc";
+                                urlparts[5] = "&SCOPE=zohopeople/recruitapi&dynamicValue=YOUR_DYNAMIC_VALUE&country=";
+                                urlparts[6] = commonmodule.countryresume;
+                                urlparts[7] = "&fileName=resume.doc";
                                 if (commonmodule.proxypresent)
                                     wc.Proxy = commonmodule.cproxy;
-                                byte[] domailresponse = wc.UploadValues(string.Concat(ap),NC);
+                                byte[] domailresponse = wc.UploadValues(string.Concat(urlparts),NC);
                                 string responsetext = Encoding.ASCII.GetString(domailresponse);
 
                                 XmlDocument doc = new XmlDocument();
@@ -1062,10 +1062,10 @@ namespace Melvatix
                         // is removed before each new one is added, so NameValueCollection does not
                         // append a second value to the same key.
                         recipientaddresses = To.Split(',');
-                        for (int receiveind = 0; receiveind <= recipientaddresses.Length - 1; receiveind++)
+                        for (int recipientindex = 0; recipientindex <= recipientaddresses.Length - 1; recipientindex++)
                         {
-                            recipientaddresses[receiveind] = recipientaddresses[receiveind].Replace(",", "");
-                            if (0 < receiveind)
+                            recipientaddresses[recipientindex] = recipientaddresses[recipientindex].Replace(",", "");
+                            if (0 < recipientindex)
                             {
                                 NC.Remove("xmlData");
                             }
@@ -1078,7 +1078,7 @@ namespace Melvatix
                                 xmldata = "";
                                 xmldata += "<Candidates>";
                                 xmldata += "<row no=\"1\">";
-                                string[] addressparts = recipientaddresses[receiveind].Split('@');
+                                string[] addressparts = recipientaddresses[recipientindex].Split('@');
 
                                 // For recipients, both FIRSTNAME and LASTNAME get the local part
                                 // of the address (the text before "@"). They are only sent when a
@@ -1087,7 +1087,7 @@ namespace Melvatix
                                     xmldata = xmldata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
                                 if (!string.IsNullOrEmpty(lname))
                                     xmldata = xmldata + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(addressparts[0]) + "</FL>";
-                                xmldata = xmldata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(recipientaddresses[receiveind]) + "</FL>";
+                                xmldata = xmldata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(recipientaddresses[recipientindex]) + "</FL>";
                                 xmldata += "<FL val=\"SOURCE\">Outlook</FL>";
                                 xmldata += "</row>";
                                 xmldata += "</Candidates>";
