@@ -61,8 +61,8 @@ namespace Melvatix
         private XmlNodeList formatsupport;
         private string parseval = "false";
         private string associateval = "false";
-        private bool ml;
-        private bool cts;
+        private bool mailselected;
+        private bool contactselected;
         private string continueloop = null;
 
         [DebuggerNonUserCode]
@@ -398,7 +398,7 @@ namespace Melvatix
                         if (item is Outlook.MailItem)
                         {
 
-                            ml = true;
+                            mailselected = true;
                             // The per-item setup (sender, recipients, attachment check,
                             // existing-candidate check) runs only for a single selected mail. With
                             // several mails, parsing controls are shown and the existing check is
@@ -529,7 +529,7 @@ namespace Melvatix
                         }
                         else if (item is Outlook.ContactItem)
                         {
-                            cts = true;
+                            contactselected = true;
                             checkBoxaddascandidatetoo.Visible = false;
                             // A single contact is checked against existing candidates by its first
                             // email address. Several contacts skip the check and are treated as
@@ -1108,7 +1108,7 @@ namespace Melvatix
                 addassender = "true";
                 base.Close();
             }
-            else if (cts)
+            else if (contactselected)
             {
                 this.buttonok.Enabled = true;
                 base.Close();
@@ -1233,7 +1233,7 @@ namespace Melvatix
                 addassender = "true";
                 base.Close();
             }
-            else if (cts)
+            else if (contactselected)
             {
                 this.ok.Enabled = true;
                 base.Close();

@@ -43,11 +43,11 @@ namespace Melvatix
         string continueloop=null;
         
         /// <summary>
-        /// ml is set when the selection holds a mail and cts when it holds a contact. Both can be
+        /// mailselected is set when the selection holds a mail, contactselected for a contact. Both can be
         /// true at once.
         /// </summary>
-        private bool ml=false;
-        private bool cts = false;
+        private bool mailselected=false;
+        private bool contactselected = false;
         
         /// <summary>
         /// Set from textBoxclient only on a successful Add, and never to the placeholder text.
@@ -87,7 +87,7 @@ namespace Melvatix
                     // add-sender and a mail is selected) or add-as-contact or parse. Any one of
                     // these three admits the flow below. Ticking only add-sender falls through to
                     // the branch that closes at once.
-                    if ((this.checkBoxassociatecandidate.Checked && this.checkAddascandidate.Checked && ml || checkBoxaddascontacttoo.Checked) || checkBoxparseattachment.Checked)
+                    if ((this.checkBoxassociatecandidate.Checked && this.checkAddascandidate.Checked && mailselected || checkBoxaddascontacttoo.Checked) || checkBoxparseattachment.Checked)
                     {
                         // Both are compared with the exact lowercase "true". Any other value skips
                         // everything below and leaves the dialog open.
@@ -181,9 +181,9 @@ namespace Melvatix
                             }
                             else 
                             {
-                                // addcandidate only counts when a mail is selected (ml). For
+                                // addcandidate only counts when a mail is selected (mailselected). For
                                 // contacts another option must be active.
-                                if (contactval == "true" || associateval == "true" || parseval == "true" || (addcandidate == "true" && ml))
+                                if (contactval == "true" || associateval == "true" || parseval == "true" || (addcandidate == "true" && mailselected))
                                 {
                                     fn.logthemessage("\n if condition part-parseval:" + parseval);
                                     fn.logthemessage("\n if condition part-associatevalval:" + associateval);
@@ -207,7 +207,7 @@ namespace Melvatix
                     {
                         Close();
                     }
-                    else if (this.cts)
+                    else if (this.contactselected)
                     {
                         Close();
                     }
@@ -609,8 +609,9 @@ namespace Melvatix
 
         /// <summary>
         /// Reads the Outlook selection, whose items are numbered from 1, to set up the dialog. Any
-        /// mail in the selection sets ml and any contact sets cts. With a mixed selection both are
-        /// set, and the item processed last decides shared controls such as the parse check box.
+        /// mail in the selection sets mailselected and any contact sets contactselected. With a
+        /// mixed selection both are set, and the item processed last decides shared controls such
+        /// as the parse check box.
         /// </summary>
         private void frmAddcandidate_Load(object sender, EventArgs e)
         {
@@ -638,7 +639,7 @@ namespace Melvatix
 
                         if (selObject is Outlook.MailItem)
                         {
-                            ml = true;
+                            mailselected = true;
                             Outlook.MailItem mailitem = selObject as Outlook.MailItem;
 
                             // A single mail is checked against existing candidates. Several mails
@@ -793,7 +794,7 @@ namespace Melvatix
                         }
                         else if (selObject is Outlook.ContactItem)
                         {
-                            cts = true;
+                            contactselected = true;
                             this.checkAddascandidate.Visible = false;
                             if (outlookObj.ActiveExplorer().Selection.Count == 1)
                             {
@@ -1262,7 +1263,7 @@ namespace Melvatix
                     // add-as-contact or parse. Keep both handlers identical. buttonok runs
                     // buttonok_Click and ok runs this one, and which of the two is visible depends
                     // on the associate check box.
-                    if ((this.checkBoxassociatecandidate.Checked && this.checkAddascandidate.Checked && ml || checkBoxaddascontacttoo.Checked) || checkBoxparseattachment.Checked)
+                    if ((this.checkBoxassociatecandidate.Checked && this.checkAddascandidate.Checked && mailselected || checkBoxaddascontacttoo.Checked) || checkBoxparseattachment.Checked)
                     {
                         if (commonmodule.itemoverwrite == "true" || continueloop == "true")
                         {
@@ -1340,7 +1341,7 @@ namespace Melvatix
                             }
                             else
                             {
-                                if (contactval == "true" || associateval == "true" || parseval == "true" || (addcandidate == "true" && ml))
+                                if (contactval == "true" || associateval == "true" || parseval == "true" || (addcandidate == "true" && mailselected))
                                 {
                                     fn.logthemessage("\n if condition part-parseval:" + parseval);
                                     fn.logthemessage("\n if condition part-associatevalval:" + associateval);
@@ -1362,7 +1363,7 @@ namespace Melvatix
                     {
                         Close();
                     }
-                    else if (this.cts)
+                    else if (this.contactselected)
                     {
                         Close();
                     }
