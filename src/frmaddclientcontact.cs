@@ -40,7 +40,6 @@ namespace Melvatix
 
             try
             {
-                functionsss fn = new functionsss();
                 fn.logthemessage("\nThe URL for calling client contact :" +
                     2);
                 Outlook.Application app = new Microsoft.Office.Interop.Outlook.Application();

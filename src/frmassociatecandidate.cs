@@ -122,7 +122,6 @@ namespace Melvatix
 
         private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            functionsss fn = new functionsss();
             try
             {
                 int next = 1, to = 20;
@@ -315,7 +314,6 @@ namespace Melvatix
             string response = null; string candid = null; string xmldata = null;
             NameValueCollection nc = new NameValueCollection();
             NameValueCollection nc2 = new NameValueCollection();
-            XmlDocument xmldom = new XmlDocument();
             commonmodule.errfrm = new Errform();
 
             commonmodule.errfrm.dataGridView1.Rows.Clear();
