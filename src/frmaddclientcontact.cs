@@ -421,25 +421,25 @@ namespace Melvatix
                                 xmldoc.LoadXml(read);
 
                                 XmlNodeList nodelistmessage = xmldoc.SelectNodes("/response/result/message");
-                                XmlNodeList nodelist = xmldoc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
-                                XmlNodeList nodelistmessages = xmldoc.SelectNodes("/response/error/message");
+                                XmlNodeList recordidlist = xmldoc.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
+                                XmlNodeList errors = xmldoc.SelectNodes("/response/error/message");
 
                                 progressBar1.Value = 80;
 
-                                for (int i1 = 0; i1 <= nodelistmessages.Count - 1; i1++)
+                                for (int i1 = 0; i1 <= errors.Count - 1; i1++)
                                 {
                                     commonmodule.errfrm.Text = commonresource.addasclient_erroraddclient;
                                     commonmodule.errfrm.dataGridView1.Rows.Add(contactitem.FirstName,
-                                    nodelistmessages.Item(i1).InnerText, "Client contact");
+                                    errors.Item(i1).InnerText, "Client contact");
                                 }
 
                                 for (int i1 = 0; i1 <= nodelistmessage.Count - 1; i1++)
                                 {
                                 }
 
-                                for (int i1 = 0; i1 <= nodelist.Count - 1; i1++)
+                                for (int i1 = 0; i1 <= recordidlist.Count - 1; i1++)
                                 {
-                                    string id = nodelist.Item(i1).InnerText;
+                                    string id = recordidlist.Item(i1).InnerText;
                                 }
 
                             }

@@ -313,7 +313,7 @@ namespace Melvatix
             Outlook.MAPIFolder selectedFolder = application.ActiveExplorer().CurrentFolder;
             string response = null; string candid = null; string xmldata = null;
             NameValueCollection nc = new NameValueCollection();
-            NameValueCollection nc2 = new NameValueCollection();
+            NameValueCollection associatenvc = new NameValueCollection();
             commonmodule.errfrm = new Errform();
 
             commonmodule.errfrm.dataGridView1.Rows.Clear();
@@ -328,8 +328,8 @@ namespace Melvatix
                     System.Windows.Forms.Application.DoEvents();
                     this.labelprogressdisplay.Text = commonresource.addascandidate_ok_captionadding + "   " + i + "/" + application.ActiveExplorer().Selection.Count;
                     System.Windows.Forms.Application.DoEvents();
-                    float mode = i % 50;
-                    if (mode == 0)
+                    float remainder = i % 50;
+                    if (remainder == 0)
                     {
                         System.Threading.Thread.Sleep(60000);
                     }
@@ -429,10 +429,10 @@ namespace Melvatix
                             this.progressBar1.Value = 95;
                             if (!string.IsNullOrEmpty(candid) && !string.IsNullOrEmpty(commonmodule.jobid))
                             {
-                                nc2.Add("jobId", commonmodule.jobid);
-                                nc2.Add("candidateIds", candid);
-                                response = fn.callapitorecruit(commonmodule.recruiturl+"private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "", nc2);
-                                nc2.Clear();
+                                associatenvc.Add("jobId", commonmodule.jobid);
+                                associatenvc.Add("candidateIds", candid);
+                                response = fn.callapitorecruit(commonmodule.recruiturl+"private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "", associatenvc);
+                                associatenvc.Clear();
                                 nc.Clear();
                             }
                         }
@@ -562,10 +562,10 @@ namespace Melvatix
 
                             if (!string.IsNullOrEmpty(candid) && !string.IsNullOrEmpty(commonmodule.jobid))
                             {
-                                nc2.Add("jobId", commonmodule.jobid);
-                                nc2.Add("candidateIds", candid);
-                                response = fn.callapitorecruit(commonmodule.recruiturl+"private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "", nc2);
-                                nc2.Clear();
+                                associatenvc.Add("jobId", commonmodule.jobid);
+                                associatenvc.Add("candidateIds", candid);
+                                response = fn.callapitorecruit(commonmodule.recruiturl+"private/xml/Candidates/associateJobOpening?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "", associatenvc);
+                                associatenvc.Clear();
                                 nc.Clear();
                             }
                             this.progressBar1.Value = 100;
