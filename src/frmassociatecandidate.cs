@@ -376,8 +376,7 @@ namespace Melvatix
                         {
                             nc.Add("sentTo", mailItem.To);
                         }
-                        DateTime datett = mailItem.SentOn;
-                        if (!string.IsNullOrEmpty(datett.ToString()))
+                        if (!string.IsNullOrEmpty(mailItem.SentOn.ToString()))
                         {
                             nc.Add("sentOn", (fn.ConvertToTimestamp(mailItem.SentOn)).ToString().Replace(".", ""));
                         }
