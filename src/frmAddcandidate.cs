@@ -476,24 +476,24 @@ namespace Melvatix
                     int toindex = 200;
 
                     listBox1.Items.Clear();
-                    String Query = null;
+                    String modulename = null;
                     String columnname = null;
                     if (commonmodule.staffingtype == "2")
                     {
-                        Query = "Clients";
+                        modulename = "Clients";
                         columnname = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
                         labelchoosecompanyname.Text = commonresource.associatetojobopening_labelchooseclientname;
 
                     }
                     else if (commonmodule.staffingtype == "1")
                     {
-                        Query = "Departments";
+                        modulename = "Departments";
                         columnname = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
                         labelchoosecompanyname.Text = commonresource.associatetojobopening_labelchoosedepartmentname;
                     }
                     progressBar1.Value = 70;
                     // Uses the same paging as the job-opening load: 200 names per call, stopping
-                    // on the first short page. staffingtype must be "1" or "2" for Query and
+                    // on the first short page. staffingtype must be "1" or "2" for modulename and
                     // nodelist to be set.
                     while (lastpage == false)
                     {
@@ -501,22 +501,22 @@ namespace Melvatix
                         
                         String Response;
                         fn.logthemessage("\nBefore calling stafftypevalue:" + post);
-                        fn.logthemessage("\n" + commonmodule.recruiturl + "private/xml/" + Query + "/getRecords" + columnname);
+                        fn.logthemessage("\n" + commonmodule.recruiturl + "private/xml/" + modulename + "/getRecords" + columnname);
                         
-                        Response = fn.APICall(commonmodule.recruiturl + "private/xml/" + Query + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + columnname, post, "Post");
+                        Response = fn.APICall(commonmodule.recruiturl + "private/xml/" + modulename + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + columnname, post, "Post");
                         
                         fn.logthemessage("\nResponse calling stafftypevalue:" + Response.ToString());
                         xmldom.LoadXml(Response);
 
                         if (commonmodule.staffingtype == "2")
                         {
-                            Query = "Clients";
+                            modulename = "Clients";
                             nodelist = xmldom.SelectNodes("/response/result/Clients/row/FL[@attrName='CLIENTNAME']");
                           
                         }
                         else if (commonmodule.staffingtype == "1")
                         {
-                            Query = "Departments";
+                            modulename = "Departments";
                             nodelist = xmldom.SelectNodes("/response/result/Departments/row/FL[@attrName='DEPARTMENTNAME']");
                         }
 
@@ -1037,16 +1037,16 @@ namespace Melvatix
                                 bool clientpaging = false;
                                 int fromindex = 1;
                                 int toindex = 200;
-                                String Query = null;
+                                String modulename = null;
                                 String columnname = null;
                                 if (commonmodule.staffingtype == "2")
                                 {
-                                    Query = "Clients";
+                                    modulename = "Clients";
                                     columnname = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
                                 }
                                 else if (commonmodule.staffingtype == "1")
                                 {
-                                    Query = "Departments";
+                                    modulename = "Departments";
                                     columnname = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
                                 }
 
@@ -1054,18 +1054,18 @@ namespace Melvatix
                                 {
                                     string post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
 
-                                    String response = svc.APICall(commonmodule.recruiturl + "private/xml/" + Query + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + columnname, post, "Post");
+                                    String response = svc.APICall(commonmodule.recruiturl + "private/xml/" + modulename + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + columnname, post, "Post");
                                     xmldom.LoadXml(response);
                                     svc.logthemessage("\nThe client contact candidate response:" + response);
 
                                     if (commonmodule.staffingtype == "2")
                                     {
-                                        Query = "Clients";
+                                        modulename = "Clients";
                                         nodelist = xmldom.SelectNodes("/response/result/Clients/row/FL[@attrName='CLIENTNAME']");
                                     }
                                     else if (commonmodule.staffingtype == "1")
                                     {
-                                        Query = "Departments";
+                                        modulename = "Departments";
                                         nodelist = xmldom.SelectNodes("/response/result/Departments/row/FL[@attrName='DEPARTMENTNAME']");
                                     }
                                     if (nodelist.Count < 200)
@@ -1113,16 +1113,16 @@ namespace Melvatix
                                 bool clientpaging = false;
                                 int fromindex = 1;
                                 int toindex = 200;
-                                String Query = null;
+                                String modulename = null;
                                 String columnname = null;
                                 if (commonmodule.staffingtype == "2")
                                 {
-                                    Query = "Clients";
+                                    modulename = "Clients";
                                     columnname = "&selectColumns=CLIENTNAME&selectColumnType=attributeName";
                                 }
                                 else if (commonmodule.staffingtype == "1")
                                 {
-                                    Query = "Departments";
+                                    modulename = "Departments";
                                     columnname = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
                                 }
 
@@ -1130,18 +1130,18 @@ namespace Melvatix
                                 {
                                     string post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
 
-                                    String response = svc.APICall(commonmodule.recruiturl + "private/xml/" + Query + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + columnname, post, "Post");
+                                    String response = svc.APICall(commonmodule.recruiturl + "private/xml/" + modulename + "/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=DYNAMIC_VALUE_PLACEHOLDER&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi" + columnname, post, "Post");
                                     xmldom.LoadXml(response);
                                     svc.logthemessage("\nThe client contact candidate response:" + response);
 
                                     if (commonmodule.staffingtype == "2")
                                     {
-                                        Query = "Clients";
+                                        modulename = "Clients";
                                         nodelist = xmldom.SelectNodes("/response/result/Clients/row/FL[@attrName='CLIENTNAME']");
                                     }
                                     else if (commonmodule.staffingtype == "1")
                                     {
-                                        Query = "Departments";
+                                        modulename = "Departments";
                                         nodelist = xmldom.SelectNodes("/response/result/Departments/row/FL[@attrName='DEPARTMENTNAME']");
                                     }
 
