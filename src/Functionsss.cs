@@ -297,7 +297,7 @@ namespace Melvatix
                 Outlook.MAPIFolder oInbox = ol.ActiveExplorer().CurrentFolder;
                 string output = null;
                 string associateresponse=null;
-                string output2=null;
+                string clientContactXml=null;
                 candidateID = null;
                 ClientID = null;
                 commonmodule.errfrm = new Errform();
@@ -564,32 +564,32 @@ namespace Melvatix
                         if ((commonmodule.duplicatecheck == "2") || (checkcandidate(email, "mailitem") == "true"))
                         {
                             output = "";
-                            output2 = "";
+                            clientContactXml = "";
                             output += "<Candidates>";
-                            output2 += "<ClientContacts>";
+                            clientContactXml += "<ClientContacts>";
                             output += "<row no=\"1\">";
-                            output2 += "<row no=\"1\">";
+                            clientContactXml += "<row no=\"1\">";
                             if (!string.IsNullOrEmpty(fname))
                             {
                                 output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
-                                output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
+                                clientContactXml = clientContactXml + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(lastname))
                             {
                                 output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
-                                output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
+                                clientContactXml = clientContactXml + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(contactID) && (string.Compare("Select Clients", contactID, false) != 0))
                             {
-                                output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
+                                clientContactXml = clientContactXml + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
                             }
                             output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email) + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email) + "</FL>";
+                            clientContactXml = clientContactXml + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email) + "</FL>";
                             output += "<FL val=\"SOURCE\">Outlook</FL>";
                             output += "</row>";
-                            output2 += "</row>";
+                            clientContactXml += "</row>";
                             output += "</Candidates>";
-                            output2 += "</ClientContacts>";
+                            clientContactXml += "</ClientContacts>";
 
                             nvc.Add("duplicateCheck", "2");
                             nvc.Add("ignoreMandatory", "true");
@@ -690,25 +690,25 @@ namespace Melvatix
 
                                         try
                                         {
-                                            output2 = "";
-                                            output2 += "<ClientContacts>";
-                                            output2 += "<row no=\"1\">";
+                                            clientContactXml = "";
+                                            clientContactXml += "<ClientContacts>";
+                                            clientContactXml += "<row no=\"1\">";
                                             if (!string.IsNullOrEmpty(fname))
                                             {
-                                                output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
+                                                clientContactXml = clientContactXml + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                                             }
                                             if (!string.IsNullOrEmpty(lastname))
                                             {
-                                                output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
+                                                clientContactXml = clientContactXml + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                                             }
                                             if (!string.IsNullOrEmpty(contactID) && (string.Compare("Select Clients", contactID, false) != 0))
                                             {
-                                                output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
+                                                clientContactXml = clientContactXml + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
                                             }
-                                            output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(words[j]) + "</FL>";
-                                            output2 += "</row>";
-                                            output2 += "</ClientContacts>";
-                                            contactnvc.Add("xmlData", output2);
+                                            clientContactXml = clientContactXml + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(words[j]) + "</FL>";
+                                            clientContactXml += "</row>";
+                                            clientContactXml += "</ClientContacts>";
+                                            contactnvc.Add("xmlData", clientContactXml);
                                             if (commonmodule.proxypresent)
                                             {
                                                 client.Proxy = commonmodule.cproxy;
@@ -763,25 +763,25 @@ namespace Melvatix
                                 {
                                     try
                                     {
-                                        output2 = "";
-                                        output2 += "<ClientContacts>";
-                                        output2 += "<row no=\"1\">";
+                                        clientContactXml = "";
+                                        clientContactXml += "<ClientContacts>";
+                                        clientContactXml += "<row no=\"1\">";
                                         if (!string.IsNullOrEmpty(fname))
                                         {
-                                            output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
+                                            clientContactXml = clientContactXml + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fname) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(lastname))
                                         {
-                                            output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
+                                            clientContactXml = clientContactXml + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(contactID) && (string.Compare("Select Clients", contactID, false) != 0))
                                         {
-                                            output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
+                                            clientContactXml = clientContactXml + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
                                         }
-                                        output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email) + "</FL>";
-                                        output2 += "</row>";
-                                        output2 += "</ClientContacts>";
-                                        contactnvc.Add("xmlData", output2);
+                                        clientContactXml = clientContactXml + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email) + "</FL>";
+                                        clientContactXml += "</row>";
+                                        clientContactXml += "</ClientContacts>";
+                                        contactnvc.Add("xmlData", clientContactXml);
                                         if (commonmodule.proxypresent)
                                         {
                                             client.Proxy = commonmodule.cproxy;
@@ -1073,12 +1073,12 @@ namespace Melvatix
                         string firstname = null; string email1 = null; string mobilenumber = null; string resadd = null;
                         addascandidate = true;
                         output = "";
-                        output2 = "";
+                        clientContactXml = "";
 
                         output += "<Candidates>";
                         output += "<row no=\"1\">";
-                        output2 += "<ClientContacts>";
-                        output2 += "<row no=\"1\">";
+                        clientContactXml += "<ClientContacts>";
+                        clientContactXml += "<row no=\"1\">";
 
                         if (!string.IsNullOrEmpty(ci.Title))
                         {
@@ -1095,21 +1095,21 @@ namespace Melvatix
                         if (!string.IsNullOrEmpty(firstname))
                         {
                             output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
+                            clientContactXml = clientContactXml + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(ci.LastName))
                         {
                             output = output + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(ci.LastName) + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(ci.LastName) + "</FL>";
+                            clientContactXml = clientContactXml + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(ci.LastName) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(ci.JobTitle))
                         {
                             output = output + "<FL val=\"PREV_TITLE\">" + SecurityElement.Escape(ci.JobTitle) + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTDESG\">" + SecurityElement.Escape(ci.JobTitle) + "</FL>";
+                            clientContactXml = clientContactXml + "<FL val=\"CONTACTDESG\">" + SecurityElement.Escape(ci.JobTitle) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(ci.CompanyName))
                         {
-                            output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(ci.CompanyName) + "</FL>";
+                            clientContactXml = clientContactXml + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(ci.CompanyName) + "</FL>";
                         }
 
                         if (!string.IsNullOrEmpty(ci.Email1Address))
@@ -1127,7 +1127,7 @@ namespace Melvatix
                         if (!string.IsNullOrEmpty(email1))
                         {
                             output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email1) + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email1) + "</FL>";
+                            clientContactXml = clientContactXml + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email1) + "</FL>";
                         }
 
                         if (!string.IsNullOrEmpty(ci.MobileTelephoneNumber))
@@ -1141,7 +1141,7 @@ namespace Melvatix
                         if (!string.IsNullOrEmpty(mobilenumber))
                         {
                             output = output + "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(mobilenumber) + "</FL>";
-                            output2 = output2 + "<FL val=\"CONTACTCELLPHONE\">" + SecurityElement.Escape(mobilenumber) + "</FL>";
+                            clientContactXml = clientContactXml + "<FL val=\"CONTACTCELLPHONE\">" + SecurityElement.Escape(mobilenumber) + "</FL>";
                         }
                         if (!string.IsNullOrEmpty(ci.BusinessAddress))
                         {
@@ -1164,8 +1164,8 @@ namespace Melvatix
                             output += "<FL val=\"SOURCE\">Outlook</FL>";
                             output += "</row>";
                             output += "</Candidates>";
-                            output2 += "</row>";
-                            output2 += "</ClientContacts>";
+                            clientContactXml += "</row>";
+                            clientContactXml += "</ClientContacts>";
                             nvc.Add("duplicateCheck", "2");
                             nvc.Add("ignoreMandatory", "true");
                             nvc.Add("AUTHTOKEN", commonmodule.gzohoticketid);
@@ -1177,7 +1177,7 @@ namespace Melvatix
                             contactnvc.Add("ignoreMandatory", "true");
                             contactnvc.Add("AUTHTOKEN", commonmodule.gzohoticketid);
                             contactnvc.Add("apikey", commonmodule.gzohoapikey);
-                            contactnvc.Add("xmlData", output2);
+                            contactnvc.Add("xmlData", clientContactXml);
                             contactnvc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
                             contactnvc.Add("source", "Outlook");
 
@@ -1694,7 +1694,7 @@ namespace Melvatix
                 Outlook.MAPIFolder oInbox = ol.ActiveExplorer().CurrentFolder;
                 string output = null;
                 string associateresponse = null;
-                string output2 = null;
+                string clientContactXml = null;
                 candidateID = null;
                 ClientID = null;
                 commonmodule.errfrm = new Errform();
@@ -1898,12 +1898,12 @@ namespace Melvatix
                             {
                                 commonmodule.frmwotcontact.progressBar1.Value = 40;
                                 output = "";
-                                output2 = "";
+                                clientContactXml = "";
                                 output += "<Candidates>";
-                                output2 = "<ClientContacts>";
+                                clientContactXml = "<ClientContacts>";
 
                                 output += "<row no=\"1\">";
-                                output2 += "<row no=\"1\">";
+                                clientContactXml += "<row no=\"1\">";
 
                                 if (!string.IsNullOrEmpty(fname))
                                 {
@@ -2462,7 +2462,7 @@ namespace Melvatix
                 Outlook.MAPIFolder oInbox = ol.ActiveExplorer().CurrentFolder;
                 System.Collections.Specialized.NameValueCollection nvc = new System.Collections.Specialized.NameValueCollection();
                 string output = null;
-                string output2 = null;
+                string clientContactXml = null;
                 candidateID = null;
                 ClientID = null;
                 string fnamemanual=null;
@@ -2550,25 +2550,25 @@ namespace Melvatix
 
                                     try
                                     {
-                                        output2 = "";
-                                        output2 += "<ClientContacts>";
-                                        output2 += "<row no=\"1\">";
+                                        clientContactXml = "";
+                                        clientContactXml += "<ClientContacts>";
+                                        clientContactXml += "<row no=\"1\">";
                                         if (!string.IsNullOrEmpty(fnamemanual))
                                         {
-                                            output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fnamemanual) + "</FL>";
+                                            clientContactXml = clientContactXml + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fnamemanual) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(mmanualnumber))
                                         {
-                                            output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(mmanualnumber) + "</FL>";
+                                            clientContactXml = clientContactXml + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(mmanualnumber) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(contactID) && (string.Compare("Select Clients", contactID, false) != 0))
                                         {
-                                            output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
+                                            clientContactXml = clientContactXml + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
                                         }
-                                        output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(words[i]) + "</FL>";
-                                        output2 += "</row>";
-                                        output2 += "</ClientContacts>";
-                                        nvc.Add("xmlData", output2);
+                                        clientContactXml = clientContactXml + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(words[i]) + "</FL>";
+                                        clientContactXml += "</row>";
+                                        clientContactXml += "</ClientContacts>";
+                                        nvc.Add("xmlData", clientContactXml);
                                         if (commonmodule.proxypresent)
                                         {
                                             client.Proxy = commonmodule.cproxy;
@@ -2624,31 +2624,31 @@ namespace Melvatix
                             {
                                 try
                                 {
-                                    output2 = "";
-                                    output2 += "<ClientContacts>";
-                                    output2 += "<row no=\"1\">";
+                                    clientContactXml = "";
+                                    clientContactXml += "<ClientContacts>";
+                                    clientContactXml += "<row no=\"1\">";
                                     if (!string.IsNullOrEmpty(fnamemanual))
                                     {
-                                        output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fnamemanual) + "</FL>";
+                                        clientContactXml = clientContactXml + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(fnamemanual) + "</FL>";
                                     }
                                     if (!string.IsNullOrEmpty(mmanualnumber))
                                     {
-                                        output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(mmanualnumber) + "</FL>";
+                                        clientContactXml = clientContactXml + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(mmanualnumber) + "</FL>";
                                     }
                                     if (!string.IsNullOrEmpty(contactID) && (string.Compare("Select Clients", contactID, false) != 0))
                                     {
-                                        output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
+                                        clientContactXml = clientContactXml + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(contactID) + "</FL>";
                                     }
-                                    output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email) + "</FL>";
-                                    output2 += "</row>";
-                                    output2 += "</ClientContacts>";
+                                    clientContactXml = clientContactXml + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email) + "</FL>";
+                                    clientContactXml += "</row>";
+                                    clientContactXml += "</ClientContacts>";
                                     nvc.Add("duplicateCheck", "2");
                                     nvc.Add("ignoreMandatory", "true");
                                     nvc.Add("AUTHTOKEN", commonmodule.gzohoticketid);
                                     nvc.Add("apikey", commonmodule.gzohoapikey);
                                     nvc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
                                     nvc.Add("source", "Outlook");
-                                    nvc.Add("xmlData", output2);
+                                    nvc.Add("xmlData", clientContactXml);
                                     if (commonmodule.proxypresent)
                                     {
                                         client.Proxy = commonmodule.cproxy;
@@ -2704,9 +2704,9 @@ namespace Melvatix
                         {
                             Outlook.ContactItem ci = selectionobj as Outlook.ContactItem;
                             string firstname = null; string email1 = null; string mobilenumber = null; string resadd = null;
-                            output2 = "";
-                            output2 += "<ClientContacts>";
-                            output2 += "<row no=\"1\">";
+                            clientContactXml = "";
+                            clientContactXml += "<ClientContacts>";
+                            clientContactXml += "<row no=\"1\">";
                             if (!string.IsNullOrEmpty(ci.Title))
                             {
                                 firstname = ci.Title;
@@ -2721,18 +2721,18 @@ namespace Melvatix
                             }
                             if (!string.IsNullOrEmpty(firstname))
                             {
-                                output2 = output2 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
+                                clientContactXml = clientContactXml + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.LastName))
                             {
-                                output2 = output2 + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(ci.LastName) + "</FL>";
+                                clientContactXml = clientContactXml + "<FL val=\"CONTACTLASTNAME\">" + SecurityElement.Escape(ci.LastName) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.JobTitle))
                             {
-                                output2 = output2 + "<FL val=\"CONTACTDESG\">" + SecurityElement.Escape(ci.JobTitle) + "</FL>";
+                                clientContactXml = clientContactXml + "<FL val=\"CONTACTDESG\">" + SecurityElement.Escape(ci.JobTitle) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.CompanyName))
-                                output2 = output2 + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(ci.CompanyName) + "</FL>";
+                                clientContactXml = clientContactXml + "<FL val=\"CLIENTID\">" + SecurityElement.Escape(ci.CompanyName) + "</FL>";
                             if (!string.IsNullOrEmpty(ci.Email1Address))
                             {
                                 email1 = email1 + ci.Email1Address + ",";
@@ -2747,7 +2747,7 @@ namespace Melvatix
                             }
                             if (!string.IsNullOrEmpty(email1))
                             {
-                                output2 = output2 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email1) + "</FL>";
+                                clientContactXml = clientContactXml + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(email1) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.MobileTelephoneNumber))
                             {
@@ -2759,7 +2759,7 @@ namespace Melvatix
                             }
                             if (!string.IsNullOrEmpty(mobilenumber))
                             {
-                                output2 = output2 + "<FL val=\"CONTACTCELLPHONE\">" + SecurityElement.Escape(mobilenumber) + "</FL>";
+                                clientContactXml = clientContactXml + "<FL val=\"CONTACTCELLPHONE\">" + SecurityElement.Escape(mobilenumber) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.BusinessAddress))
                             {
@@ -2772,15 +2772,15 @@ namespace Melvatix
 
                             if ((commonmodule.duplicatecheck == "2") || (checkcandidate(ci.Email1Address, "contactitem") == "true"))
                             {
-                                output2 += "</row>";
-                                output2 += "</ClientContacts>";
+                                clientContactXml += "</row>";
+                                clientContactXml += "</ClientContacts>";
 
                                 nvc.Add("duplicateCheck", "2");
                                 nvc.Add("ignoreMandatory", "true");
                                 nvc.Add("AUTHTOKEN", commonmodule.gzohoticketid);
                                 nvc.Add("apikey", commonmodule.gzohoapikey);
 
-                                nvc.Add("xmlData", output2);
+                                nvc.Add("xmlData", clientContactXml);
                                 nvc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
                                 nvc.Add("source", "Outlook");
 
