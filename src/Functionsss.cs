@@ -2210,26 +2210,26 @@ namespace Melvatix
                             commonmodule.frmwotcontact.progressBar1.Value = 20;
                             addascandidate = "true";
                             Outlook.ContactItem ci = selectionobj as Outlook.ContactItem;
-                            string fnamemanual = null;string email1manual=null;string mmanualnumber=null;string resaddmanual=null;
+                            string firstname = null;string email1=null;string mobilenumber=null;string resadd=null;
                             output = "";
                             output += "<Candidates>";
                             output += "<row no=\"1\">";
                             commonmodule.frmwotcontact.progressBar1.Value = 40;
                             if (!string.IsNullOrEmpty(ci.Title))
                             {
-                                fnamemanual = ci.Title;
+                                firstname = ci.Title;
                             }
                             if (!string.IsNullOrEmpty(ci.FirstName))
                             {
-                                fnamemanual = fnamemanual + ci.FirstName;
+                                firstname = firstname + ci.FirstName;
                             }
                             if (!string.IsNullOrEmpty(ci.MiddleName))
                             {
-                                fnamemanual = fnamemanual + ci.MiddleName;
+                                firstname = firstname + ci.MiddleName;
                             }
-                            if (!string.IsNullOrEmpty(fnamemanual))
+                            if (!string.IsNullOrEmpty(firstname))
                             {
-                                output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(fnamemanual) + "</FL>";
+                                output = output + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
                             }
                             commonmodule.frmwotcontact.progressBar1.Value = 60;
                             if (!string.IsNullOrEmpty(ci.LastName))
@@ -2243,45 +2243,45 @@ namespace Melvatix
 
                             if (!string.IsNullOrEmpty(ci.Email1Address))
                             {
-                                email1manual = email1manual + ci.Email1Address + ",";
+                                email1 = email1 + ci.Email1Address + ",";
                             }
                             if (!string.IsNullOrEmpty(ci.Email2Address))
                             {
-                                email1manual = email1manual + ci.Email2Address + ",";
+                                email1 = email1 + ci.Email2Address + ",";
                             }
                             if (!string.IsNullOrEmpty(ci.Email3Address))
                             {
-                                email1manual = email1manual + ci.Email3Address;
+                                email1 = email1 + ci.Email3Address;
                             }
-                            if (!string.IsNullOrEmpty(email1manual))
+                            if (!string.IsNullOrEmpty(email1))
                             {
-                                output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email1manual) + "</FL>";
+                                output = output + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(email1) + "</FL>";
                             }
 
                             if (!string.IsNullOrEmpty(ci.MobileTelephoneNumber))
                             {
-                                mmanualnumber = mmanualnumber + ci.MobileTelephoneNumber;
+                                mobilenumber = mobilenumber + ci.MobileTelephoneNumber;
                             }
                             else if (!string.IsNullOrEmpty(ci.Home2TelephoneNumber))
                             {
-                                mmanualnumber = mmanualnumber + ci.Home2TelephoneNumber;
+                                mobilenumber = mobilenumber + ci.Home2TelephoneNumber;
                             }
-                            if (!string.IsNullOrEmpty(mmanualnumber))
+                            if (!string.IsNullOrEmpty(mobilenumber))
                             {
-                                output = output + "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(mmanualnumber) + "</FL>";
+                                output = output + "<FL val=\"PHONENUMBER\">" + SecurityElement.Escape(mobilenumber) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.BusinessAddress))
                             {
-                                resaddmanual = resaddmanual + ci.BusinessAddress;
+                                resadd = resadd + ci.BusinessAddress;
                             }
                             else if (!string.IsNullOrEmpty(ci.HomeAddress))
                             {
-                                resaddmanual = resaddmanual + ci.HomeAddress;
+                                resadd = resadd + ci.HomeAddress;
                             }
                             commonmodule.frmwotcontact.progressBar1.Value = 60;
-                            if (!string.IsNullOrEmpty(resaddmanual))
+                            if (!string.IsNullOrEmpty(resadd))
                             {
-                                output = output + "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(resaddmanual) + "</FL>";
+                                output = output + "<FL val=\"APPLICANTADDR\">" + SecurityElement.Escape(resadd) + "</FL>";
                             }
                             if (!string.IsNullOrEmpty(ci.Body))
                             {
