@@ -136,7 +136,7 @@ namespace Melvatix
             }
         }
 
-        public string uploadfile(NameValueCollection NC, string filename,string mailitemsubject)
+        public string uploadfile(NameValueCollection formvalues, string filename,string mailitemsubject)
         {
             //uploading attachments to recruit
             ExtendedWebClient client = new ExtendedWebClient(3000000);
@@ -151,21 +151,21 @@ namespace Melvatix
 
             logthemessage("\n Before Uploading parsing:" + commonmodule.recruiturl + "private/xml/Candidates/uploadDocument?apikey=" + commonmodule.gzohoapikey + "&AUTHTOKEN=" + commonmodule.gzohoticketid + "&dynamicValue=YOUR_DYNAMIC_VALUE&country=" + commonmodule.countryresume + "&fileName=" + filename);
             
-            for (int nvccount = 0; nvccount <= NC.Count - 1; nvccount++)
+            for (int nvccount = 0; nvccount <= formvalues.Count - 1; nvccount++)
             {
-                if ((NC.GetKey(nvccount).Contains("mailAttachments")) || (NC.GetKey(nvccount).Contains("content")) || (NC.GetKey(nvccount).Contains("documentData")))
+                if ((formvalues.GetKey(nvccount).Contains("mailAttachments")) || (formvalues.GetKey(nvccount).Contains("content")) || (formvalues.GetKey(nvccount).Contains("documentData")))
                 {
                     //do not consider this block
                 }
                 else
                 {
-                    logthemessage("\n" + NC.GetKey(nvccount) + "=");
-                    logthemessage(NC.Get(nvccount));
+                    logthemessage("\n" + formvalues.GetKey(nvccount) + "=");
+                    logthemessage(formvalues.Get(nvccount));
                 }
             }
             logthemessage("\n Before Uploading parsing subject:" + mailitemsubject);
 
-            responsebytes = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadDocument?apikey=" + commonmodule.gzohoapikey + "&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi&dynamicValue=YOUR_DYNAMIC_VALUE&country=" + commonmodule.countryresume + "&fileName=" + filename, NC);
+            responsebytes = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadDocument?apikey=" + commonmodule.gzohoapikey + "&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi&dynamicValue=YOUR_DYNAMIC_VALUE&country=" + commonmodule.countryresume + "&fileName=" + filename, formvalues);
             responsetext = System.Text.Encoding.ASCII.GetString(responsebytes);
             logthemessage("\n After Uploading parsing:" + responsetext);
             xmldom.LoadXml(responsetext);
@@ -189,7 +189,7 @@ namespace Melvatix
             for (int j = 0; j <= IDnodelist.Count - 1; j++)
             {
                 candidateID = IDnodelist.Item(j).InnerText;
-                NC.Clear();
+                formvalues.Clear();
                 if ((!string.IsNullOrEmpty(IDnodelist.Item(j).InnerText)) && (!string.IsNullOrEmpty(commonmodule.jobid)))
                 {
                     associatenvc.Add("jobId", commonmodule.jobid);
@@ -329,7 +329,7 @@ namespace Melvatix
                         Redemption.SafeMailItem rsi = new Redemption.SafeMailItem();
                         rsi.Item = mailItem;
                         Redemption.AddressEntry aeEntry = rsi.Sender;
-                        Redemption.SafeRecipients r = rsi.Recipients;
+                        Redemption.SafeRecipients recipients = rsi.Recipients;
                         if (aeEntry.Type.Equals("SMTP"))
                         {
                             mailItem = selectionobj as Outlook.MailItem;
@@ -351,12 +351,12 @@ namespace Melvatix
                             email = aeEntry.SMTPAddress;
                         }
 
-                        r = rsi.Recipients;
+                        recipients = rsi.Recipients;
                         //this loop is used to get all email addresses
-                        for (int j = 1; j <= r.Count; j++)
+                        for (int j = 1; j <= recipients.Count; j++)
                         {
-                            Redemption.SafeRecipient recipient = r.Item(j);
-                            if (j == r.Count)
+                            Redemption.SafeRecipient recipient = recipients.Item(j);
+                            if (j == recipients.Count)
                             {
                                 alltoemails = alltoemails + recipient.AddressEntry.SMTPAddress;
                             }
@@ -1348,7 +1348,7 @@ namespace Melvatix
             }
         }
 
-        public string callapitorecruit(string URL,NameValueCollection NC)
+        public string callapitorecruit(string URL,NameValueCollection formvalues)
         {
             try
             {
@@ -1358,7 +1358,7 @@ namespace Melvatix
                 {
                     client.Proxy = commonmodule.cproxy;
                 }
-                responsebytes = client.UploadValues(URL, NC);
+                responsebytes = client.UploadValues(URL, formvalues);
                 return System.Text.Encoding.ASCII.GetString(responsebytes);
             }
             catch (Exception e)
@@ -1718,21 +1718,21 @@ namespace Melvatix
                         //mailparseprocesses
                         if (selectionobj is Outlook.MailItem)
                         {
-                            Outlook.MailItem ml = selectionobj as Outlook.MailItem;
-                            Outlook.Attachments olAttachments = ml.Attachments;
+                            Outlook.MailItem mailItem = selectionobj as Outlook.MailItem;
+                            Outlook.Attachments olAttachments = mailItem.Attachments;
                             String inboxname = null;
                             Redemption.SafeCurrentUser su = new Redemption.SafeCurrentUser();
                             su.Address = ol.ActiveExplorer().Session.CurrentUser.Address;
                             inboxname = su.SMTPAddress;
                             Redemption.SafeMailItem rsi = new Redemption.SafeMailItem();
-                            rsi.Item = ml;
+                            rsi.Item = mailItem;
                             Redemption.AddressEntry aeEntry = rsi.Sender;
                             email = aeEntry.SMTPAddress;
-                            Redemption.SafeRecipients r = rsi.Recipients;
-                            for (int j = 1; j <= r.Count; j++)
+                            Redemption.SafeRecipients recipients = rsi.Recipients;
+                            for (int j = 1; j <= recipients.Count; j++)
                             {
-                                Redemption.SafeRecipient recipient = r.Item(j);
-                                if (j == r.Count)
+                                Redemption.SafeRecipient recipient = recipients.Item(j);
+                                if (j == recipients.Count)
                                 {
                                     alltoemail = alltoemail + recipient.AddressEntry.SMTPAddress;
                                 }
@@ -1742,7 +1742,7 @@ namespace Melvatix
                                 }
                             }
                             commonmodule.frmwotcontact.progressBar1.Value = 40;
-                            if (ml.Attachments.Count > 0)
+                            if (mailItem.Attachments.Count > 0)
                             {
                                 if (parseval == "true")
                                 {
@@ -1765,15 +1765,15 @@ namespace Melvatix
                                                 {
                                                     nvc.Add("inboxName", inboxname);
                                                 }
-                                                if (!string.IsNullOrEmpty(ml.Subject))
+                                                if (!string.IsNullOrEmpty(mailItem.Subject))
                                                 {
-                                                    nvc.Add("subject", ml.Subject);
+                                                    nvc.Add("subject", mailItem.Subject);
                                                 }
                                                 if (!string.IsNullOrEmpty(email))
                                                 {
                                                     nvc.Add("sentFrom", email);
                                                 }
-                                                if (!string.IsNullOrEmpty(ml.To))
+                                                if (!string.IsNullOrEmpty(mailItem.To))
                                                 {
                                                     nvc.Add("sentTo", alltoemail);
                                                 }
@@ -1781,13 +1781,13 @@ namespace Melvatix
                                                 {
                                                     nvc.Add("sentBy", aeEntry.Name);
                                                 }
-                                                if (!string.IsNullOrEmpty((ml.SentOn).ToString()))
+                                                if (!string.IsNullOrEmpty((mailItem.SentOn).ToString()))
                                                 {
-                                                    nvc.Add("sentOn", (ConvertToTimestamp(ml.SentOn)).ToString().Replace(".", ""));
+                                                    nvc.Add("sentOn", (ConvertToTimestamp(mailItem.SentOn)).ToString().Replace(".", ""));
                                                 }
-                                                if (!string.IsNullOrEmpty(ml.Body))
+                                                if (!string.IsNullOrEmpty(mailItem.Body))
                                                 {
-                                                    nvc.Add("content", ml.HTMLBody);
+                                                    nvc.Add("content", mailItem.HTMLBody);
                                                 }
                                                 for (int j = 1; j <= olAttachments.Count; j++)
                                                 {
@@ -1802,7 +1802,7 @@ namespace Melvatix
                                                 }
 
                                                 commonmodule.frmwotcontact.progressBar1.Value = 80;
-                                                String candidateid = uploadfile(nvc, oAttachment.FileName,ml.Subject);
+                                                String candidateid = uploadfile(nvc, oAttachment.FileName,mailItem.Subject);
                                                 if (!string.IsNullOrEmpty(candidateid))
                                                 {
                                                     candidateID = candidateid;
@@ -1842,7 +1842,7 @@ namespace Melvatix
                                                         logthemessage("\nAdd candidate without contact:" + e.Message);
                                                         logthemessage("\nAdd candidate without contact:" + e.StackTrace);
                                                         commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                                        commonmodule.errfrm.dataGridView1.Rows.Add(ml.Subject, e.Message, "Associate to job opening");
+                                                        commonmodule.errfrm.dataGridView1.Rows.Add(mailItem.Subject, e.Message, "Associate to job opening");
                                                     }
                                                 }
                                                 nvc.Clear();
@@ -1926,7 +1926,7 @@ namespace Melvatix
                                 {
                                     nvc.Add("inboxName", inboxname);
                                 }
-                                if ((!string.IsNullOrEmpty(ml.ReceivedByName)))
+                                if ((!string.IsNullOrEmpty(mailItem.ReceivedByName)))
                                 {
                                     nvc.Add("folderName", "Received");
                                 }
@@ -1934,15 +1934,15 @@ namespace Melvatix
                                 {
                                     nvc.Add("folderName", "Sent");
                                 }
-                                if (!string.IsNullOrEmpty(ml.Subject))
+                                if (!string.IsNullOrEmpty(mailItem.Subject))
                                 {
-                                    nvc.Add("subject", ml.Subject);
+                                    nvc.Add("subject", mailItem.Subject);
                                 }
                                 if (!string.IsNullOrEmpty(email))
                                 {
                                     nvc.Add("sentFrom", email);
                                 }
-                                if (!string.IsNullOrEmpty(ml.To))
+                                if (!string.IsNullOrEmpty(mailItem.To))
                                 {
                                     nvc.Add("sentTo", alltoemail);
                                 }
@@ -1950,13 +1950,13 @@ namespace Melvatix
                                 {
                                     nvc.Add("sentBy", aeEntry.Name);
                                 }
-                                if (!string.IsNullOrEmpty((ml.SentOn).ToString()))
+                                if (!string.IsNullOrEmpty((mailItem.SentOn).ToString()))
                                 {
-                                    nvc.Add("sentOn", (ConvertToTimestamp(ml.SentOn)).ToString().Replace(".",""));
+                                    nvc.Add("sentOn", (ConvertToTimestamp(mailItem.SentOn)).ToString().Replace(".",""));
                                 }
-                                if (!string.IsNullOrEmpty(ml.Body))
+                                if (!string.IsNullOrEmpty(mailItem.Body))
                                 {
-                                    nvc.Add("content", ml.HTMLBody);
+                                    nvc.Add("content", mailItem.HTMLBody);
                                 }
                                 for (int j = 1; j <= olAttachments.Count; j++)
                                 {
@@ -1983,7 +1983,7 @@ namespace Melvatix
                                 nvc.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
                                 nvc.Add("source", "Outlook");
 
-                                if ((string.IsNullOrEmpty(ml.ReceivedByName)) && (!string.IsNullOrEmpty(ml.To)))
+                                if ((string.IsNullOrEmpty(mailItem.ReceivedByName)) && (!string.IsNullOrEmpty(mailItem.To)))
                                 {
                                     string wholename = null;
                                     string[] words = null;
@@ -2046,7 +2046,7 @@ namespace Melvatix
                                                 for (int i = 0; i <= Errornodelist.Count - 1; i++)
                                                 {
                                                     commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                                    commonmodule.errfrm.dataGridView1.Rows.Add(ml.Subject, Errornodelist.Item(i).InnerText, "Candidate");
+                                                    commonmodule.errfrm.dataGridView1.Rows.Add(mailItem.Subject, Errornodelist.Item(i).InnerText, "Candidate");
                                                 }
 
                                                 for (int i = 0; i <= Messagenodelist.Count - 1; i++)
@@ -2066,11 +2066,11 @@ namespace Melvatix
                                         catch (Exception ex)
                                         {
                                             commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                            commonmodule.errfrm.dataGridView1.Rows.Add(ml.Subject, ex.Message, "Candidate");
+                                            commonmodule.errfrm.dataGridView1.Rows.Add(mailItem.Subject, ex.Message, "Candidate");
                                         }
                                     }
                                 }
-                                else if (!string.IsNullOrEmpty(ml.ReceivedByName))
+                                else if (!string.IsNullOrEmpty(mailItem.ReceivedByName))
                                 {
                                     try
                                     {
@@ -2136,7 +2136,7 @@ namespace Melvatix
                                                 for (int i = 0; i <= Errornodelist.Count - 1; i++)
                                                 {
                                                     commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                                    commonmodule.errfrm.dataGridView1.Rows.Add(ml.Subject, Errornodelist.Item(i).InnerText, "Candidate");
+                                                    commonmodule.errfrm.dataGridView1.Rows.Add(mailItem.Subject, Errornodelist.Item(i).InnerText, "Candidate");
                                                 }
 
                                                 for (int i = 0; i <= Messagenodelist.Count - 1; i++)
@@ -2157,7 +2157,7 @@ namespace Melvatix
                                     catch (Exception ex)
                                     {
                                         commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                        commonmodule.errfrm.dataGridView1.Rows.Add(ml.Subject, ex.Message, "Candidate");
+                                        commonmodule.errfrm.dataGridView1.Rows.Add(mailItem.Subject, ex.Message, "Candidate");
                                     }
                                 }
                                 else
@@ -2200,7 +2200,7 @@ namespace Melvatix
                                     catch (Exception e)
                                     {
                                         commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                        commonmodule.errfrm.dataGridView1.Rows.Add(ml.Subject, e.Message, "Associate to job opening");
+                                        commonmodule.errfrm.dataGridView1.Rows.Add(mailItem.Subject, e.Message, "Associate to job opening");
                                     }
                                 }
                             }
@@ -2484,21 +2484,21 @@ namespace Melvatix
                         //mailparseprocesses
                         if (selectionobj is Outlook.MailItem)
                         {
-                            Outlook.MailItem ml = selectionobj as Outlook.MailItem;
-                            Outlook.Attachments olAttachments = ml.Attachments;
+                            Outlook.MailItem mailItem = selectionobj as Outlook.MailItem;
+                            Outlook.Attachments olAttachments = mailItem.Attachments;
                             String inboxname = null;
                             Redemption.SafeCurrentUser su = new Redemption.SafeCurrentUser();
                             su.Address = ol.ActiveExplorer().Session.CurrentUser.Address;
                             inboxname = su.SMTPAddress;
                             Redemption.SafeMailItem rsi = new Redemption.SafeMailItem();
-                            rsi.Item = ml;
+                            rsi.Item = mailItem;
                             Redemption.AddressEntry aeEntry = rsi.Sender;
-                            Redemption.SafeRecipients r = rsi.Recipients;
+                            Redemption.SafeRecipients recipients = rsi.Recipients;
 
                             if (aeEntry.Type.Equals("SMTP"))
                             {
-                                ml = selectionobj as Outlook.MailItem;
-                                Outlook.MailItem replyMessage = ml.Reply() as Outlook.MailItem;
+                                mailItem = selectionobj as Outlook.MailItem;
+                                Outlook.MailItem replyMessage = mailItem.Reply() as Outlook.MailItem;
                                 // non modified reply
                                 if (replyMessage != null)
                                 {
@@ -2515,11 +2515,11 @@ namespace Melvatix
                             {
                                 email = aeEntry.SMTPAddress;
                             }
-                            r = rsi.Recipients;
-                            for (int j = 1; j <= r.Count; j++)
+                            recipients = rsi.Recipients;
+                            for (int j = 1; j <= recipients.Count; j++)
                             {
-                                Redemption.SafeRecipient recipient = r.Item(j);
-                                if (j == r.Count)
+                                Redemption.SafeRecipient recipient = recipients.Item(j);
+                                if (j == recipients.Count)
                                 {
                                     alltoemail = alltoemail + recipient.AddressEntry.SMTPAddress;
                                 }
@@ -2528,11 +2528,11 @@ namespace Melvatix
                                     alltoemail = alltoemail + recipient.AddressEntry.SMTPAddress + ",";
                                 }
                             }
-                            if (string.IsNullOrEmpty(ml.ReceivedByName) && (!string.IsNullOrEmpty(ml.To)))
+                            if (string.IsNullOrEmpty(mailItem.ReceivedByName) && (!string.IsNullOrEmpty(mailItem.To)))
                             {
                                 string wholename = null;
                                 string[] words = null;
-                                wholename = ml.To;
+                                wholename = mailItem.To;
                                 words = wholename.Split(',');
                                 nvc.Add("duplicateCheck", "2");
                                 nvc.Add("ignoreMandatory", "true");
@@ -2597,7 +2597,7 @@ namespace Melvatix
                                         for (int i1 = 0; i1 <= Errornodelist.Count - 1; i1++)
                                         {
                                             commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                            commonmodule.errfrm.dataGridView1.Rows.Add(ml.Subject, Errornodelist.Item(i1).InnerText, "Client contact");
+                                            commonmodule.errfrm.dataGridView1.Rows.Add(mailItem.Subject, Errornodelist.Item(i1).InnerText, "Client contact");
                                         }
 
                                         for (int i1 = 0; i1 <= Messagenodelist.Count - 1; i1++)
@@ -2615,12 +2615,12 @@ namespace Melvatix
                                     catch (Exception ex)
                                     {
                                         commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                        commonmodule.errfrm.dataGridView1.Rows.Add(ml.Subject, ex.Message, "Candidate");
+                                        commonmodule.errfrm.dataGridView1.Rows.Add(mailItem.Subject, ex.Message, "Candidate");
                                     }
                                 }
                                 nvc.Clear();
                             }
-                            else if (!string.IsNullOrEmpty(ml.ReceivedByName))
+                            else if (!string.IsNullOrEmpty(mailItem.ReceivedByName))
                             {
                                 try
                                 {
@@ -2677,7 +2677,7 @@ namespace Melvatix
                                     for (int i = 0; i <= Errornodelist.Count - 1; i++)
                                     {
                                         commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                        commonmodule.errfrm.dataGridView1.Rows.Add(ml.Subject, Errornodelist.Item(i).InnerText, "Client contact");
+                                        commonmodule.errfrm.dataGridView1.Rows.Add(mailItem.Subject, Errornodelist.Item(i).InnerText, "Client contact");
                                     }
 
                                     for (int i = 0; i <= Messagenodelist.Count - 1; i++)
@@ -2695,7 +2695,7 @@ namespace Melvatix
                                 catch (Exception ex)
                                 {
                                     commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                    commonmodule.errfrm.dataGridView1.Rows.Add("111:" + ml.Subject, ex.Message, "Candidate");
+                                    commonmodule.errfrm.dataGridView1.Rows.Add("111:" + mailItem.Subject, ex.Message, "Candidate");
                                 }
                                 nvc.Clear();
                             }
