@@ -1755,9 +1755,9 @@ namespace Melvatix
                                             Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
                                             oAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                             String attachmentbase64 = convertattachmenttobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
-                                            System.IO.FileInfo fi1 = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
+                                            System.IO.FileInfo fi = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
 
-                                            if (fi1.Length <= 10485760)
+                                            if (fi.Length <= 10485760)
                                             {
                                                 nvc.Add("documentData", attachmentbase64);
 
@@ -1792,13 +1792,13 @@ namespace Melvatix
                                                 for (int j = 1; j <= olAttachments.Count; j++)
                                                 {
                                                     commonmodule.frmwotcontact.progressBar1.Value = 60;
-                                                    Outlook.Attachment oAttachment1 = olAttachments.Item(j);
+                                                    Outlook.Attachment mailAttachment = olAttachments.Item(j);
                                                     Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\");
-                                                    oAttachment1.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
-                                                    String mailAttachmentBase64 = convertattachmenttobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
+                                                    mailAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(mailAttachment.FileName));
+                                                    String mailAttachmentBase64 = convertattachmenttobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(mailAttachment.FileName));
                                                     nvc.Add("mailAttachments", mailAttachmentBase64);
-                                                    nvc.Add("attachmentNames", oAttachment1.FileName);
-                                                    File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment1.FileName));
+                                                    nvc.Add("attachmentNames", mailAttachment.FileName);
+                                                    File.Delete(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + "\\" + "attachments" + "\\" + Path.GetFileName(mailAttachment.FileName));
                                                 }
 
                                                 commonmodule.frmwotcontact.progressBar1.Value = 80;
@@ -1964,9 +1964,9 @@ namespace Melvatix
                                     Directory.CreateDirectory(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\");
                                     oAttachment.SaveAsFile(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                     String mailAttachmentBase64 = convertattachmenttobase64(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
-                                    System.IO.FileInfo fi1 = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
+                                    System.IO.FileInfo fi = new System.IO.FileInfo(commonmodule.gzohouserfolder + "\\" + "attachments" + "\\" + Path.GetFileName(oAttachment.FileName));
                                     commonmodule.frmwotcontact.progressBar1.Value = 60;
-                                    if (fi1.Length <= 10485760)
+                                    if (fi.Length <= 10485760)
                                     {
                                         nvc.Add("mailAttachments", mailAttachmentBase64);
                                         nvc.Add("attachmentNames", oAttachment.FileName);
