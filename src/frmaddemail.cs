@@ -277,12 +277,12 @@ namespace Melvatix
                                     }
                                     _functions.logthemessage("\n Before API Add email client-contact:" + commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook");
                                     _functions.logthemessage("\n Before API Add email client-contact:");
-                                    for (int num6 = 0; num6 <= (data.Count - 1); num6++)
+                                    for (int n = 0; n <= (data.Count - 1); n++)
                                     {
-                                        if (!data.GetKey(num6).Contains("mailAttachments") && !data.GetKey(num6).Contains("content") && !IsSecretKey(data.GetKey(num6)))
+                                        if (!data.GetKey(n).Contains("mailAttachments") && !data.GetKey(n).Contains("content") && !IsSecretKey(data.GetKey(n)))
                                         {
-                                            _functions.logthemessage("\n" + data.GetKey(num6) + "=");
-                                            _functions.logthemessage(data.Get(num6));
+                                            _functions.logthemessage("\n" + data.GetKey(n) + "=");
+                                            _functions.logthemessage(data.Get(n));
                                         }
                                     }
                                     byte[] bytes = client.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", data);
@@ -296,10 +296,10 @@ namespace Melvatix
                                         commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, errormessage.Item(j).InnerText, "Client contact" });
                                     }
                                 }
-                                catch (Exception exception3)
+                                catch (Exception ex)
                                 {
                                     commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception3.Message, "Client contact" });
+                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, ex.Message, "Client contact" });
                                 }
                             }
                         }
@@ -326,27 +326,27 @@ namespace Melvatix
                                 {
                                     client.Proxy = commonmodule.cproxy;
                                 }
-                                for (int num10 = 0; num10 <= (data.Count - 1); num10++)
+                                for (int n = 0; n <= (data.Count - 1); n++)
                                 {
-                                    if (!data.GetKey(num10).Contains("mailAttachments") && !data.GetKey(num10).Contains("content") && !IsSecretKey(data.GetKey(num10)))
+                                    if (!data.GetKey(n).Contains("mailAttachments") && !data.GetKey(n).Contains("content") && !IsSecretKey(data.GetKey(n)))
                                     {
-                                        _functions.logthemessage(data.GetKey(num10) + "=");
-                                        _functions.logthemessage(data.Get(num10));
+                                        _functions.logthemessage(data.GetKey(n) + "=");
+                                        _functions.logthemessage(data.Get(n));
                                         _functions.logthemessage("********************************************************");
                                     }
                                 }
                                 _functions.logthemessage("\n Before API Add email received item client-contact:" + commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook");
                                 _functions.logthemessage("\n Before API Add email received item client-contact:");
-                                for (int num11 = 0; num11 <= (data.Count - 1); num11++)
+                                for (int n = 0; n <= (data.Count - 1); n++)
                                 {
-                                    if (!data.GetKey(num11).Contains("mailAttachments") && !data.GetKey(num11).Contains("content") && !IsSecretKey(data.GetKey(num11)))
+                                    if (!data.GetKey(n).Contains("mailAttachments") && !data.GetKey(n).Contains("content") && !IsSecretKey(data.GetKey(n)))
                                     {
-                                        _functions.logthemessage("\n" + data.GetKey(num11) + "=");
-                                        _functions.logthemessage(data.Get(num11));
+                                        _functions.logthemessage("\n" + data.GetKey(n) + "=");
+                                        _functions.logthemessage(data.Get(n));
                                     }
                                 }
-                                byte[] buffer2 = client.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", data);
-                                response = Encoding.UTF8.GetString(buffer2);
+                                byte[] bytes = client.UploadValues(commonmodule.recruiturl + "private/xml/ClientContacts/uploadRecordFromOutlook", data);
+                                response = Encoding.UTF8.GetString(bytes);
                                 _functions.logthemessage("\n After API Add email received response:" + response);
                                 document.LoadXml(response);
                                 XmlNodeList errormessage = document.SelectNodes("/response/error/message");
@@ -356,10 +356,10 @@ namespace Melvatix
                                     commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, errormessage.Item(j).InnerText, "Client contact" });
                                 }
                             }
-                            catch (Exception exception)
+                            catch (Exception ex)
                             {
                                 commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception.Message, "Client contact" });
+                                commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, ex.Message, "Client contact" });
                             }
                         }
                         else
@@ -398,29 +398,29 @@ namespace Melvatix
                                     {
                                         client.Proxy = commonmodule.cproxy;
                                     }
-                                    for (int num16 = 0; num16 <= (outputcandidate.Count - 1); num16++)
+                                    for (int n = 0; n <= (outputcandidate.Count - 1); n++)
                                     {
-                                        if (!outputcandidate.GetKey(num16).Contains("mailAttachments") && !outputcandidate.GetKey(num16).Contains("content") && !IsSecretKey(outputcandidate.GetKey(num16)))
+                                        if (!outputcandidate.GetKey(n).Contains("mailAttachments") && !outputcandidate.GetKey(n).Contains("content") && !IsSecretKey(outputcandidate.GetKey(n)))
                                         {
-                                            _functions.logthemessage(outputcandidate.GetKey(num16) + "=");
-                                            _functions.logthemessage(outputcandidate.Get(num16));
+                                            _functions.logthemessage(outputcandidate.GetKey(n) + "=");
+                                            _functions.logthemessage(outputcandidate.Get(n));
                                             _functions.logthemessage("********************************************************");
                                         }
                                     }
                                     _functions.logthemessage("\n Before API Add email sent item candidate:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                                     _functions.logthemessage("\n Before API Add email sent item candidate:");
-                                    for (int num17 = 0; num17 <= (outputcandidate.Count - 1); num17++)
+                                    for (int n = 0; n <= (outputcandidate.Count - 1); n++)
                                     {
-                                        if (!outputcandidate.GetKey(num17).Contains("mailAttachments") && !outputcandidate.GetKey(num17).Contains("content") && !IsSecretKey(outputcandidate.GetKey(num17)))
+                                        if (!outputcandidate.GetKey(n).Contains("mailAttachments") && !outputcandidate.GetKey(n).Contains("content") && !IsSecretKey(outputcandidate.GetKey(n)))
                                         {
                                             _functions.logthemessage("\n********************************************************");
-                                            _functions.logthemessage("\n" + outputcandidate.GetKey(num17) + "=");
-                                            _functions.logthemessage(outputcandidate.Get(num17));
+                                            _functions.logthemessage("\n" + outputcandidate.GetKey(n) + "=");
+                                            _functions.logthemessage(outputcandidate.Get(n));
                                             _functions.logthemessage("\n********************************************************");
                                         }
                                     }
-                                    byte[] buffer3 = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", outputcandidate);
-                                    response = Encoding.UTF8.GetString(buffer3);
+                                    byte[] bytes = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", outputcandidate);
+                                    response = Encoding.UTF8.GetString(bytes);
                                     _functions.logthemessage("\n After API Add email response sent item candidate:" + response);
                                     document.LoadXml(response);
                                     XmlNodeList errormessage = document.SelectNodes("/response/error/message");
@@ -430,10 +430,10 @@ namespace Melvatix
                                         commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, errormessage.Item(j).InnerText, "Candidate" });
                                     }
                                 }
-                                catch (Exception exception4)
+                                catch (Exception ex)
                                 {
                                     commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception4.Message, "Candidate" });
+                                    commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, ex.Message, "Candidate" });
                                 }
                             }
                         }
@@ -461,29 +461,29 @@ namespace Melvatix
                                 {
                                     client.Proxy = commonmodule.cproxy;
                                 }
-                                for (int num22 = 0; num22 <= (outputcandidate.Count - 1); num22++)
+                                for (int n = 0; n <= (outputcandidate.Count - 1); n++)
                                 {
-                                    if (!outputcandidate.GetKey(num22).Contains("mailAttachments") && !outputcandidate.GetKey(num22).Contains("content") && !IsSecretKey(outputcandidate.GetKey(num22)))
+                                    if (!outputcandidate.GetKey(n).Contains("mailAttachments") && !outputcandidate.GetKey(n).Contains("content") && !IsSecretKey(outputcandidate.GetKey(n)))
                                     {
-                                        _functions.logthemessage(outputcandidate.GetKey(num22) + "=");
-                                        _functions.logthemessage(outputcandidate.Get(num22));
+                                        _functions.logthemessage(outputcandidate.GetKey(n) + "=");
+                                        _functions.logthemessage(outputcandidate.Get(n));
                                         _functions.logthemessage("********************************************************");
                                     }
                                 }
                                 _functions.logthemessage("\n Before API Add email sent item contact:" + commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook");
                                 _functions.logthemessage("\n Before API Add email sent item contact:");
-                                for (int num23 = 0; num23 <= (outputcandidate.Count - 1); num23++)
+                                for (int n = 0; n <= (outputcandidate.Count - 1); n++)
                                 {
-                                    if (!outputcandidate.GetKey(num23).Contains("mailAttachments") && !outputcandidate.GetKey(num23).Contains("content") && !IsSecretKey(outputcandidate.GetKey(num23)))
+                                    if (!outputcandidate.GetKey(n).Contains("mailAttachments") && !outputcandidate.GetKey(n).Contains("content") && !IsSecretKey(outputcandidate.GetKey(n)))
                                     {
                                         _functions.logthemessage("\n********************************************************");
-                                        _functions.logthemessage("\n" + outputcandidate.GetKey(num23) + "=");
-                                        _functions.logthemessage(outputcandidate.Get(num23));
+                                        _functions.logthemessage("\n" + outputcandidate.GetKey(n) + "=");
+                                        _functions.logthemessage(outputcandidate.Get(n));
                                         _functions.logthemessage("\n********************************************************");
                                     }
                                 }
-                                byte[] buffer4 = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", outputcandidate);
-                                response = Encoding.UTF8.GetString(buffer4);
+                                byte[] bytes = client.UploadValues(commonmodule.recruiturl + "private/xml/Candidates/uploadRecordFromOutlook", outputcandidate);
+                                response = Encoding.UTF8.GetString(bytes);
                                 _functions.logthemessage("\n After API Add email sent item contact response:" + response);
                                 document.LoadXml(response);
                                 XmlNodeList errormessage = document.SelectNodes("/response/error/message");
@@ -493,10 +493,10 @@ namespace Melvatix
                                     commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, errormessage.Item(j).InnerText, "Candidate" });
                                 }
                             }
-                            catch (Exception exception2)
+                            catch (Exception ex)
                             {
                                 commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
-                                commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, exception2.Message, "Candidate" });
+                                commonmodule.errfrm.dataGridView1.Rows.Add(new object[] { item.Subject, ex.Message, "Candidate" });
                             }
                         }
                         data.Clear();
