@@ -199,7 +199,7 @@ namespace Melvatix
                                 break;
                             }
                         }
-                        if (attachmentisadded && (info.Length <= 0xa00000L))
+                        if (attachmentisadded && (info.Length <= 10485760))
                         {
                             string base64String = _functions.convertattachmenttobase64(attachmentPath);
                             outputcandidate.Add("mailAttachments", base64String);
@@ -226,7 +226,7 @@ namespace Melvatix
                     data.Add("apikey", commonmodule.gzohoapikey);
                     data.Add("action", "addAsEmail");
                     outputcandidate.Add("action", "addAsEmail");
-                    ExtendedWebClient client = new ExtendedWebClient(0x2dc6c0);
+                    ExtendedWebClient client = new ExtendedWebClient(3000000);
                     data.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
                     data.Add("source", "Outlook");
                     outputcandidate.Add("dynamicValue", "YOUR_DYNAMIC_VALUE");
