@@ -181,13 +181,11 @@ namespace Melvatix
                                 // "Smith". A single word gives only a last name.
                                 if (!senderinfo.Name.Contains("@"))
                                 {
-                                    string nameval = null;
                                     string[] nameval2 = null;
                                     int jj = 0;
-                                    nameval = senderinfo.Name;
 
                                     char[] charArr = new char[] { ' ' };
-                                    nameval2 = nameval.Split(charArr);
+                                    nameval2 = senderinfo.Name.Split(charArr);
 
                                     for (jj = 0; jj <= nameval2.Length - 1; jj++)
                                     {
