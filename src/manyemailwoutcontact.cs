@@ -48,7 +48,7 @@ namespace Melvatix
                     XmlDocument doc = new XmlDocument();
                     functionsss func = new functionsss();
                     string recordid = null;
-                    string tempedit = null;
+                    string candidateXml = null;
                     string xmldata = null;
 
                     #region
@@ -181,35 +181,35 @@ namespace Melvatix
                                 // "Smith". A single word gives only a last name.
                                 if (!senderinfo.Name.Contains("@"))
                                 {
-                                    string[] nameval2 = null;
-                                    int jj = 0;
+                                    string[] nameparts = null;
+                                    int part = 0;
 
                                     char[] charArr = new char[] { ' ' };
-                                    nameval2 = senderinfo.Name.Split(charArr);
+                                    nameparts = senderinfo.Name.Split(charArr);
 
-                                    for (jj = 0; jj <= nameval2.Length - 1; jj++)
+                                    for (part = 0; part <= nameparts.Length - 1; part++)
                                     {
                                         if (senderinfo.Name.Contains(","))
                                         {
-                                            if (nameval2[jj].Contains(",") && jj == 0)
+                                            if (nameparts[part].Contains(",") && part == 0)
                                             {
-                                                lastname = nameval2[jj];
+                                                lastname = nameparts[part];
                                                 lastname = lastname.Replace(",", "");
                                             }
-                                            else if (nameval2[jj].Contains(",") == false || jj == 0)
+                                            else if (nameparts[part].Contains(",") == false || part == 0)
                                             {
-                                                firstname = firstname + " " + nameval2[jj];
+                                                firstname = firstname + " " + nameparts[part];
                                             }
                                         }
                                         else if (senderinfo.Name.Contains(",") == false)
                                         {
-                                            if (jj != nameval2.Length - 1)
+                                            if (part != nameparts.Length - 1)
                                             {
-                                                firstname = (firstname + " " + nameval2[jj]).Trim();
+                                                firstname = (firstname + " " + nameparts[part]).Trim();
                                             }
-                                            else if (jj == nameval2.Length - 1)
+                                            else if (part == nameparts.Length - 1)
                                             {
-                                                lastname = lastname + nameval2[jj];
+                                                lastname = lastname + nameparts[part];
                                             }
                                         }
                                     }
@@ -250,7 +250,7 @@ namespace Melvatix
                                 progressBar1.Value = 60;
                                 progressBar1.Value = 70;
                                 xmldata = "";
-                                tempedit = "";
+                                candidateXml = "";
                                 formvalues.Add("duplicateCheck", "2");
                                 formvalues.Add("ignoreMandatory", "true");
                                 formvalues.Add("AUTHTOKEN", commonmodule.gzohoticketid);
@@ -288,20 +288,20 @@ namespace Melvatix
                                         try
                                         {
                                             progressBar1.Value = 80;
-                                            tempedit = "";
-                                            tempedit += "<Candidates>";
-                                            tempedit += "<row no=\"1\">";
+                                            candidateXml = "";
+                                            candidateXml += "<Candidates>";
+                                            candidateXml += "<row no=\"1\">";
                                             string[] emailsplitter = recipientparts[idx].Split(new Char[] { '@' });
                                             if (!string.IsNullOrEmpty(emailsplitter[0]))
                                             {
-                                                tempedit += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
+                                                candidateXml += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
                                             }
-                                            tempedit = tempedit + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
+                                            candidateXml = candidateXml + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
 
-                                            tempedit += "<FL val=\"SOURCE\">Outlook</FL>";
-                                            tempedit += "</row>";
-                                            tempedit += "</Candidates>";
-                                            formvalues.Add("xmlData", tempedit);
+                                            candidateXml += "<FL val=\"SOURCE\">Outlook</FL>";
+                                            candidateXml += "</row>";
+                                            candidateXml += "</Candidates>";
+                                            formvalues.Add("xmlData", candidateXml);
                                             // The proxy is set before each request when one is
                                             // configured.
                                             if (commonmodule.proxypresent)
@@ -313,17 +313,17 @@ namespace Melvatix
                                             // Attachments, content, the auth token, the API key
                                             // and dynamicValue stay out of the log. Contains also
                                             // skips any other key that holds those words.
-                                            for (int abc = 0; abc <= formvalues.Count - 1; abc++)
+                                            for (int n = 0; n <= formvalues.Count - 1; n++)
                                             {
-                                                if (formvalues.GetKey(abc).Contains("mailAttachments") || formvalues.GetKey(abc).Contains("content") || formvalues.GetKey(abc) == "AUTHTOKEN" || formvalues.GetKey(abc) == "apikey" || formvalues.GetKey(abc) == "dynamicValue")
+                                                if (formvalues.GetKey(n).Contains("mailAttachments") || formvalues.GetKey(n).Contains("content") || formvalues.GetKey(n) == "AUTHTOKEN" || formvalues.GetKey(n) == "apikey" || formvalues.GetKey(n) == "dynamicValue")
                                                 {
 
                                                 }
                                                 else
                                                 {
                                                     func.logthemessage("\n********************************************************");
-                                                    func.logthemessage("\n" + formvalues.GetKey(abc) + "=");
-                                                    func.logthemessage(formvalues.Get(abc));
+                                                    func.logthemessage("\n" + formvalues.GetKey(n) + "=");
+                                                    func.logthemessage(formvalues.Get(n));
                                                     func.logthemessage("\n********************************************************");
                                                 }
 
@@ -368,39 +368,39 @@ namespace Melvatix
                                     {
 
                                         progressBar1.Value = 80;
-                                        tempedit = "";
-                                        tempedit += "<Candidates>";
-                                        tempedit += "<row no=\"1\">";
+                                        candidateXml = "";
+                                        candidateXml += "<Candidates>";
+                                        candidateXml += "<row no=\"1\">";
                                         if (!string.IsNullOrEmpty(firstname))
                                         {
-                                            tempedit += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
+                                            candidateXml += "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(firstname) + "</FL>";
                                         }
                                         if (!string.IsNullOrEmpty(lastname))
                                         {
-                                            tempedit = tempedit + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
+                                            candidateXml = candidateXml + "<FL val=\"LASTNAME\">" + SecurityElement.Escape(lastname) + "</FL>";
                                         }
-                                        tempedit = tempedit + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(senderaddress) + "</FL>";
+                                        candidateXml = candidateXml + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(senderaddress) + "</FL>";
 
-                                        tempedit += "<FL val=\"SOURCE\">Outlook</FL>";
-                                        tempedit += "</row>";
-                                        tempedit += "</Candidates>";
-                                        formvalues.Add("xmlData", tempedit);
+                                        candidateXml += "<FL val=\"SOURCE\">Outlook</FL>";
+                                        candidateXml += "</row>";
+                                        candidateXml += "</Candidates>";
+                                        formvalues.Add("xmlData", candidateXml);
                                         if (commonmodule.proxypresent)
                                         {
                                             wc.Proxy = commonmodule.cproxy;
                                         }
                                         func.logthemessage("\n Before API manymail wocontact add candidate 2:");
-                                        for (int abc = 0; abc <= formvalues.Count - 1; abc++)
+                                        for (int n = 0; n <= formvalues.Count - 1; n++)
                                         {
-                                            if (formvalues.GetKey(abc).Contains("mailAttachments") || formvalues.GetKey(abc).Contains("content") || formvalues.GetKey(abc) == "AUTHTOKEN" || formvalues.GetKey(abc) == "apikey" || formvalues.GetKey(abc) == "dynamicValue")
+                                            if (formvalues.GetKey(n).Contains("mailAttachments") || formvalues.GetKey(n).Contains("content") || formvalues.GetKey(n) == "AUTHTOKEN" || formvalues.GetKey(n) == "apikey" || formvalues.GetKey(n) == "dynamicValue")
                                             {
 
                                             }
                                             else
                                             {
                                                 func.logthemessage("\n********************************************************");
-                                                func.logthemessage("\n" + formvalues.GetKey(abc) + "=");
-                                                func.logthemessage(formvalues.Get(abc));
+                                                func.logthemessage("\n" + formvalues.GetKey(n) + "=");
+                                                func.logthemessage(formvalues.Get(n));
                                                 func.logthemessage("\n********************************************************");
                                             }
 
