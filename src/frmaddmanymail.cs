@@ -131,38 +131,38 @@ namespace Melvatix
                             string firstname = null, lastname = null; 
                             if (!(senderEntry.Name.Contains("@")))
                             {
-                                string[] fl_name = null;
-                                int fllength = 0;
+                                string[] nameparts = null;
+                                int part = 0;
                                 char[] spaceSeparator = new char[] { ' ' };                               
-                                fl_name = senderEntry.Name.Split(spaceSeparator);
-                                fllength = 0;
-                                while (fllength <= fl_name.Length - 1)
+                                nameparts = senderEntry.Name.Split(spaceSeparator);
+                                part = 0;
+                                while (part <= nameparts.Length - 1)
                                 {
                                     if (senderEntry.Name.Contains(","))
                                     {
-                                        if (fl_name[fllength].Contains(",") && fllength == 0)
+                                        if (nameparts[part].Contains(",") && part == 0)
                                         {
-                                            lastname = fl_name[fllength];
+                                            lastname = nameparts[part];
                                             lastname = lastname.Replace(",", "");
                                         }
-                                        else if (!(fl_name[fllength].Contains(",")) || fllength == 0)
+                                        else if (!(nameparts[part].Contains(",")) || part == 0)
                                         {
-                                            firstname = firstname + " " + fl_name[fllength];
+                                            firstname = firstname + " " + nameparts[part];
                                         }
                                     }
                                     else if (!(senderEntry.Name.Contains(",")))
                                     {
-                                        if (fllength != fl_name.Length - 1)
+                                        if (part != nameparts.Length - 1)
                                         {
-                                            firstname = (firstname + " " + fl_name[fllength]).Trim();
+                                            firstname = (firstname + " " + nameparts[part]).Trim();
                                         }
-                                        else if (fllength == fl_name.Length - 1)
+                                        else if (part == nameparts.Length - 1)
                                         {
-                                            lastname +=fl_name[fllength];
+                                            lastname +=nameparts[part];
                                         }
 
                                     }
-                                    fllength += 1;
+                                    part += 1;
                                 }
                             }
                             for (int h = 1; h <= mail_attachments.Count; h++)
@@ -218,16 +218,16 @@ namespace Melvatix
                             {
                                 if (string.IsNullOrEmpty(selected_mailitem.ReceivedByName) && !string.IsNullOrEmpty(selected_mailitem.To))
                                 {
-                                    string[] byEmail_id = null;
-                                    int byEmailcount = 0;
+                                    string[] recipientparts = null;
+                                    int idx = 0;
                                     char[] commaSeparator = new char[] { ',' };                                    
-                                    byEmail_id = email_to_address.Split(commaSeparator);
-                                    byEmailcount = 0;
-                                    while (byEmailcount <= byEmail_id.Length - 1)
+                                    recipientparts = email_to_address.Split(commaSeparator);
+                                    idx = 0;
+                                    while (idx <= recipientparts.Length - 1)
                                     {
-                                        byEmail_id[byEmailcount] = byEmail_id[byEmailcount].Replace("'", "");
+                                        recipientparts[idx] = recipientparts[idx].Replace("'", "");
                                        
-                                        if (byEmailcount > 0)
+                                        if (idx > 0)
                                         {
                                             outputclient.Remove("xmlData");
                                         }
@@ -236,13 +236,13 @@ namespace Melvatix
                                             xmlstringdata1 = "";
                                             xmlstringdata1 += "<ClientContacts>";
                                             xmlstringdata1 += "<row no=\"1\">";
-                                                string[] Semail = byEmail_id[byEmailcount].Split('@');
-                                              if( !string.IsNullOrEmpty(Semail[0]))
+                                                string[] emailsplitter = recipientparts[idx].Split('@');
+                                              if( !string.IsNullOrEmpty(emailsplitter[0]))
                                               {
-                                                  xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(Semail[0]) + "</FL>";
+                                                  xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTFIRSTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
 
                                               }
-                                            xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(byEmail_id[byEmailcount]) + "</FL>";
+                                            xmlstringdata1 = xmlstringdata1 + "<FL val=\"CONTACTEMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
                                             xmlstringdata1 += "</row>";
                                             xmlstringdata1 += "</ClientContacts>";
                                             outputclient.Add("xmlData", xmlstringdata1);
@@ -292,7 +292,7 @@ namespace Melvatix
                                             commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
                                             commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, ex.Message, "Client contact");
                                         }
-                                        byEmailcount++;
+                                        idx++;
                                     }
 
                                 }
@@ -372,16 +372,16 @@ namespace Melvatix
                             {
                                 if (string.IsNullOrEmpty(selected_mailitem.ReceivedByName) && !string.IsNullOrEmpty(selected_mailitem.To))
                                 {
-                                    string[] byEmail_id = null;
-                                    int byEmailcount = 0;
+                                    string[] recipientparts = null;
+                                    int idx = 0;
                                     char[] commaSeparator = new char[] { ',' };
-                                    byEmail_id = email_to_address.Split(commaSeparator);
-                                    byEmailcount = 0;
-                                    while (byEmailcount <= byEmail_id.Length - 1)
+                                    recipientparts = email_to_address.Split(commaSeparator);
+                                    idx = 0;
+                                    while (idx <= recipientparts.Length - 1)
                                     {
-                                        byEmail_id[byEmailcount] =  byEmail_id[byEmailcount].Replace("'", "");
+                                        recipientparts[idx] =  recipientparts[idx].Replace("'", "");
 
-                                        if (byEmailcount > 0)
+                                        if (idx > 0)
                                         {
                                             outputcandidate.Remove("xmlData");
                                         }
@@ -391,13 +391,13 @@ namespace Melvatix
                                             xmlstringdata = "";
                                             xmlstringdata += "<Candidates>";
                                             xmlstringdata += "<row no=\"1\">";
-                                            string[] Semail = byEmail_id[byEmailcount].Split('@');
-                                            if (!string.IsNullOrEmpty(Semail[0]))
+                                            string[] emailsplitter = recipientparts[idx].Split('@');
+                                            if (!string.IsNullOrEmpty(emailsplitter[0]))
                                             {
-                                                xmlstringdata = xmlstringdata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(Semail[0]) + "</FL>";
+                                                xmlstringdata = xmlstringdata + "<FL val=\"FIRSTNAME\">" + SecurityElement.Escape(emailsplitter[0]) + "</FL>";
 
                                             }
-                                            xmlstringdata = xmlstringdata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(byEmail_id[byEmailcount]) + "</FL>";
+                                            xmlstringdata = xmlstringdata + "<FL val=\"PERSONALMAIL\">" + SecurityElement.Escape(recipientparts[idx]) + "</FL>";
                                             xmlstringdata += "<FL val=\"SOURCE\">Outlook</FL>";
                                             xmlstringdata += "</row>";
                                             xmlstringdata += "</Candidates>";
@@ -456,7 +456,7 @@ namespace Melvatix
                                             commonmodule.errfrm.Text = commonresource.addascandidate_ok_erroraddcandidate;
                                             commonmodule.errfrm.dataGridView1.Rows.Add(selected_mailitem.Subject, ex.Message, "Candidate");
                                         }
-                                        byEmailcount++;
+                                        idx++;
                                     }
 
                                 }
