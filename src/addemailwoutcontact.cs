@@ -58,21 +58,21 @@ namespace Melvatix
                         String currentUserEmailID = rcu.SMTPAddress;
                         Redemption.AddressEntry senderEntry;
 
-                        Redemption.SafeMailItem sd = new Redemption.SafeMailItem();
-                        sd.Item = mailItem;
-                        senderEntry = sd.Sender;
+                        Redemption.SafeMailItem safemailitem = new Redemption.SafeMailItem();
+                        safemailitem.Item = mailItem;
+                        senderEntry = safemailitem.Sender;
                         string senderemail;
                         string recemailid = null;
                         string senderName = null;
 
                         senderemail = senderEntry.SMTPAddress;
-                        Redemption.SafeRecipients sr = sd.Recipients;
+                        Redemption.SafeRecipients recipients = safemailitem.Recipients;
                         Redemption.SafeRecipient saferec;
 
-                        for (int i = 1; i <= sr.Count; i++)
+                        for (int i = 1; i <= recipients.Count; i++)
                         {
-                            saferec = sr[i];
-                            if (i == sr.Count)
+                            saferec = recipients[i];
+                            if (i == recipients.Count)
                             {
                                 recemailid = recemailid + saferec.AddressEntry.SMTPAddress;
                             }
@@ -143,9 +143,9 @@ namespace Melvatix
                             oAttachment.SaveAsFile(attachmentfile);
                             FileInfo DocumentFile = new FileInfo(attachmentfile);
                             bool attachmentisadded = true;
-                            for (int nao = 0; nao <= attachmentNamenotTobeAdded.Length - 1; nao++)
+                            for (int k = 0; k <= attachmentNamenotTobeAdded.Length - 1; k++)
                             {
-                                if (string.Compare(oAttachment.FileName, attachmentNamenotTobeAdded[nao], true) == 0)
+                                if (string.Compare(oAttachment.FileName, attachmentNamenotTobeAdded[k], true) == 0)
                                 {
 
                                     attachmentisadded = false;
@@ -216,31 +216,31 @@ namespace Melvatix
                                     {
                                         wc.Proxy = commonmodule.cproxy;
                                     }
-                                    for (int nvl = 0; nvl <= nvc.Count - 1; nvl++)
+                                    for (int n = 0; n <= nvc.Count - 1; n++)
                                     {
-                                        if ((nvc.GetKey(nvl).Contains("mailAttachments")) || (nvc.GetKey(nvl).Contains("content")) || (nvc.GetKey(nvl) == "AUTHTOKEN") || (nvc.GetKey(nvl) == "apikey"))
+                                        if ((nvc.GetKey(n).Contains("mailAttachments")) || (nvc.GetKey(n).Contains("content")) || (nvc.GetKey(n) == "AUTHTOKEN") || (nvc.GetKey(n) == "apikey"))
                                         {
 
                                         }
                                         else
                                         {
-                                            fn.logthemessage(nvc.GetKey(nvl) + "=");
-                                            fn.logthemessage(nvc.Get(nvl));
+                                            fn.logthemessage(nvc.GetKey(n) + "=");
+                                            fn.logthemessage(nvc.Get(n));
                                             fn.logthemessage("********************************************************");
                                         }
                                     }
                                     fn.logthemessage("\n Before API Add-Email wocontact add candidate 3:");
-                                    for (int nvl = 0; nvl <= nvc.Count - 1; nvl++)
+                                    for (int n = 0; n <= nvc.Count - 1; n++)
                                     {
-                                        if ((nvc.GetKey(nvl).Contains("mailAttachments")) || (nvc.GetKey(nvl).Contains("content")) || (nvc.GetKey(nvl) == "AUTHTOKEN") || (nvc.GetKey(nvl) == "apikey"))
+                                        if ((nvc.GetKey(n).Contains("mailAttachments")) || (nvc.GetKey(n).Contains("content")) || (nvc.GetKey(n) == "AUTHTOKEN") || (nvc.GetKey(n) == "apikey"))
                                         {
 
                                         }
                                         else
                                         {
                                             fn.logthemessage("\n********************************************************");
-                                            fn.logthemessage("\n" + nvc.GetKey(nvl) + "=");
-                                            fn.logthemessage(nvc.Get(nvl));
+                                            fn.logthemessage("\n" + nvc.GetKey(n) + "=");
+                                            fn.logthemessage(nvc.Get(n));
                                             fn.logthemessage("\n********************************************************");
                                         }
                                     }
@@ -298,31 +298,31 @@ namespace Melvatix
                                     {
                                         wc.Proxy = commonmodule.cproxy;
                                     }
-                                    for (int nvl = 0; nvl <= nvc.Count - 1; nvl++)
+                                    for (int n = 0; n <= nvc.Count - 1; n++)
                                     {
-                                        if ((nvc.GetKey(nvl).Contains("mailAttachments")) || (nvc.GetKey(nvl).Contains("content")) || (nvc.GetKey(nvl) == "AUTHTOKEN") || (nvc.GetKey(nvl) == "apikey"))
+                                        if ((nvc.GetKey(n).Contains("mailAttachments")) || (nvc.GetKey(n).Contains("content")) || (nvc.GetKey(n) == "AUTHTOKEN") || (nvc.GetKey(n) == "apikey"))
                                         {
 
                                         }
                                         else
                                         {
-                                            fn.logthemessage(nvc.GetKey(nvl) + "=");
-                                            fn.logthemessage(nvc.Get(nvl));
+                                            fn.logthemessage(nvc.GetKey(n) + "=");
+                                            fn.logthemessage(nvc.Get(n));
                                             fn.logthemessage("********************************************************");
                                         }
                                     }
                                     fn.logthemessage("\n Before API Add-Email wocontact add candidate 4:");
-                                    for (int nvl = 0; nvl <= nvc.Count - 1; nvl++)
+                                    for (int n = 0; n <= nvc.Count - 1; n++)
                                     {
-                                        if ((nvc.GetKey(nvl).Contains("mailAttachments")) || (nvc.GetKey(nvl).Contains("content")) || (nvc.GetKey(nvl) == "AUTHTOKEN") || (nvc.GetKey(nvl) == "apikey"))
+                                        if ((nvc.GetKey(n).Contains("mailAttachments")) || (nvc.GetKey(n).Contains("content")) || (nvc.GetKey(n) == "AUTHTOKEN") || (nvc.GetKey(n) == "apikey"))
                                         {
 
                                         }
                                         else
                                         {
                                             fn.logthemessage("\n********************************************************");
-                                            fn.logthemessage("\n" + nvc.GetKey(nvl) + "=");
-                                            fn.logthemessage(nvc.Get(nvl));
+                                            fn.logthemessage("\n" + nvc.GetKey(n) + "=");
+                                            fn.logthemessage(nvc.Get(n));
                                             fn.logthemessage("\n********************************************************");
                                         }
                                     }
@@ -398,20 +398,20 @@ namespace Melvatix
                             String currentUserEmailID = rcu.SMTPAddress;
                             Redemption.AddressEntry senderEntry;
 
-                            Redemption.SafeMailItem sd = new Redemption.SafeMailItem();
-                            sd.Item = mailItem;
-                            senderEntry = sd.Sender;
-                            Redemption.SafeRecipients sr = sd.Recipients;
+                            Redemption.SafeMailItem safemailitem = new Redemption.SafeMailItem();
+                            safemailitem.Item = mailItem;
+                            senderEntry = safemailitem.Sender;
+                            Redemption.SafeRecipients recipients = safemailitem.Recipients;
                             Redemption.SafeRecipient saferec;
                             string senderemail;
                             string recemailid = null;
 
                             senderemail = senderEntry.SMTPAddress;
 
-                            for (int i = 1; i <= sr.Count; i++)
+                            for (int i = 1; i <= recipients.Count; i++)
                             {
-                                saferec = sr[i];
-                                if (i == sr.Count)
+                                saferec = recipients[i];
+                                if (i == recipients.Count)
                                 {
                                     recemailid = recemailid + saferec.AddressEntry.SMTPAddress;
                                 }
