@@ -53,9 +53,9 @@ namespace Melvatix
                         mailItem = selectedObject as Outlook.MailItem;
                         Outlook.Attachments omAttachments = mailItem.Attachments;
 
-                        Redemption.SafeCurrentUser rcu = new Redemption.SafeCurrentUser();
-                        rcu.Address = outlookApp1.ActiveExplorer().Session.CurrentUser.Address;
-                        String currentUserEmailID = rcu.SMTPAddress;
+                        Redemption.SafeCurrentUser safecurrentuser = new Redemption.SafeCurrentUser();
+                        safecurrentuser.Address = outlookApp1.ActiveExplorer().Session.CurrentUser.Address;
+                        String currentUserEmailID = safecurrentuser.SMTPAddress;
                         Redemption.AddressEntry senderEntry;
 
                         Redemption.SafeMailItem safemailitem = new Redemption.SafeMailItem();
@@ -393,9 +393,9 @@ namespace Melvatix
                         {
                             Outlook.MailItem mailItem = selectedObject as Outlook.MailItem;
 
-                            Redemption.SafeCurrentUser rcu = new Redemption.SafeCurrentUser();
-                            rcu.Address = outlookApp1.ActiveExplorer().Session.CurrentUser.Address;
-                            String currentUserEmailID = rcu.SMTPAddress;
+                            Redemption.SafeCurrentUser safecurrentuser = new Redemption.SafeCurrentUser();
+                            safecurrentuser.Address = outlookApp1.ActiveExplorer().Session.CurrentUser.Address;
+                            String currentUserEmailID = safecurrentuser.SMTPAddress;
                             Redemption.AddressEntry senderEntry;
 
                             Redemption.SafeMailItem safemailitem = new Redemption.SafeMailItem();
