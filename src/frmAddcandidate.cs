@@ -655,11 +655,11 @@ namespace Melvatix
                                 safeuser.Address = outlookObj.ActiveExplorer().Session.CurrentUser.Address;
                                 user = safeuser.SMTPAddress;
                                 
-                                Redemption.SafeMailItem Item = new Redemption.SafeMailItem();
-                                Item.Item = mailitem;
-                                Redemption.AddressEntry mailsender = Item.Sender;
+                                Redemption.SafeMailItem safemailitem = new Redemption.SafeMailItem();
+                                safemailitem.Item = mailitem;
+                                Redemption.AddressEntry mailsender = safemailitem.Sender;
                                 senderemail = mailsender.SMTPAddress;
-                                Redemption.SafeRecipients recipients = Item.Recipients;
+                                Redemption.SafeRecipients recipients = safemailitem.Recipients;
                                 // Both recipient loops join the SMTP addresses with commas and no
                                 // trailing comma; three recipients give "a,b,c".
                                 if (string.IsNullOrEmpty(mailitem.ReceivedByName) == true && string.IsNullOrEmpty(mailitem.To) == false)
@@ -1017,9 +1017,9 @@ namespace Melvatix
                                 safeuser.Address = outlookObj.ActiveExplorer().Session.CurrentUser.Address;
                                 user = safeuser.SMTPAddress;
                                 
-                                Redemption.SafeMailItem Item = new Redemption.SafeMailItem();
-                                Item.Item = mailitem;
-                                Redemption.AddressEntry mailsender = Item.Sender;
+                                Redemption.SafeMailItem safemailitem = new Redemption.SafeMailItem();
+                                safemailitem.Item = mailitem;
+                                Redemption.AddressEntry mailsender = safemailitem.Sender;
                                 senderemail = mailsender.SMTPAddress;
 
                                 commonmodule.errfrm = new Errform();
@@ -1034,7 +1034,7 @@ namespace Melvatix
                             AutoCompleteStringCollection collectionclient = new AutoCompleteStringCollection();
                             try
                             {
-                                bool clientpaging = false;
+                                bool lastpage = false;
                                 int fromindex = 1;
                                 int toindex = 200;
                                 String modulename = null;
@@ -1050,7 +1050,7 @@ namespace Melvatix
                                     columnname = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
                                 }
 
-                                while (clientpaging == false)
+                                while (lastpage == false)
                                 {
                                     string post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
 
@@ -1076,7 +1076,7 @@ namespace Melvatix
                                             collectionclient.Add(nodelist.Item(k).InnerText.Replace("&amp;", "&"));
 
                                         }
-                                        clientpaging = true;
+                                        lastpage = true;
                                     }
                                     else
                                     {
@@ -1110,7 +1110,7 @@ namespace Melvatix
                             AutoCompleteStringCollection collectionclient = new AutoCompleteStringCollection();
                             try
                             {
-                                bool clientpaging = false;
+                                bool lastpage = false;
                                 int fromindex = 1;
                                 int toindex = 200;
                                 String modulename = null;
@@ -1126,7 +1126,7 @@ namespace Melvatix
                                     columnname = "&selectColumns=DEPARTMENT&selectColumnType=attributeName";
                                 }
 
-                                while (clientpaging == false)
+                                while (lastpage == false)
                                 {
                                     string post = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
 
@@ -1153,7 +1153,7 @@ namespace Melvatix
                                             collectionclient.Add(nodelist.Item(k).InnerText.Replace("&amp;", "&"));
 
                                         }
-                                        clientpaging = true;
+                                        lastpage = true;
                                     }
                                     else
                                     {
