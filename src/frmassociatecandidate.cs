@@ -64,14 +64,14 @@ namespace Melvatix
                     }
                     listBox1.Enabled = true;
                     listBox2.Enabled = true;
-                    int next = 1, to = 20;
-                    bool loadstatus = false;
+                    int fromindex = 1, toindex = 20;
+                    bool lastpage = false;
                     listBox1.Items.Clear();
-                    while (!loadstatus)
+                    while (!lastpage)
                     {
                         string qs;
                         string response;
-                        qs = "&fromIndex=" + next + "&toIndex=" + to + "&includeAttrName=true";
+                        qs = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true";
 
                         response = fn.APICall(commonmodule.recruiturl+"private/xml/Clients/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi", qs, "Post");
 
@@ -84,7 +84,7 @@ namespace Melvatix
                             {
                                 listBox1.Items.Add(nodelist.Item(i).InnerText);
                             }
-                            loadstatus = true;
+                            lastpage = true;
                         }
                         else
                         {
@@ -92,8 +92,8 @@ namespace Melvatix
                             {
                                 listBox1.Items.Add(nodelist.Item(i).InnerText);
                             }
-                            next = next + 20;
-                            to = to + 20;
+                            fromindex = fromindex + 20;
+                            toindex = toindex + 20;
                         }
                     }
                     if (listBox1.Items.Count == 0)
@@ -124,8 +124,8 @@ namespace Melvatix
         {
             try
             {
-                int next = 1, to = 20;
-                bool loadstatus = false;
+                int fromindex = 1, toindex = 20;
+                bool lastpage = false;
                 listBox2.Items.Clear();
                 buttonok.Enabled = false;
                 listBoxjobid.Items.Clear();
@@ -133,11 +133,11 @@ namespace Melvatix
                 listBoxmanager.Items.Clear();
                 listBoxnoofjob.Items.Clear();
                 listBoxjobtype.Items.Clear();
-                while (!loadstatus)
+                while (!lastpage)
                 {
                     string qs;
                     string getjobopeningslist;
-                    qs = "&fromIndex=" + next + "&toIndex=" + to + "&includeAttrName=true&searchCondition=(CLIENTNAME_Outlook|=|" + System.Web.HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
+                    qs = "&fromIndex=" + fromindex + "&toIndex=" + toindex + "&includeAttrName=true&searchCondition=(CLIENTNAME_Outlook|=|" + System.Web.HttpUtility.UrlEncode(listBox1.SelectedItem.ToString()) + ")";
                     getjobopeningslist = fn.APICall(commonmodule.recruiturl+"private/xml/JobOpenings/getRecords?apikey=" + commonmodule.gzohoapikey + "&dynamicValue=YOUR_DYNAMIC_VALUE&AUTHTOKEN=" + commonmodule.gzohoticketid + "&SCOPE=zohopeople/recruitapi", qs, "Post");
                     xmldom.LoadXml(getjobopeningslist);
                     managerlist = xmldom.SelectNodes("/response/result/JobOpenings/row/FL[@attrName='ERECNOMANAGER']");
@@ -192,7 +192,7 @@ namespace Melvatix
                                 this.listBoxmanager.Items.Add("nomanager");
                             }
                         }
-                        loadstatus = true;
+                        lastpage = true;
                     }
                     else
                     {
@@ -239,8 +239,8 @@ namespace Melvatix
                                 this.listBoxmanager.Items.Add("nomanager");
                             }
                         }
-                        next = next + 20;
-                        to = to + 20;
+                        fromindex = fromindex + 20;
+                        toindex = toindex + 20;
 
                     }
                 }
@@ -411,8 +411,8 @@ namespace Melvatix
                             {
                                 webClient.Proxy = commonmodule.cproxy;
                             }
-                            byte[] responseArrayget = webClient.UploadValues(commonmodule.recruiturl+"private/xml/Candidates/uploadRecordFromOutlook", nc);
-                            response = Encoding.UTF8.GetString(responseArrayget);
+                            byte[] responseArray = webClient.UploadValues(commonmodule.recruiturl+"private/xml/Candidates/uploadRecordFromOutlook", nc);
+                            response = Encoding.UTF8.GetString(responseArray);
                             xmldom.LoadXml(response);
                             XmlNodeList recordidlist = xmldom.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errors = xmldom.SelectNodes("/response/error/message");
@@ -541,8 +541,8 @@ namespace Melvatix
                             {
                                 webClient.Proxy = commonmodule.cproxy;
                             }
-                            byte[] responseArrayget = webClient.UploadValues(commonmodule.recruiturl+"private/xml/Candidates/uploadRecordFromOutlook", nc);
-                            response = Encoding.UTF8.GetString(responseArrayget);
+                            byte[] responseArray = webClient.UploadValues(commonmodule.recruiturl+"private/xml/Candidates/uploadRecordFromOutlook", nc);
+                            response = Encoding.UTF8.GetString(responseArray);
                             xmldom.LoadXml(response);
                             XmlNodeList recordidlist = xmldom.SelectNodes("/response/result/recorddetail/FL[@val='Id']");
                             XmlNodeList errors = xmldom.SelectNodes("/response/error/message");
